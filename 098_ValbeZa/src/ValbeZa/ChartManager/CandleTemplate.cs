@@ -79,8 +79,8 @@ namespace ValbeZa.ChartManager
         public string BarType
         {
             get { return barType; }
-            // This goes through ApplyBarTypeDefaults, unlike the constructor that takes a bar
-            // type.
+            // This goes through ApplyBarTypeDefaults, as the constructor that takes a bar type
+            // does.
             set { barType = value; ApplyBarTypeDefaults(); }
         }
 
@@ -155,13 +155,13 @@ namespace ValbeZa.ChartManager
 
         public CandleTemplate() { }
         /// <summary>
-        /// This assigns the field directly, so no style defaults are applied. The colors stay empty
-        /// until BarType is set through the property or the fields are set one by one.
+        /// This assigns the field and applies the style defaults for a known bar type name.
         /// </summary>
         public CandleTemplate(string barType)
             : this()
         {
             this.barType = barType;
+            ApplyBarTypeDefaults();
         }
         /// <summary>
         /// A deep copy of all values. Copy fixes the order in which they are written.
