@@ -207,7 +207,7 @@ public sealed class ChartTemplateItem : TemplateItem
 
     [XmlAttribute]
     [DefaultValue(true)]
-    public bool BarTypeCalculateOnATR20 { get; set; }
+    public bool BarTypeCalculateOnATR20 { get; set; } = true;
 
     private CursorType cursorType = CursorType.UsercontrollableCrosshair;
 
