@@ -582,7 +582,7 @@ namespace ValbeZa.ChartManager
                     if (ptc != null)
                     {
                         ptc.NumberOfDataPoints = 0;
-                        this.Chart1Panel.Tags.Add(appearance);
+                        this.Chart1Panel.Tags.Remove(typeof(DRASALIA.Tags.TagCandleAppearance));
                     }
                 }
             }
@@ -639,7 +639,7 @@ namespace ValbeZa.ChartManager
                     if (ptc != null)
                     {
                         ptc.NumberOfDataPoints = 0;
-                        this.Chart1Panel.Tags.Add(appearance);
+                        this.Chart1Panel.Tags.Remove(typeof(DRASALIA.Tags.TagCandleAppearance));
                     }
                 }
             }
