@@ -12,7 +12,7 @@ namespace ValbeZa.ChartManager
 	[Serializable]
 	public class FiboNumber
 	{
-		private bool visible;
+		private bool visible = true;
 
 		private double num;
 
