@@ -15,11 +15,11 @@ namespace ValbeZa.ChartManager.Options.Args
 
         internal DateTime GetFromDate()
         {
-            return DateTime.Now.AddDays(Math.Abs(_from - DateTime.Now.Day));
+            return DateTime.Now.AddDays(_from);
         }
         internal DateTime GetToDate()
         {
-            return DateTime.Now.AddDays(Math.Abs(_to - DateTime.Now.Day));
+            return DateTime.Now.AddDays(_to);
         }
         internal int GetCount()
         {
