@@ -773,6 +773,7 @@ namespace ValbeZa.API.Backtesting
                 {
                     if ( bRequest != null && bRequest.Instrument != null && bRequest.Instrument.InstrumentIdentifier != null )
                     {
+                        i = 0;
                         foreach ( var barsInfo in barsSeriesInfo )
                         {
                             if (barsInfo != null && barsInfo.ParentInstrument != null && barsInfo.ParentInstrument.InstrumentIdentifier != null && barsInfo.Period != null)
@@ -781,9 +782,9 @@ namespace ValbeZa.API.Backtesting
                                     && bRequest.TimeFrame.ValueInTicks == barsInfo.Period.ValueInTicks )
                                 {
                                     res.Add( i );
-                                    ++i;
                                 }
                             }
+                            ++i;
                         }
                     }
                 }
