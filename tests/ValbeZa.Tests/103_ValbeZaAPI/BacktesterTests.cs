@@ -485,6 +485,43 @@ namespace ValbeZa.Tests.ValbeZaAPI
             }
         }
 
+        /// <summary>
+        /// The bars of two instruments whose times interleave are replayed one bar a step in time order.
+        /// </summary>
+        [Fact]
+        public void BarsOfTwoInstrumentsAreReplayedInTimeOrder()
+        {
+            var first = Bars(null, "ONE", new double[,] { { 1, 1 }, { 1, 1 } });
+            var second = new BarStore(new Instrument(null) { Symbol = "TWO" }, TimeFrame.Day1);
+            second.AddRange(first.Select(b => new Bar(b.Timestamp.AddHours(12), 2, 2, 2, 2, 100)));
+            var store = new AnsweringBarsStore(first, second);
+            store.InitAsync(new[] { first, second }.Select(b => new BarsRequest(b.Instrument, TimeFrame.Day1, null, b.Count)), e => { });
+
+            var steps = new System.Collections.Generic.List<DateTime>();
+            while (store.PerformNextStep())
+                steps.Add(store.Current.Timestamp);
+
+            Assert.Equal(new[] { Day(0), Day(0).AddHours(12), Day(1), Day(1).AddHours(12) }, steps);
+        }
+
+        /// <summary>
+        /// A bars store that answers each request with the bars of its instrument.
+        /// </summary>
+        private sealed class AnsweringBarsStore : BarsDataStoreBase
+        {
+            private readonly BarStore[] _bars;
+
+            public AnsweringBarsStore(params BarStore[] bars) : base(null)
+            {
+                _bars = bars;
+            }
+
+            protected override void ProcessRequest(DatafeedHistoryRequest dfRequest)
+            {
+                ProcessBars(dfRequest, _bars.Single(b => Equals(b.Instrument, dfRequest.Instrument)).ToList());
+            }
+        }
+
         private static DateTime Day(int i)
         {
             return new DateTime(2026, 1, 1).AddDays(i);

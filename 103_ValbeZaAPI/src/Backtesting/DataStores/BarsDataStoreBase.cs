@@ -427,10 +427,10 @@ namespace ValbeZa.API.Backtesting.DataStores
 					// Search for other smaller timestamps in other timeframes
 					for (int i = 0; i < _contexts.Count; i++)
 					{
-						int j = 0; // Find next index of smaller timestamp
+						int j = _contexts[i].ContinuedIndex; // Find next index of smaller timestamp
 						while (_contexts[i].Bars.Count - j > 0 && _contexts[i].Bars[_contexts[i].Bars.Count - 1 - j].Timestamp > timestamp) j++;
 
-						int idx = _contexts[i].Bars.Count - j;
+						int idx = _contexts[i].Bars.Count - 1 - j;
 						if ((idx >= 0 && idx < _contexts[i].Bars.Count) && _contexts[i].Bars[idx].Timestamp < timestamp)
 						{
 							context = _contexts[i];
