@@ -298,7 +298,7 @@ namespace ValbeZa.API.Backtesting
         public IEnumerable<ExecutionHistory> GetTradeStateExecutions(ITradingTradeState tradeState)
         {
             var states = _trades[tradeState.Trade.Id].States;
-            var dict = new Dictionary<int, List<ITradingTradeState>>();
+            var dict = new Dictionary<int, List<ITradingExecution>>();
             for (int i = 0; i < states.Count; i++)
             {
                 var close = states[i];
@@ -309,7 +309,7 @@ namespace ValbeZa.API.Backtesting
                                             && execution.Time > startTime
                                             && execution.Time <= close.StateTime);
 
-                dict[close.Id] = executions.Select(ex => close).ToList();
+                dict[close.Id] = executions.ToList();
             }
 
             // A state that is not among its trade's stored states yields an empty result.
@@ -318,7 +318,7 @@ namespace ValbeZa.API.Backtesting
                 return Enumerable.Empty<ExecutionHistory>();
             }
 
-            return dict[tradeState.Id].Select(state => new ExecutionHistory(null));
+            return dict[tradeState.Id].Select(execution => new ExecutionHistory(execution));
         }
 
         //
