@@ -1522,14 +1522,13 @@ namespace ValbeZa.API.Backtesting
         }
 
         /// <summary>
-        /// This returns a null Task, not a Task wrapping an empty sequence. Awaiting it throws
-        /// NullReferenceException, so callers must test the returned Task itself for null before
-        /// awaiting.
+        /// This returns a completed Task wrapping an empty sequence, so awaiting it yields no
+        /// trades.
         /// </summary>
         public Task<IEnumerable<ITradingTrade>> GetTradesAsync
             (IAccount account, DateRangeFilterType filterType, DateTime startDt, DateTime endDt, int limit)
         {
-            return null;
+            return Task.FromResult<IEnumerable<ITradingTrade>>(Array.Empty<ITradingTrade>());
         }
 
         /// <summary>
