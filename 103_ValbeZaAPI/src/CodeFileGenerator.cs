@@ -128,9 +128,9 @@ namespace ValbeZa.API
         /// <param name="appendUsings">True, if needed to append usings.</param>
         public string PrepareIndicator2Compilation(ref string fileContent, bool useStub = true, bool appendUsings = true)
         {
-            // When appendUsings is false the content is returned untouched; nothing here reassigns
-            // the ref argument.
-            if (appendUsings) Generate(fileContent, useStub, appendUsings);
+            // When appendUsings is false the content is returned untouched; otherwise the ref
+            // argument receives the generated content.
+            if (appendUsings) fileContent = Generate(fileContent, useStub, appendUsings);
             return fileContent;
         }
 
