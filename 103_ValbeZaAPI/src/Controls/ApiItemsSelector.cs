@@ -257,6 +257,7 @@ namespace ValbeZa.API.Controls
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
         }
     }
 }
