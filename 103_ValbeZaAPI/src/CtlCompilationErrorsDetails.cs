@@ -173,8 +173,8 @@ namespace ValbeZa.API
 
 
         /// <summary>
-        /// Runs each time the close button's context menu pops up, so every opening appends another
-        /// full set of detail rows.
+        /// Runs each time the close button's context menu pops up, so every opening refills the
+        /// detail rows.
         /// </summary>
         private void contextMenuRoundButton_Opening(object sender, EventArgs e)
         {
@@ -188,6 +188,7 @@ namespace ValbeZa.API
             results.Sort((CompilerError x, CompilerError y) => x.Line.CompareTo(y.Line));
 
             // Dispaly it on screen.
+            alroniaDataGridViewDetails.Rows.Clear();
             for (int j = 0; j < results.Count; ++j) 
                 alroniaDataGridViewDetails.Rows.Add(false, null, results[j].ErrorText, results[j].FileName);
 
