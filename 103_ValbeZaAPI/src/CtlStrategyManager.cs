@@ -513,8 +513,8 @@ namespace ValbeZa.API
             if (rs.IsRealTimeStrategy != (timefMan != StrategyManager.Backtest)) // if real-time strategy is displayed in backtesting or backtest strategy is displayed in real-time:
                 return;
             // In datafeed playback the instruments stay connected; only the strategy is removed.
-            if (!(strategyManager.GetInstrumentManager().Backtest is DatafeedPlaybackInstrumentManager)) {
-				strategyManager.RemoveInstrumentManager.Start (strategyManager.GetInstrumentManager ().Backtest.GetInstruments ().ToList (), false);
+            if (!(strategyManager.GetInstrumentManager().Backtest is DatafeedPlaybackInstrumentManager) && rs.StrategyBase is BacktestStrategyBase bass) {
+				strategyManager.RemoveInstrumentManager.Start (bass.GetConnectedInstruments ().ToList (), false);
 				strategyManager.UpdateVisibilityBySelectedMode ();
 			}
 			strategyManager.RemoveRunningStrategy (rs);
