@@ -149,6 +149,11 @@ namespace ValbeZa.API
         
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private void InitializeControls()
