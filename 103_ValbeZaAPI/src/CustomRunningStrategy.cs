@@ -36,7 +36,7 @@ namespace ValbeZa.API
         internal void OnBarUpdate(IUpdatedBars bars)
 		{
             if (!runningStrategy.Initing)
-			    Store.AddRange(bars.Where(b => !IsDateTimeInMarket(b.GetTimestamp())));
+			    Store.AddRange(bars.Where(b => IsDateTimeInMarket(b.GetTimestamp())));
 			Debug ($"[{BarsSeriesInfo.Instrument.Name}@{BarsSeriesInfo.TimeFrame.Name}] Received {bars.Count} Bars in{(runningStrategy.Initing ? " init" : "")} backtest. Last: {bars.LastOrDefault ()}");
 			var i = 0;
             // Processing waits until every store of the strategy has finished its history request;
