@@ -6,12 +6,12 @@ namespace ValbeZa.API
     {
         public static bool IsFixedInstrument(this FixedInputParameters p)
         {
-            return true;
+            return (p & FixedInputParameters.FixedInstrument) == FixedInputParameters.FixedInstrument;
         }
         
         public static bool IsFixedTimeFrame(this FixedInputParameters p)
         {
-            return true;
+            return (p & FixedInputParameters.FixedTimeFrame) == FixedInputParameters.FixedTimeFrame;
         }
         
         /// <summary>
