@@ -267,9 +267,8 @@ namespace ValbeZa.API.GUI.ConditionWizard
                 }
             }
 
-            // A held plot that took no merge is added again, so the same PlotsParam can appear
-            // twice in PlotParams.
-            if (lastCCPlotsParam != null)
+            // A held plot that took no merge is added only when it is not already in PlotParams.
+            if (lastCCPlotsParam != null && !parameters.PlotParams.Contains(lastCCPlotsParam))
                 parameters.PlotParams.Add(lastCCPlotsParam);
 
             // The Overlay checkbox feeds OverrulePreviousStopPrice, while IsOverlay is always set
@@ -318,7 +317,7 @@ namespace ValbeZa.API.GUI.ConditionWizard
             DataGridViewSelectedRowCollection dgvsr = ((DataGridView)sender).SelectedRows;
             if (dgvsr.Count == 0)
             {
-                pgParams.SelectedObject = null;
+                pgPlotParams.SelectedObject = null;
                 return;
             }
             ConditionParameters parameters = GetParameters() as ConditionParameters;
@@ -335,7 +334,7 @@ namespace ValbeZa.API.GUI.ConditionWizard
             )
             {
                 // cast failed
-                pgParams.SelectedObject = null;
+                pgPlotParams.SelectedObject = null;
                 return;
             }
             // Looks up the plot by name in the Tag parameters, which may be null if no row
@@ -343,20 +342,20 @@ namespace ValbeZa.API.GUI.ConditionWizard
             var plot = parameters.PlotParams.FirstOrDefault(
                 x => x.PlotName == dgvPlots.SelectedRows[0].Cells[2].Value.ToString()
             );
-            pgParams.PropertySort = PropertySort.Categorized;
+            pgPlotParams.PropertySort = PropertySort.Categorized;
             object obj = new PlotGridItem(plot);
-            pgParams.SelectedObject = obj;
+            pgPlotParams.SelectedObject = obj;
         }
 
         private void dgvParams_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
             // Selection is cleared after every row insert so the property grid starts empty until
             // the user picks a row.
-            dgvParams.ClearSelection();
+            ((DataGridView)sender).ClearSelection();
             if (sender == dgvParams)
                 dgvParams_SelectionChanged(dgvParams, new EventArgs());
             else
-                dgvParams_SelectionChanged(dgvPlots, new EventArgs());
+                dgvPlots_SelectionChanged(dgvPlots, new EventArgs());
 
             // Columns 0, 2, 3 and 4 are locked; only column 1, the checkbox column, stays
             // editable.
