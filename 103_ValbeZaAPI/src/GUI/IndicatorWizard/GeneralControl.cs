@@ -382,7 +382,11 @@ namespace ValbeZa.API.GUI.IndicatorWizard
 
                 case colValue:
                     var value = this.dgvLevels.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-                    tag.Value = Convert.ToDouble(value);
+                    double parsed = 0;
+                    if (value == null || double.TryParse(Convert.ToString(value), out parsed))
+                        tag.Value = parsed;
+                    else
+                        this.dgvLevels.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = tag.Value;
                     break;
 
             }
