@@ -173,8 +173,9 @@ namespace ValbeZa.API.GUI.StrategyWizard
                 DialogResult = DialogResult.OK;
                 Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, "Could not create the strategy: " + ex.Message, "Strategy", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 btnOK.Enabled = true;
             }
         }
