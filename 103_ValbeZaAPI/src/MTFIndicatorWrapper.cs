@@ -349,13 +349,14 @@ namespace ValbeZa.API
 			{
 				var pd = ctx.PropertyDescriptor;
 				// Only properties marked with ParameterAttribute count, and when a name is
-				// expected it must equal pd.Name. The type test is exact (GetType() ==
-				// typeof(TInstance)), so a derived type never satisfies it here.
+				// expected it must equal pd.Name. With a name the type test is exact (GetType() ==
+				// typeof(TInstance)); without one any instance assignable to TInstance is accepted.
 				if (pd != null && pd.Attributes[typeof(ParameterAttribute)] is ParameterAttribute &&
 				    // we are interested in parameter data only
 				    (suspectedPropName == null || pd.Name == suspectedPropName)
 				    // check property name if it match to expectation
-				    && (instance_ as ApiDataCombineBase)?.GetType() == typeof(TInstance))
+				    && instance_ is TInstance
+				    && (suspectedPropName == null || instance_.GetType() == typeof(TInstance)))
 					// check if context data type is compatible with TData
 					return (TInstance) instance_;
 
