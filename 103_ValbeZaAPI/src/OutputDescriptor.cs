@@ -227,17 +227,17 @@ namespace ValbeZa.API
 
 		public bool Equals(OutputDescriptor other)
 		{
-			return true;
+			return ReferenceEquals(this, other);
 		}
 
 		bool IEquatable<OutputDescriptor>.Equals(OutputDescriptor other)
 		{
-			return true;
+			return Equals(other);
 		}
 
 		public override bool Equals(object obj)
 		{
-			return true;
+			return Equals(obj as OutputDescriptor);
 		}
 
 		public override int GetHashCode()
