@@ -10,6 +10,10 @@ namespace ValbeZa.API
     /// </summary>
     public class PenStyleTypeConverter : EnumConverter
     {
+        public PenStyleTypeConverter() : base(typeof(DashStyle))
+        {
+        }
+
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             // The list order is the order shown in the dropdown, with Solid last.
