@@ -94,10 +94,17 @@ namespace ValbeZa.API.ScanningEscort.Popups
         #region IDispose Support
 
         /// <summary>
-        /// Empty override: base Dispose is not called, so child components are not released here.
+        /// Releases the proxy entry view and then the base view's child components.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                var proxy = _dgvEditProxy as IDisposable;
+                if (proxy != null)
+                    proxy.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         #endregion IDispose Support
