@@ -199,10 +199,11 @@ namespace ValbeZa.API.ScanningEscort.Popups
         #region IDispose Support
 
         /// <summary>
-        /// Empty override: base Dispose is not called.
+        /// Override that forwards to base Dispose.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
         #endregion IDispose Support
 
@@ -216,8 +217,11 @@ namespace ValbeZa.API.ScanningEscort.Popups
                     var tools = (dr.ToolData.DeserializeForScanTools<List<ScanTool>>());
 
                     // Only the first restored tool is used, and it must be a simple calculation;
-                    // an empty list throws.
-                    _tool = (ScanToolSimpleCalculation) tools[0];
+                    // otherwise the restore is ignored.
+                    var restored = tools.Count > 0 ? tools[0] as ScanToolSimpleCalculation : null;
+                    if (restored == null)
+                        return;
+                    _tool = restored;
                     RefreshView();
                 }
         }
