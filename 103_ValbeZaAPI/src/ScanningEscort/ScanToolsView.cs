@@ -217,7 +217,7 @@ namespace ValbeZa.API.ScanningEscort
             // 
             // clmRightBraket
             // 
-            this.clmRightBraket.DataPropertyName = "LeftBrace";
+            this.clmRightBraket.DataPropertyName = "RightBrace";
             this.clmRightBraket.FillWeight = 50F;
             resources.ApplyResources(this.clmRightBraket, "clmRightBraket");
             this.clmRightBraket.Name = "clmRightBraket";
