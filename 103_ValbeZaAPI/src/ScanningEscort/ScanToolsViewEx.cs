@@ -199,12 +199,13 @@ namespace ValbeZa.API.ScanningEscort
             {
                 var tool = _dgvEntry.Rows[i].Tag as ScanTool;
 
-                // A row without a ScanTool is removed and generation stops there, so any lexems of
-                // later rows are left out.
+                // A row without a ScanTool is removed and generation goes on with the next row.
                 if (tool == null)
                 {
                     _dgvEntry.Rows.RemoveAt(i);
-                    return lexems;
+                    i--;
+                    count--;
+                    continue;
                 }
 
                 lexems.AddRange(tool.GetComplexLexem());
@@ -311,7 +312,7 @@ namespace ValbeZa.API.ScanningEscort
         {
             var pb = (OperationSelector<TOperationsProvider>) sender;
             // Opens the selector's menu directly below the button.
-            pb.ctx.Show(pb, new Point(pb.Location.X, pb.Location.Y + pb.Height));
+            pb.ctx.Show(pb, new Point(0, pb.Height));
         }
 
         protected override void DgvCellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -537,6 +538,8 @@ namespace ValbeZa.API.ScanningEscort
                 var t = data.DeserializeForScanTools<List<ScanLexem>>();
                 ApplyLexems(t);
             }
+
+            _dgvEntry.SelectionChanged += OnSelectionChanged;
         }
 
         /// <summary>
