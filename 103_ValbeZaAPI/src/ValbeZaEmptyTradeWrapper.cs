@@ -177,13 +177,13 @@ namespace ValbeZa.API
 
         #region General overrides
         /// <summary>
-        /// This Equals ignores its argument. Whatever it is compared with, including null, the
-        /// result is true.
+        /// This Equals is true only when the argument is also an empty trade wrapper. Null and
+        /// any other trade give false.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Equals(object obj)
         {
-            return true;
+            return obj is ValbeZaEmptyTradeWrapper;
         }
 
         /// <summary>
