@@ -10,8 +10,7 @@ namespace ValbeZa.API
 	sealed class ValbeZaTradeStateWrapper : ITradeState
 	{
         /// <summary>
-        /// The constructor never assigns this field or the one below. Both stay null, and no member
-        /// reads them.
+        /// The trade and the state given to the constructor; Equals compares them.
         /// </summary>
         private ITrade mTrade;
         private ITradingTradeState mState;
@@ -23,6 +22,8 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ValbeZaTradeStateWrapper(ITrade trade, ITradingTradeState state) 
 		{ 
+            mTrade = trade;
+            mState = state;
 		}
 		
 		/// <summary>
@@ -161,8 +162,9 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Equals(object obj)
         {
-            // This returns true for any argument, including null and objects of other types.
-            return true;
+            // Only another wrapper holding the same trade and state is equal; null and other types are not.
+            ValbeZaTradeStateWrapper other = obj as ValbeZaTradeStateWrapper;
+            return !ReferenceEquals(other, null) && Equals(mTrade, other.mTrade) && Equals(mState, other.mState);
         }
 
 		/// <summary>
@@ -174,8 +176,7 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
-            // The hash is the constant 0 for every instance. This matches Equals, which treats all
-            // objects as equal.
+            // The hash is the constant 0 for every instance. This stays consistent with Equals.
             return 0;
         }
 
@@ -203,8 +204,10 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator ==(ValbeZaTradeStateWrapper w1, ValbeZaTradeStateWrapper w2)
         {
-            // This operator returns true for any pair of operands, including null.
-            return true;
+            // Two nulls are equal; otherwise the comparison is delegated to Equals.
+            if (ReferenceEquals(w1, null))
+                return ReferenceEquals(w2, null);
+            return w1.Equals(w2);
         }
 
         /// <summary>
@@ -218,9 +221,8 @@ namespace ValbeZa.API
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator !=(ValbeZaTradeStateWrapper w1, ValbeZaTradeStateWrapper w2)
         {
-            // This operator also returns true for any pair, so it gives the same result as == for
-            // the same operands.
-            return true;
+            // This operator is the negation of ==.
+            return !(w1 == w2);
         }
 		#endregion
 	}
