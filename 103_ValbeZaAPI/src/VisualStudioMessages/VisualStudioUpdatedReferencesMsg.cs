@@ -7,7 +7,7 @@ namespace ValbeZa.API.VisualStudioMessages
     {
         #region Privates
 
-        readonly List<string> projectReferences;
+        readonly List<string> projectReferences = new List<string>();
 
         #endregion Privates
 
