@@ -830,6 +830,7 @@ namespace ValbeZa.TradingTechnologies.Wrapper
 
                 case OrderType.Limit:
                     order.OrderType = global::TradingTechnologies.TTAPI.OrderType.L;
+                    order.Modifiers = OrderModifiers.None;
                     order.LimitPrice = Price.FromString(order, msg.Price.ToString(CultureInfo.InvariantCulture));
                     break;
 
@@ -840,10 +841,11 @@ namespace ValbeZa.TradingTechnologies.Wrapper
                     order.StopPrice = Price.FromString(order, msg.StopPrice.ToString(CultureInfo.InvariantCulture));
                     break;
 
-                // Plain market orders do not reset Modifiers, so a change from a stop order keeps
-                // any modifier already on the profile.
+                // Plain market orders reset Modifiers, so a change from a stop order drops any
+                // modifier already on the profile.
                 case OrderType.Market:
                     order.OrderType = global::TradingTechnologies.TTAPI.OrderType.M;
+                    order.Modifiers = OrderModifiers.None;
                     break;
 
                 case OrderType.Unknown:
