@@ -48,6 +48,7 @@ namespace ValbeZa.Servers.DatafeedsExtentions
         [global::System.Runtime.Serialization.OptionalFieldAttribute()]
         private string userLoginField;
         
+        [global::System.NonSerializedAttribute()]
         private global::System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
 
         [global::System.ComponentModel.BrowsableAttribute(false)]
@@ -266,8 +267,8 @@ namespace ValbeZa.Servers.DatafeedsExtentions
 
         /// <summary>
         /// Subscribers are held in a private delegate field rather than a field-like event, and
-        /// this field is not marked NonSerialized, so binary serialization tries to include the
-        /// subscribers.
+        /// this field is marked NonSerialized, so binary serialization leaves the subscribers
+        /// out.
         /// </summary>
         public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
