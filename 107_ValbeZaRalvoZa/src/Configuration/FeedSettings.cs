@@ -151,7 +151,7 @@ namespace ValbeZa.RalvoZa.Configuration
         {
             get
             {
-                if (!this.TryParsePresetting(this.GetStringPresetting(nameof(EnableLog)), out var keySource)
+                if (!this.TryParsePresetting(this.GetStringPresetting(nameof(EnableLog)) ?? string.Empty, out var keySource)
                     || !bool.TryParse(keySource, out var enabled))
                     enabled = true;
                 return enabled;
@@ -371,7 +371,7 @@ namespace ValbeZa.RalvoZa.Configuration
             var assembly = GetType().Assembly;
 
             var file = assembly.GetManifestResourceNames()
-                          .FirstOrDefault(n => Path.GetFileName(n) == "settings.config")
+                          .FirstOrDefault(n => n == "settings.config" || n.EndsWith(".settings.config", StringComparison.Ordinal))
                        ?? throw new AFDFTYardException("Unable to find settings.config");
 
             using (var stream = assembly.GetManifestResourceStream(file))
