@@ -109,8 +109,16 @@ namespace ValbeZa.RalvoZa.Impl
             {
                 // Each event type is posted as its own batch, so a rejection re-queues only that
                 // type's requests while the other groups still go out.
-                var rejected = await SendRequests(MakeFeedRequestUrl(GetSessionToken(), group), group);
-                failed.AddRange(rejected);
+                try
+                {
+                    var rejected = await SendRequests(MakeFeedRequestUrl(GetSessionToken(), group), group);
+                    failed.AddRange(rejected);
+                }
+                catch (Exception e)
+                {
+                    LogException(e);
+                    failed.AddRange(group);
+                }
             }
 
             // Failed requests go back at the front of the queue so they are sent again before
@@ -131,8 +139,8 @@ namespace ValbeZa.RalvoZa.Impl
                 var response = await _connector.Connection.Client.PostAsync(url,
                     new StringContent(string.Join("\n", requests.Select(x => x.ToString()))));
                 // Only the status code decides success; a non-success code returns the whole batch
-                // as failed, while an exception from PostAsync escapes to the async void caller
-                // and the batch is not re-queued.
+                // as failed, while an exception from PostAsync escapes to the caller, which logs it
+                // and re-queues the batch.
                 if (response.IsSuccessStatusCode) return Enumerable.Empty<Request>();
 
                 Log.Print($"Error processing requests: {response.StatusCode}");
@@ -162,6 +170,7 @@ namespace ValbeZa.RalvoZa.Impl
                 if (_pollingTokenSource.IsCancellationRequested)
                 {
                     _readerTokenSource.Dispose();
+                    _readerTokenSource = null;
                     break;
                 }
 
@@ -256,8 +265,8 @@ namespace ValbeZa.RalvoZa.Impl
                 new Cookie(tokenCookie?.Name ?? "OAuth-Token", GetSessionToken()) { Domain = _cookieDomain });
             handler.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
 
-            // The handler is not disposed with the client because disposeHandler is false.
-            return _httpClient = new HttpClient(handler, false);
+            // The handler is disposed with the client because disposeHandler is true.
+            return _httpClient = new HttpClient(handler, true);
         }
 
         private Uri MakeFeedRequestUrl(string sessionToken, IEnumerable<Request> requests)
