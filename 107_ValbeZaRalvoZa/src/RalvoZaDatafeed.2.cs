@@ -80,14 +80,14 @@ namespace ValbeZa.RalvoZa
 
             ConnectToServer(cancellator.Token);
 
-            // Only the first instance reports Connecting; any other instance reports that limits
-            // are overflowed.
-            if (AmIFirst)
+            // When the connection attempt succeeded, only the first instance reports Connecting;
+            // any other instance reports that limits are overflowed.
+            if (AmIFirst && !connectFailed)
             {
                 SetConnectionStatus(DatafeedConnectionStatus.Connecting, "connecting", "while",
                     null);
             }
-            else
+            else if (!connectFailed)
             {
                 SetConnectionStatus(DatafeedConnectionStatus.LimitsOverflowed, "limits", "overflowed",
                     string.Empty);
@@ -103,6 +103,7 @@ namespace ValbeZa.RalvoZa
         /// </summary>
         private void ConnectToServer(AlroniaCancellationToken cancellationToken)
         {
+            connectFailed = false;
             try
             {
                 dxFeedConnection = new NativeConnection(cfg.HistoryServer, OnDisconnected, OnConnectionStatusChanged);
@@ -110,6 +111,7 @@ namespace ValbeZa.RalvoZa
             catch (Exception ex)
             {
                 log.Error(ex);
+                connectFailed = true;
 
                 if (AmIFirst)
                 {
@@ -129,6 +131,8 @@ namespace ValbeZa.RalvoZa
                 Disconnect(true);
             }
         }
+
+        private bool connectFailed;
 
         private void OnConnectionStatusChanged(IDxConnection connection,
             global::com.dxfeed.api.connection.ConnectionStatus oldStatus,
