@@ -123,9 +123,10 @@ namespace ValbeZa.RalvoZa
 
         protected DatafeedConnectionStatus Connect_dxFeed(AlroniaCancellationToken cancellationToken)
         {
-            // Start and the handler subscription both go through the shared singleton, so every
-            // call adds another IsConnectedChanged handler.
+            // Start and the handler subscription both go through the shared singleton, so each
+            // handler is removed before it is added again.
             dxFeedManager.Instance.Start();
+            dxFeedManager.Instance.IsConnectedChanged -= DxFeedEnabler_IsConnectedChanged;
             dxFeedManager.Instance.IsConnectedChanged += DxFeedEnabler_IsConnectedChanged;
 
             // Candle options are pushed to the feed on every connect, so a change in the
@@ -135,7 +136,9 @@ namespace ValbeZa.RalvoZa
                 this.connectParams.RecalculateCandlesLogOnConnection;
             dxFeedManager.Instance.DataFeed.RecalculateCandlesDayly =
                 this.connectParams.RecalculateCandlesDaylyOnConnection;
+            dxFeedManager.Instance.DataFeed.BeforeReset -= OnBeforeResetSubscription;
             dxFeedManager.Instance.DataFeed.BeforeReset += OnBeforeResetSubscription;
+            dxFeedManager.Instance.DataFeed.MarketData -= OnMarketData;
             dxFeedManager.Instance.DataFeed.MarketData += OnMarketData;
             Converter.Init(this, dxFeedManager.Instance.Settings);
 
