@@ -94,7 +94,11 @@ namespace ValbeZa.RalvoZa
                 this.IsConnecting = true;
             }
 
-            this.connectParams = this.ParseHelper.FromSettings<DatafeedConnectParameters>();
+            var settingsParams = this.ParseHelper.FromSettings<DatafeedConnectParameters>();
+            if (settingsParams.SignalrUrl != null)
+            {
+                this.connectParams = settingsParams;
+            }
             Output.Write("Request connectParams from settings");
 
             IsManualConnection = isManualConnection;
@@ -358,6 +362,7 @@ namespace ValbeZa.RalvoZa
 
             Thread.Sleep(500);
             this.signalrHelper.ConnectionError -= this.SignalrHelperConnectionError;
+            this.signalrHelper.ConnectionError += this.SignalrHelperConnectionError;
         }
 
         public async void ReplaceOrder(ITradingOrder order)
@@ -422,6 +427,7 @@ namespace ValbeZa.RalvoZa
             await this.GetAccountAndFireAccountChangedAsync();
             Thread.Sleep(500);
             this.signalrHelper.ConnectionError -= this.SignalrHelperConnectionError;
+            this.signalrHelper.ConnectionError += this.SignalrHelperConnectionError;
         }
 
         /// <summary>
@@ -489,6 +495,7 @@ namespace ValbeZa.RalvoZa
             await this.GetAccountAndFireAccountChangedAsync();
             Thread.Sleep(500);
             this.signalrHelper.ConnectionError -= this.SignalrHelperConnectionError;
+            this.signalrHelper.ConnectionError += this.SignalrHelperConnectionError;
         }
 
         /// <summary>
