@@ -50,6 +50,7 @@ namespace DialogControls
 
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
