@@ -28,6 +28,9 @@ namespace Mt5TerminalServer
         private readonly long _login;
         private readonly HttpListener _listener = new HttpListener();
 
+        /// <summary>The trade requests the terminal was sent, in the order they came.</summary>
+        public readonly System.Collections.Concurrent.ConcurrentQueue<MqlTradeRequest> TradeRequests = new System.Collections.Concurrent.ConcurrentQueue<MqlTradeRequest>();
+
         public Mt5TerminalServer(string csvPath, long login, params int[] ports)
         {
             _bars = IQFeedServer.IQFeedServer.ReadBars(csvPath);
@@ -130,6 +133,7 @@ namespace Mt5TerminalServer
                         })));
                 case Mt5CommandType.OrderSend:
                     // The stand-in holds no orders or positions: every trade request is rejected.
+                    TradeRequests.Enqueue(JsonConvert.DeserializeObject<MqlTradeRequest>(args[0]));
                     return Result("MqlTradeResult", JsonConvert.SerializeObject(new MqlTradeResult
                     {
                         Retcode = ENUM_TRADE_RETCODE.TRADE_RETCODE_REJECT, Comment = "The terminal stand-in takes no trade requests"

@@ -206,5 +206,57 @@ namespace ValbeZa.Tests.MetnorneTix5
                 Assert.Equal(1.0, (double)volume);
             }
         }
+
+        /// <summary>
+        /// A stop-limit order goes to the terminal with its stop as the trigger price and its limit as the price of
+        /// the limit order placed when the stop is hit (MqlTradeRequest's Price and Stoplimit).
+        /// </summary>
+        [Fact]
+        public void StopLimitOrderGoesToTheTerminalWithItsStopAsPriceAndItsLimitAsStoplimit()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-mt5-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            var csv = Path.Combine(root, "bars.csv");
+            File.WriteAllLines(csv, new[] { "Symbol,Time,Open,High,Low,Close,Volume", "EURUSD,2024-03-04 09:00,1.0800,1.0850,1.0790,1.0840,1000" });
+            int expertPort = FreePort(), servicePort = FreePort();
+            using (var terminal = new Mt5TerminalServer.Mt5TerminalServer(csv, 7001234, expertPort, servicePort))
+            {
+                var core = new ACore();
+                core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+                var connection = new AccountConnection
+                {
+                    ConnectionName = "MT5",
+                    DatafeedManager = (IDatafeedManager)core.GetPluginById(new Guid("DEF4A0DA-18F3-4505-97EA-5A70577C90AF")),
+                    DatafeedParameters = new DatafeedConnectParameters
+                    {
+                        { "Host", "localhost" }, { "Port", expertPort }, { "MTAlroniaConnectorPort", servicePort },
+                    },
+                    IsActiveDataFeedProvider = true,
+                    IsActiveBroker = true,
+                };
+                Pump(core.RealtimeManager.ConnectDatafeedAsync(connection, true, false));
+                Instrument eurusd = null;
+                var feed = core.RealtimeManager.GetDatafeed(connection);
+                Pump(Task.Run(() =>
+                {
+                    while ((eurusd = core.InstrumentManager.GetInstrument("EURUSD.LOCAL")) == null || feed.ConnectionStatus != DatafeedConnectionStatus.Connected)
+                        Thread.Sleep(50);
+                }));
+
+                core.TradingManager.SubmitOrder(new Order4Place
+                {
+                    Instrument = eurusd, OrderDirection = OrderDirection.Buy, Quantity = 1, Type = OrderType.StopLimit, Price = 1.12,
+                    StopPrice = 1.10, Mode = OrderMode.Direct, Tif = TimeInForce.Day
+                }, true);
+                MtApi5.MqlTradeRequest request = null;
+                Pump(Task.Run(() =>
+                {
+                    for (var deadline = DateTime.Now.AddSeconds(10); !terminal.TradeRequests.TryPeek(out request) && DateTime.Now < deadline; )
+                        Thread.Sleep(50);
+                }));
+
+                Assert.Equal((1.10, 1.12), (request.Price, request.Stoplimit));
+            }
+        }
     }
 }

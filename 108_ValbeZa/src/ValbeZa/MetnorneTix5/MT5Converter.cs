@@ -175,10 +175,10 @@ namespace ValbeZa.MetnorneTix5
             };
 
             if (order.Type == OrderType.StopLimit)
-                request.Stoplimit = order.StopPrice;
+                request.Stoplimit = order.Price;
 
             // For stop orders the trigger price replaces Price.
-            if (order.Type == OrderType.Stop)
+            if (order.Type == OrderType.Stop || order.Type == OrderType.StopLimit)
                 request.Price = order.StopPrice;
 
             // Expiration is set only for Gtd, which is sent as ORDER_TIME_SPECIFIED.
