@@ -648,8 +648,6 @@ namespace ValbeZa.MetnorneTix5
                 {
                     // Returns false because the terminal already runs with the current config, so
                     // no restart is needed.
-                    processById.StartInfo.FileName = _terminalPath;
-                    processById.Start();
                     return false;
                 }
 
