@@ -34,16 +34,16 @@ namespace ValbeZa.MetnorneTix5
             {
                 if (!_activeOrders.TryGetValue(execution.OrderTicket, out order))
                     return;
-                // Only the first execution is stored. When Executions is already set, later fills
-                // are not appended.
-                if (order.Executions == null)
-                    order.Executions = new[] {execution};
+                // Each execution is appended to Executions.
+                order.Executions = order.Executions == null
+                    ? new[] {execution}
+                    : order.Executions.Concat(new[] {execution}).ToArray();
                 order.Commission = execution.Commission;
                 order.Swap = execution.Swap;
                 order.FilledPrice = execution.Price;
-                // Compares this execution's volume with the order's initial volume. A smaller fill
-                // marks the order partial, and a matching volume marks it filled.
-                order.OrderState = HasDifference(execution.Volume, order.VolumeInitial)
+                // Compares the summed volume of the order's executions with its initial volume. A
+                // smaller total marks the order partial, and a matching total marks it filled.
+                order.OrderState = HasDifference(order.Executions.Sum(x => x.Volume), order.VolumeInitial)
                     ? ENUM_ORDER_STATE.ORDER_STATE_PARTIAL
                     : ENUM_ORDER_STATE.ORDER_STATE_FILLED;
             }
@@ -389,6 +389,7 @@ namespace ValbeZa.MetnorneTix5
                             askTick.SetAskPrice(serverTick.ask);
                             askTick.SetAskSize((int)GetVolume(serverTick.volume, serverTick.volume_real).GetValueOrDefault());
                             askTick.SetUpdate(Level1Quote.UpdateType.Ask);
+                            abHistory.Quotes.Add(askTick);
                         }
 
                         // A time-and-sales entry is built only when both sides are valid. Its side
@@ -599,8 +600,8 @@ namespace ValbeZa.MetnorneTix5
                         _apiLog.Trace("Downloading open orders...");
                         var orders = await Execute(() => _mtAlroniaClient?.GetActiveOrders(), tokenSource.Token).ConfigureAwait(false);
                         // Orders are keyed by ticket. If the call returns null, _activeOrders
-                        // becomes null.
-                        _activeOrders = orders?.ToDictionary(o => o.OrderTicket);
+                        // becomes empty.
+                        _activeOrders = orders?.ToDictionary(o => o.OrderTicket) ?? new Dictionary<ulong, MqlOrder>();
 
                         cancellationToken.WaitOne(1);
                         _apiLog.Trace($"{_activeOrders?.Count} Open orders downloaded.");
