@@ -109,7 +109,8 @@ namespace ValbeZa.MetnorneTix5
                 }, _connectionTokenSource.Token).ConfigureAwait(false);
             }
             catch  {
-                //ignore
+                // report an empty result so the caller's task completes
+                request.Callback(this, reqId, request, new AskBidHistoryData(request.Instrument));
             }
         }
 
@@ -160,7 +161,8 @@ namespace ValbeZa.MetnorneTix5
                 }, _connectionTokenSource.Token).ConfigureAwait(false);
             }
             catch  {
-                //ignore
+                // report an empty result so the caller's request completes
+                request.Callback(this, reqId, new DatafeedTicksData(request.Instrument));
             }
         }
 
