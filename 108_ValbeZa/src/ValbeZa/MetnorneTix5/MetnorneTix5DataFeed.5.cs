@@ -153,7 +153,7 @@ namespace ValbeZa.MetnorneTix5
 
 			if (isExecuted)
 			{
-				if (order.Executions != null)
+				if (order.Executions != null && order.Executions.Any())
 				{
 					var executions = order.Executions
 							.ToLookup(x => x.DealTicket)
@@ -164,10 +164,11 @@ namespace ValbeZa.MetnorneTix5
 					var commission = executions.Sum(x => x.Commission);
 					var swap = executions.Sum(x => x.Swap);
 					var volume = executions.Sum(x => x.Volume);
-					// The fill price is a plain mean of the execution prices, not weighted by
-					// volume. For example, deals of 1 lot at 10 and 3 lots at 20 give 15, not
-					// 17.5.
-					var price = executions.Sum(x => x.Price) / executions.Length;
+					// The fill price is the mean of the execution prices weighted by volume. For
+					// example, deals of 1 lot at 10 and 3 lots at 20 give 17.5.
+					var price = volume > 0
+						? executions.Sum(x => x.Price * x.Volume) / volume
+						: executions.Sum(x => x.Price) / executions.Length;
 
 					// Swap and commission arrive in the account currency. They are converted to
 					// the instrument currency and rounded to at least two decimals, or to the
