@@ -138,6 +138,10 @@ namespace ValbeZa.MetnorneTix5
             _tradingLog.Trace("Getting ActivePositions...");
             // Execute returns default on any caught failure, so positions can be null here.
             var positions = await Execute(() => _mtAlroniaClient?.GetActivePositions(), token).ConfigureAwait(false);
+            if (positions == null)
+            {
+                return ret;
+            }
             _tradingLog.Trace("Downloaded {0} ActivePositions.", positions.Length);
             foreach (var position in positions)
             {
