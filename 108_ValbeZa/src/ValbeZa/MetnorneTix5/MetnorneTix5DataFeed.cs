@@ -651,8 +651,10 @@ namespace ValbeZa.MetnorneTix5
                 _mtApiClient.CopyRatesResultEvent += OnMtApiClientCopyRatesResultEvent;
 
                 // Raised once by hand so the current connected state is handled as if the event
-                // had fired.
+                // had fired: the service handler turns the feed Connected, then the expert handler
+                // runs its connect steps.
                 OnMtAlroniaClientConnectionStateChanged(_mtApiClient, new Mt5ConnectionEventArgs(_mtApiClient.ConnectionState, string.Empty));
+                OnMtApiClientConnectionStateChanged(_mtApiClient, new Mt5ConnectionEventArgs(_mtApiClient.ConnectionState, string.Empty));
             }
         }
     }
