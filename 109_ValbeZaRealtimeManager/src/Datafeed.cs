@@ -107,10 +107,12 @@ namespace ValbeZa.RealtimeManager
             // receives it for threaded processing.
             _messagesLimits.Add(_innerDatafeed.RequestMessages);
 
+            _instrumentsFilter.InstrumentsFilterChanged -= InstrumentsFilter_OnInstrumentsFilterChanged;
             _instrumentsFilter.InstrumentsFilterChanged += InstrumentsFilter_OnInstrumentsFilterChanged;
             _instrumentsFilter.SubscribedChanged = SubscribedChanged;
-            // Init starts the filter again although the constructor already started it through the
-            // property setter, so Start may run twice for the same filter.
+            // Init restarts the filter that the constructor already started through the property
+            // setter, so it is stopped first and Start stays balanced with the Stop in DeInit.
+            _instrumentsFilter.Stop(InstrumentsFilterChangedEventSource.Datafeed);
             _instrumentsFilter.Start(InstrumentsFilterChangedEventSource.Datafeed);
 
             _innerDatafeed.DayOHLCVPartChanged += InnerDatafeed_OnDayOHLCVPartChanged;
@@ -482,7 +484,7 @@ namespace ValbeZa.RealtimeManager
                 {
                     // Rate is the ratio of each currency's euro price for one unit; e.g. 1
                     // from-unit worth 0.5 and 1 to-unit worth 0.25 gives a rate of 2.
-                    var rate = (double)(to.ToEuroPrice(1m) / from.ToEuroPrice(1m));
+                    var rate = (double)(from.ToEuroPrice(1m) / to.ToEuroPrice(1m));
                     a.LastClose *= rate;
                     a.Last *= rate;
                     a.Ask *= rate;
@@ -514,7 +516,7 @@ namespace ValbeZa.RealtimeManager
 
                 if (!from.Equals(to))
                 {
-                    var rate = (double)(to.ToEuroPrice(1m) / from.ToEuroPrice(1m));
+                    var rate = (double)(from.ToEuroPrice(1m) / to.ToEuroPrice(1m));
                     a.Instrument.StrikePrice *= rate;
                     a.Instrument.UnderlyingLastPrice *= rate;
                     a.Instrument.Tick *= rate;
@@ -581,7 +583,7 @@ namespace ValbeZa.RealtimeManager
         {
             foreach (var holder in _rtManager.PriceHistogramSubscribersHolders)
             {
-                ApplyToHistograms(holder, args, (k, t) => k.Add(t.Value));
+                ApplyToHistograms(holder, args, (k, t) => k?.Add(t.Value));
             }
         }
 
@@ -936,9 +938,9 @@ namespace ValbeZa.RealtimeManager
         public InstrumentTypes GetDatafeedInstrumentTypes(IDatafeed datafeed)
         {
             Datafeed df = GetDatafeed(datafeed);
-            // Uses the type of the first filter instrument; throws when the filter is empty and
-            // returns the default type when no datafeed matches.
-            return (InstrumentTypes)(df?.InstrumentsFilter.First().InstrumentType ?? default(InstrumentType));
+            // Uses the type of the first filter instrument; returns the default type when the
+            // filter is empty or no datafeed matches.
+            return (InstrumentTypes)(df?.InstrumentsFilter.FirstOrDefault()?.InstrumentType ?? default(InstrumentType));
         }
 
         public Datafeed GetDatafeed(IDatafeed datafeed)
