@@ -70,7 +70,8 @@ namespace ValbeZa.RealtimeManager
 					{
 						// The same blink as the reports button, but it alternates with Transparent
 						// so the panel goes back to no background.
-						manager.Gui.btnDisconnectPanel.BackColor = (msLeftHighlighting / msStepHighlighting) % 2 == 0 ? Color.Yellow : Color.Transparent;
+						var panelColor = (msLeftHighlighting / msStepHighlighting) % 2 == 0 ? Color.Yellow : Color.Transparent;
+						ExecFromUiThread(() => { manager.Gui.btnDisconnectPanel.BackColor = panelColor; });
 						Thread.Sleep(msStepHighlighting);
 						msLeftHighlighting -= msStepHighlighting;
 					}
