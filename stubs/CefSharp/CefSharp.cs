@@ -17,7 +17,10 @@ namespace CefSharp
     public interface IPopupFeatures { }
     public interface IWindowInfo { }
     public interface IBrowserSettings { }
-    public interface IJsDialogCallback { }
+    public interface IJsDialogCallback
+    {
+        void Continue(bool success, string userInput = "");
+    }
     public interface IBeforeDownloadCallback
     {
         void Continue(string downloadPath, bool showDialog);

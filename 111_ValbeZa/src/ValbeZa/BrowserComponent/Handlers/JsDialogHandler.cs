@@ -8,11 +8,12 @@ namespace ValbeZa.BrowserComponent.Handlers
 	{
 		/// <summary>
 		/// Returning true marks the unload prompt as handled, so CEF shows no default dialog; the
-		/// callback is not invoked here.
+		/// callback is continued here so the unload proceeds.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool OnBeforeUnloadDialog(IWebBrowser chromiumWebBrowser, IBrowser browser, string messageText, bool isReload, IJsDialogCallback callback)
 		{
+			callback.Continue(true);
 			return true;
 		}
 
@@ -28,6 +29,7 @@ namespace ValbeZa.BrowserComponent.Handlers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool OnJSDialog(IWebBrowser chromiumWebBrowser, IBrowser browser, string originUrl, CefJsDialogType dialogType, string messageText, string defaultPromptText, IJsDialogCallback callback, ref bool suppressMessage)
 		{
+			callback.Continue(true, defaultPromptText);
 			return true;
 		}
 
