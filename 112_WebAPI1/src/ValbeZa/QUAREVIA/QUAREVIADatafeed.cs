@@ -741,7 +741,7 @@ namespace ValbeZa.QUAREVIA
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetQuantityDivider(IAccount account, IInstrument instrument)
         {
-            return 0;
+            return 1;
         }
 
         /// <summary>
