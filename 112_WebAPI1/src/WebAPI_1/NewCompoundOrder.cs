@@ -12,7 +12,7 @@ namespace WebAPI_1
   public class NewCompoundOrder : IExtensible
   {
     private CompoundOrder compoundOrder;
-    private bool partialFillsHandling;
+    private bool partialFillsHandling = true;
     private IExtension extensionObject;
 
     [ProtoMember(1, IsRequired = true, Name = "compound_order", DataFormat = DataFormat.Default)]
