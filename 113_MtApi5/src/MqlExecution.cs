@@ -1,3 +1,4 @@
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace MtApi5
@@ -199,9 +200,9 @@ namespace MtApi5
         private static double TryParseDouble(string value)
         {
             double result;
-            // double.TryParse with no culture argument uses the current culture, so "1.5" may be
-            // unreadable and become 0 on a machine whose decimal separator is a comma.
-            return double.TryParse(value, out result) ?
+            // The invariant culture is used so that "1.5" reads the same whatever the machine's
+            // decimal separator is.
+            return double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result) ?
                     result : 0;
         }
 

@@ -368,7 +368,7 @@ namespace MtApi5
             switch (response.resultContainer.type)
             {
                 case "Double":
-                    return (T)(object)Convert.ToDouble(response.resultContainer.stringValue);
+                    return (T)(object)Convert.ToDouble(response.resultContainer.stringValue, System.Globalization.CultureInfo.InvariantCulture);
                 case "Double[]":
                     return (T)(object)response.resultContainer.arrayDouble;
                 case "Int32":
