@@ -1,3 +1,4 @@
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace MtApi5
@@ -361,12 +362,12 @@ namespace MtApi5
 
         /// <summary>
         /// The same fallback as in MqlExecution: null, empty or unreadable text gives 0, and
-        /// parsing uses the current culture.
+        /// parsing uses the invariant culture.
         /// </summary>
         private static double TryParseDouble(string value)
         {
             double result;
-            return double.TryParse(value, out result) ?
+            return double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result) ?
                     result : 0;
         }
     }
