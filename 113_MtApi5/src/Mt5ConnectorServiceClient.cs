@@ -53,6 +53,13 @@ namespace MtApi5
                 throw new Mt5Exception("Reconnect failed. The connection was not initialized yet.");
             if (!_client.IsClientConnected)
             {
+                lock (_locker)
+                {
+                    _client.ServerFailed -= ClientOnServerFailed;
+                    _client.ServerDisconnected -= ClientOnServerDisconnected;
+                    _client.OnReceived -= ClientOnMtEventReceived;
+                    _connectionState = Mt5ConnectionState.Disconnected;
+                }
                 try { Connect(_client); }
                 catch (Exception ex)
                 {
@@ -77,8 +84,7 @@ namespace MtApi5
         public bool AddExpert(string symbol)
         {
             ArrayList cmdParams = new ArrayList { symbol };
-            SendCommand<bool>(Mt5CommandType.AddExpert, cmdParams);
-            return true;
+            return SendCommand<bool>(Mt5CommandType.AddExpert, cmdParams);
         }
         public void AddExpertsAsync(string symbols)
         {
@@ -90,7 +96,7 @@ namespace MtApi5
         {
             ArrayList cmdParams = new ArrayList { symbol };
             var res = SendCommand<bool>(Mt5CommandType.RemoveExpert, cmdParams);
-            return true;
+            return res;
         }
 
         public void RemoveExpertsAsync(string symbols)
@@ -284,6 +290,10 @@ namespace MtApi5
                 }
                 catch (Exception ex)
                 {
+                    client.ServerFailed -= ClientOnServerFailed;
+                    client.ServerDisconnected -= ClientOnServerDisconnected;
+                    client.OnReceived -= ClientOnMtEventReceived;
+                    _connectionState = Mt5ConnectionState.Disconnected;
                     throw new Mt5Exception(ex.Message, ex);
                 }
             }
@@ -406,6 +416,11 @@ namespace MtApi5
                 case "MqlBookInfo[]":
                     {
                         var value = JsonConvert.DeserializeObject<MqlBookInfo_t[]>(response.resultContainer.stringValue, jsonSerializerSettings);
+                        return (T)(object)value.Select(b => b.ConvertToStruct()).ToArray();
+                    }
+                case "MqlOrder[]":
+                    {
+                        var value = JsonConvert.DeserializeObject<MqlOrder_t[]>(response.resultContainer.stringValue, jsonSerializerSettings);
                         return (T)(object)value.Select(b => b.ConvertToStruct()).ToArray();
                     }
                 case "MqlOrder":

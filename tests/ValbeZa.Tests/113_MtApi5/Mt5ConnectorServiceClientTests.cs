@@ -111,5 +111,44 @@ namespace ValbeZa.Tests.MtApi5Client
                 listener.Close();
             }
         }
+
+        /// <summary>
+        /// A connect that fails after the channel opened (the terminal refuses the connect's ping) leaves the
+        /// client disconnected, so the datafeed's next attempt with the same client connects.
+        /// </summary>
+        [Fact]
+        public void ConnectsAgainAfterAFailedConnect()
+        {
+            var port = FreePort();
+            var requests = 0;
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/MTApiService/");
+            listener.Start();
+            new System.Threading.Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = listener.GetContext(); }
+                    catch (Exception) { return; }
+                    context.Request.InputStream.CopyTo(Stream.Null);
+                    context.Response.StatusCode = System.Threading.Interlocked.Increment(ref requests) == 2 ? 500 : 200;
+                    var body = System.Text.Encoding.UTF8.GetBytes("{\"response\":{}}");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                var client = new Mt5ConnectorServiceClient();
+                Assert.ThrowsAny<Exception>(() => client.ConnectAsync("127.0.0.1", port).Wait());
+                client.ConnectAsync("127.0.0.1", port).Wait();
+                Assert.Equal(Mt5ConnectionState.Connected, client.ConnectionState);
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
     }
 }
