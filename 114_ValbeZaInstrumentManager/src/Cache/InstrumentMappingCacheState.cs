@@ -96,7 +96,7 @@ namespace ValbeZa.InstrumentManager.Cache
         /// <summary>
         /// Ist aktiv
         /// </summary>
-        [ProtoMember(14)]
+        [ProtoMember(14, IsRequired = true)]
         public bool IsActive { get; set; } = true;
 
         #endregion
