@@ -141,11 +141,11 @@ namespace ValbeZa.InstrumentManager
             BeginInvoke(new MethodInvoker(RefreshGrid));
 
 
-            // This blocks until every active continuous expiry date is updated. Provider data is
+            // This waits until every active continuous expiry date is updated. Provider data is
             // loaded only after that, so it is not read against stale continuous dates.
             using (var handler = new WaitHandle(InstrumentManager.Manager.GetAndUpdateAllActiveContinuousExpiryDates()))
             {
-                handler.WaitForFinishedHandle();
+                await Task.Run(() => handler.WaitForFinishedHandle());
             }
 
             await LoadDataFromProviders(activeInstruments);
