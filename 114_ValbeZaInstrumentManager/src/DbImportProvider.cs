@@ -144,11 +144,11 @@ namespace ValbeZa.InstrumentManager
                 {
                     long currencyId = (currency.Id);
 
-                    // Same id locally and in the export: nothing to remap, row skipped. Note the
-                    // currency is not added to the map, so instruments using it will later be
-                    // refused as missing.
+                    // Same id locally and in the export: nothing to remap, row skipped. The
+                    // currency is still added to the map so instruments using it are accepted.
                     if (originalId == currencyId)
                     {
+                        _currenciesHashtable[originalId] = currencyId;
                         return false;
                     }
 
@@ -157,6 +157,11 @@ namespace ValbeZa.InstrumentManager
 
                     // fix parameters
                     idParameter.Value = currencyId;
+                }
+                else
+                {
+                    // new currency is inserted with its exported id
+                    _currenciesHashtable[originalId] = originalId;
                 }
             }
 
