@@ -154,6 +154,8 @@ namespace ValbeZa.InstrumentManager.OptionsManager
                 {
                     Log.Warn($"Requesting optionparameters in range mode as forced in UserSettings");
                     availableParamters = await GetAvailableOptionParametersPerRangeAsync(masterInstrument, df);
+                    if (availableParamters == null)
+                        continue;
 
                     // Keeps only expiries whose underlying is served by this same datafeed, after
                     // removing duplicates.
@@ -177,10 +179,13 @@ namespace ValbeZa.InstrumentManager.OptionsManager
                     if(availableParamters == null)
                     {
                         Log.Warn($"Unable to get aviable OptionsParamater normal. Will retry with previod range...");
-                        // The range lookup can also return null, in which case the Distinct calls
-                        // below throw.
+                        // The range lookup can also return null, in which case this datafeed is
+                        // skipped.
                         availableParamters = await GetAvailableOptionParametersPerRangeAsync(masterInstrument, df);
                     }
+
+                    if (availableParamters == null)
+                        continue;
 
                     IEnumerable<FutureExpiries> futureExpirys =
                         availableParamters.FutureExpirys.Distinct()
@@ -271,11 +276,11 @@ namespace ValbeZa.InstrumentManager.OptionsManager
 
                 foreach (FutureExpiries t in futureExpirys)
                 {
-                    // Matches the expiry by date alone against every non-option instrument, not
-                    // only instruments of this master instrument.
+                    // Matches the expiry by date against non-option instruments that carry this
+                    // master instrument's symbol.
                     var expiryInstrument =
                         instrumentManager.Instruments.Values.Where(i => i.TypeOf != InstrumentType.Option).FirstOrDefault(i =>
-                            i.Expiry != null && (DateTime) i.Expiry == t.Expiry);
+                            i.Expiry != null && (DateTime) i.Expiry == t.Expiry && i.Symbol == masterInstrument.Symbol);
                     if (expiryInstrument == null)
                     {
                         Log.Debug($"Unknown expiry {t} not fount in repo. Will create...");
@@ -292,7 +297,7 @@ namespace ValbeZa.InstrumentManager.OptionsManager
                 {
                     Log.Info($"OptionExpiration {e}");
                     var expiryInstrument = instrumentManager.Instruments.Values.FirstOrDefault(i =>
-                        i.Expiry != null && (DateTime) i.Expiry == e.Expiration && i.TypeOf != InstrumentType.Option);
+                        i.Expiry != null && (DateTime) i.Expiry == e.Expiration && i.TypeOf != InstrumentType.Option && i.Symbol == masterInstrument.Symbol);
 
                     if (expiryInstrument == null)
                     {
@@ -376,8 +381,8 @@ namespace ValbeZa.InstrumentManager.OptionsManager
             var waitingTask = Task.Run(async () =>
                 await mainTask.ConfigureAwait(false), timeoutSource.Token);
 
-            await waitingTask.ContinueWith(x => { Log.Warn($"attempt canceled due timeout! Will retry in range mode!"); },
-                TaskContinuationOptions.OnlyOnCanceled).ConfigureAwait(false);
+            await waitingTask.ContinueWith(x => { if (x.IsCanceled) Log.Warn($"attempt canceled due timeout! Will retry in range mode!"); },
+                TaskContinuationOptions.None).ConfigureAwait(false);
 
             // Result rethrows any exception raised inside mainTask, such as a missing datafeed, as
             // an AggregateException.
@@ -579,8 +584,8 @@ namespace ValbeZa.InstrumentManager.OptionsManager
                 await mainTask.ConfigureAwait(false), timeoutSource.Token);
 
             await waitingTask.ContinueWith(x => {
-                Log.Warn($"attempt canceled due timeout!"); },
-                TaskContinuationOptions.OnlyOnCanceled).ConfigureAwait(false);
+                if (x.IsCanceled) Log.Warn($"attempt canceled due timeout!"); },
+                TaskContinuationOptions.None).ConfigureAwait(false);
 
             // Reading mainTask.Result blocks if the wait was cancelled before mainTask finished,
             // but the IsCanceled check is evaluated first.
