@@ -239,9 +239,8 @@ namespace ValbeZa.InstrumentManager
  /// <returns>Returns true if equal.</returns>
  public override bool Equals (object obj)
  {
-  // Always false, even when obj is this same instance, so lookups that rely on Equals never match
-  // a basket.
-  return default(bool);
+  // True only when obj is this same instance.
+  return ReferenceEquals(this, obj);
  }
  /// <summary>
  /// Gets the hash code.
@@ -333,9 +332,8 @@ namespace ValbeZa.InstrumentManager
  /// <returns>Returns index.</returns>
  public int IndexOf (global::ValbeZa.Plugins.Instrument item)
  {
-  // Returns 0, not -1, even though Count is 0. A result of 0 therefore does not mean the item is
-  // present.
-  return default(int);
+  // Returns -1, since Count is 0 and no item is present.
+  return -1;
  }
  /// <summary>
  /// Inserts the instrument at index.
@@ -362,15 +360,15 @@ namespace ValbeZa.InstrumentManager
  /// <returns>IEnumerator of Instruments.</returns>
  public global::System.Collections.Generic.IEnumerator<global::ValbeZa.Plugins.Instrument> GetEnumerator ()
  {
-  // Null, not an empty enumerator, so foreach over a basket throws NullReferenceException.
-  return default(global::System.Collections.Generic.IEnumerator<global::ValbeZa.Plugins.Instrument>);
+  // An empty enumerator, so foreach over a basket yields nothing.
+  return new global::System.Collections.Generic.List<global::ValbeZa.Plugins.Instrument>().GetEnumerator();
  }
  /// <summary>
- /// Non-generic path for IEnumerable; it also returns null.
+ /// Non-generic path for IEnumerable; like the generic one, it returns an empty enumerator.
  /// </summary>
  global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator ()
  {
-  return default(global::System.Collections.IEnumerator);
+  return GetEnumerator();
  }
 
  /// <summary>Gets the original name.</summary>
