@@ -87,7 +87,7 @@ namespace ValbeZa.Helper
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      protected override void Dispose(bool disposing) { }
+      protected override void Dispose(bool disposing) { if (disposing && _container != null) _container.Dispose(); base.Dispose(disposing); }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       private void InitializeComponent() { }
