@@ -17,15 +17,16 @@ namespace ValbeZa.Helper.CustomerPcInfo
 		public string InstallLocation { get; set; }
 
 		/// <summary>
-		/// Property names double as registry value names; a missing or non-string value becomes
+		/// Property names double as registry value names, except Name and Version, which read
+		/// DisplayName and DisplayVersion; a missing or non-string value becomes
 		/// null.
 		/// </summary>
 		internal static ProgramInstallationInfo FromRegistryKey(Func<string, object> subkey)
 		{
 			ProgramInstallationInfo result = new ProgramInstallationInfo();
 
-			result.Name = subkey(nameof(Name)) as string;
-			result.Version = subkey(nameof(Version)) as string;
+			result.Name = subkey("Display" + nameof(Name)) as string;
+			result.Version = subkey("Display" + nameof(Version)) as string;
 			result.InstallDate = subkey(nameof(InstallDate)) as string;
 			result.Publisher = subkey(nameof(Publisher)) as string;
 			result.InstallLocation = subkey(nameof(InstallLocation)) as string;
