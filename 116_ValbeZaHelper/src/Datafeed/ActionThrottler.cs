@@ -96,8 +96,14 @@ namespace ValbeZa.Helper.Datafeed
                 while (_messagesHandledInInterval < _messagesPerInterval)
                 {
                     // Actions run on the timer thread while the lock is held. A slow action delays
-                    // Execute callers, and an action that throws escapes this callback.
-                    ExecuteMessagesInQueue();
+                    // Execute callers, and an action that throws is caught here so the tick goes on.
+                    try
+                    {
+                        ExecuteMessagesInQueue();
+                    }
+                    catch (Exception)
+                    {
+                    }
                     _messagesHandledInInterval++;
                 }
                 // This is raised on every tick, whether or not any action was held back.
