@@ -59,8 +59,7 @@ namespace ValbeZa.Helper.Datafeed
 
             // Called once straight away so the header is written at start and the handlers are
             // armed for the first disconnect.
-            Datafeed_DatafeedDisconnected(null, null);
-            _datafeed.Disconnected += Datafeed_DatafeedDisconnected;
+            Datafeed_DatafeedDisconnected(null, (EventArgs)null);
 #else
             string date = DateTime.Now.ToString("yyyyMMdd_HHmmss");
 
