@@ -103,12 +103,12 @@ namespace ValbeZa.Helper
         {
             // Count walks the whole sequence once before the second walk below, so a source that
             // yields different items each time can disagree between the two walks.
-            if (index > collection.Count())
+            if (index >= collection.Count())
                 throw new ArgumentException("Index is outside the bounds of the source data.");
 
             using (var e = collection.GetEnumerator())
             {
-                // On an empty sequence Current is read without a successful MoveNext.
+                // The bounds check above means an empty sequence never reaches this point.
                 if (e.MoveNext())
                 {
                     while (--index >= 0 && e.MoveNext()) ;
@@ -166,9 +166,9 @@ namespace ValbeZa.Helper
         /// <returns></returns>
         public static bool IsGrowing<T>(this IEnumerable<T> collection, bool isStrictlyGrowing = false) where T : IComparable<T>
         {
-            // A true flag passes 1, which makes IsInOrder compare only the first pair; false
-            // passes 0, which checks the whole sequence.
-            return collection.IsInOrder(DataSortOrder.Ascending, (x, y) => x.CompareTo(y), isStrictlyGrowing ? 1 : 0);
+            // A true flag makes equal neighbours count as out of order; the whole sequence is
+            // checked.
+            return collection.IsInOrder(DataSortOrder.Ascending, (x, y) => isStrictlyGrowing && x.CompareTo(y) == 0 ? -1 : x.CompareTo(y));
         }
 
         /// <summary>
@@ -179,8 +179,8 @@ namespace ValbeZa.Helper
         /// <returns></returns>
         public static bool IsFalling<T>(this IEnumerable<T> collection, bool isStrictlyFalling = false) where T : IComparable<T>
         {
-            // As in IsGrowing, a true flag limits the check to the first pair.
-            return collection.IsInOrder(DataSortOrder.Descending, (x, y) => x.CompareTo(y), isStrictlyFalling ? 1 : 0);
+            // As in IsGrowing, a true flag makes equal neighbours count as out of order.
+            return collection.IsInOrder(DataSortOrder.Descending, (x, y) => isStrictlyFalling && x.CompareTo(y) == 0 ? 1 : x.CompareTo(y));
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace ValbeZa.Helper
 
                 // Zero means no limit; a positive n lets n pairs through before the post-decrement
                 // fails, e.g. 2 checks items 1-2 and 2-3.
-                while (e.MoveNext() && (remainingElementToCheck == 0 || remainingElementToCheck-- > 0))
+                while (e.MoveNext() && (numOfElementsToCheck == 0 || remainingElementToCheck-- > 0))
                 {
                     if (!(IsPairInOrder(sortOrder, prev, e.Current, comparer)))
                         return false;
@@ -442,9 +442,9 @@ namespace ValbeZa.Helper
                 }
             });
 
-            // OrderBy puts false before true, so a node with a parent is returned ahead of any
-            // root; empty input gives null.
-            return nodes.Values.OrderBy(x => x.Parent == null).FirstOrDefault();
+            // OrderBy puts false before true, so a root is returned ahead of any node with a
+            // parent; empty input gives null.
+            return nodes.Values.OrderBy(x => x.Parent != null).FirstOrDefault();
         }
 
 
