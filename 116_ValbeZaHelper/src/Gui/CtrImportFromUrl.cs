@@ -150,8 +150,15 @@ public class CtrImportFromUrl : AlroniaBaseUserControl
 
         Cursor = Cursors.WaitCursor;
         // An address that does not parse as a Uri throws here, after the progress dialog is
-        // already shown.
-        webClient.DownloadFileAsync(new Uri(urlTextBox.Text), fileName);
+        // already shown; the completion handler then runs with that error.
+        try
+        {
+            webClient.DownloadFileAsync(new Uri(urlTextBox.Text), fileName);
+        }
+        catch (UriFormatException ex)
+        {
+            downloadCompleted(webClient, new AsyncCompletedEventArgs(ex, false, null));
+        }
     }
 
     private void BtnCancel_Click(object a, EventArgs b)
