@@ -62,7 +62,8 @@ namespace ValbeZa.Helper
             s_until = NodaTime.Instant.FromDateTimeUtc(DateTime.SpecifyKind(DateTime.Parse("01/01/2019", System.Globalization.CultureInfo.InvariantCulture), DateTimeKind.Utc));
             foreach (var tzi in TimeZoneInfo.GetSystemTimeZones())
             {
-                foreach (var zi in GetZoneIntervals(tzi.Id))
+                var zoneId = TzdbDateTimeZoneSource.Default.WindowsMapping.PrimaryMapping.TryGetValue(tzi.Id, out var tzdbId) ? tzdbId : tzi.Id;
+                foreach (var zi in GetZoneIntervals(zoneId))
                 {
                     // Several names can point to one zone, and the same name can come from several
                     // zones; the set only drops exact duplicates.
