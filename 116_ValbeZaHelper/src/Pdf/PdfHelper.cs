@@ -75,6 +75,8 @@ namespace ValbeZa.Helper.Pdf
 
             _PageWidth = wight;
             _PageHeight = height;
+            _Section.PageSetup.PageWidth = wight;
+            _Section.PageSetup.PageHeight = height;
             
             // Pages narrower than 598 points get the shortfall split into both side margins,
             // centring the content. For example, width 500 gives gap 98, so each side gets margin
