@@ -104,7 +104,7 @@ namespace ValbeZa.Helper.PriceDisplayStyles
             // min equal to max gives bigNumbers 4 >= 4.
             if (digits > 8 || bigNumbers >= 6 || (difference == 0 && bigNumbers >= digits - 2))
                 return String.Format("{0}...{1}",
-                    price.ToString("N" + (digits - 7), CultureInfo.InvariantCulture),
+                    price.ToString("N" + Math.Max(0, digits - 7), CultureInfo.InvariantCulture),
                     price.ToString("N" + 4, CultureInfo.InvariantCulture));
             return new DefaultPriceDisplayStyle().FormatPrice(price, min, max, tickSize, digits);
         }
