@@ -153,14 +153,26 @@ namespace ValbeZa.Helper.Reflection
         {
             // Without nested, private fields declared on base classes are not found and fieldInfo
             // is null.
-            var fieldInfo = obj.GetType().GetField(fieldName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | (nested ? BindingFlags.FlattenHierarchy : 0));
+            var fieldInfo = FindField(obj.GetType(), fieldName, nested);
             return (TVal)fieldInfo.GetValue(obj);
         }
 
         public static void SetField<TVal>(this object obj, string fieldName, TVal value, bool nested = false)
         {
-            var fieldInfo = obj.GetType().GetField(fieldName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | (nested ? BindingFlags.FlattenHierarchy : 0));
+            var fieldInfo = FindField(obj.GetType(), fieldName, nested);
             fieldInfo.SetValue(obj, value);
+        }
+
+        private static FieldInfo FindField(Type type, string fieldName, bool nested)
+        {
+            var flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | (nested ? BindingFlags.FlattenHierarchy : 0);
+            var fieldInfo = type.GetField(fieldName, flags);
+            while (fieldInfo == null && nested && type.BaseType != null)
+            {
+                type = type.BaseType;
+                fieldInfo = type.GetField(fieldName, flags);
+            }
+            return fieldInfo;
         }
 
         public static bool IsBrowsable(this MemberInfo info)
