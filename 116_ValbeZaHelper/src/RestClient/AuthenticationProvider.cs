@@ -80,14 +80,15 @@ namespace ValbeZa.Helper.RestClient
             WaitForLoginRequestDelay();
 
             // A login already in flight is shared: later callers await the same task instead of
-            // starting a second login. The check and the assignment below are not atomic, so two
-            // threads can still both pass it.
-            if (!(_tcs is null))
+            // starting a second login. The check and the assignment below are done atomically, so
+            // only one thread can pass it.
+            var tcs = new TaskCompletionSource<IAuthenticator>();
+            var existing = Interlocked.CompareExchange(ref _tcs, tcs, null);
+            if (!(existing is null))
             {
-                return await _tcs.Task;
+                return await existing.Task;
             }
 
-            _tcs = new TaskCompletionSource<IAuthenticator>();
             return await GenerateRestAuthenticatorNAsync(force);
         }
 
@@ -116,7 +117,7 @@ namespace ValbeZa.Helper.RestClient
                 // The waiters are completed before the field is cached and _tcs is cleared, so
                 // code resumed by SetResult may still see the old _restAuthenticator and a
                 // non-null _tcs.
-                _tcs.SetResult(authenticator);
+                _tcs?.TrySetResult(authenticator);
                 _restAuthenticator = authenticator;
                 _tcs = null;
                 return authenticator;
