@@ -364,13 +364,12 @@ namespace ValbeZa.Helper.RestClient
             var restClient = await GetRestClientAsync();
             var auth = restClient.Authenticator;
             // The authenticator is removed only for the logout call, so logout is sent without the
-            // token header, then restored for later requests.
+            // token header; the client is this call's own, so later requests are not affected.
             restClient.Authenticator = null;
             restClient.Execute(new RestRequest("api/auth/logout", Method.POST) {RequestFormat = DataFormat.Json});
             restClient.Authenticator = auth;
 
-            // The repeated request runs with useAuth false, which also leaves the shared client
-            // without an authenticator afterwards.
+            // The repeated request runs with useAuth false on its own client instance.
             await RawRequest<TResponse>(request, false);
         }
 
@@ -381,7 +380,7 @@ namespace ValbeZa.Helper.RestClient
         /// <returns>REST client</returns>
         private async Task<IRestClient> GetRestClientAsync(bool useAuth = true)
         {
-            var restClient = _restClient;
+            var restClient = CreateRestClient<RestSharp.RestClient>(_baseUrl, _userAgent);
             restClient.Authenticator = useAuth
                 ? await _authenticationProvider.GenerateRestAuthenticatorAsync() as RestSharp.Authenticators.IAuthenticator
                 : null;
