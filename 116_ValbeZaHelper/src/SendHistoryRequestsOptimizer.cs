@@ -24,7 +24,7 @@ namespace ValbeZa.Helper
             /// <param name="requestInfo">The requst that should be sent</param>
             public void Enqueue(DatafeedHistoryRequestInfo requestInfo)
             {
-                SentRequest = null; // now a new request will be queued
+                // the request stays queued while an earlier request is still being sent
                 Requests.Add(requestInfo);
             }
             
@@ -38,6 +38,8 @@ namespace ValbeZa.Helper
             {
                 // if the sent request is complete, the other requests can be complete 
                 // so let's process them
+
+                SentRequest = null; // the sent request is complete, a new one can be sent
 
                 if (Requests.Count == 0)
                     return new DatafeedHistoryRequestInfo[] { requestInfo };
@@ -116,7 +118,7 @@ namespace ValbeZa.Helper
                         completeRequests.Add(request);
                 }
 
-                Requests.Clear();
+                Requests.RemoveAll(completeRequests.Contains); // requests the sent one did not cover stay queued
                 return completeRequests.ToArray();
             }
 
