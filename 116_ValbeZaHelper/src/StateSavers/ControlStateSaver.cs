@@ -330,7 +330,7 @@ namespace ValbeZa.Helper.StateSavers
         /// Restores in two passes: first every control whose type name and control name match a
         /// saved child, then the "Combo*_Settings" properties. Returns false only if the first pass
         /// fails. The second pass needs the window contents rebuilt, because it looks controls up
-        /// by name across all item windows.
+        /// by name under the root control.
         /// </summary>
         public bool Restore(Control rootControl, ControlState rootState)
         {
@@ -340,6 +340,7 @@ namespace ValbeZa.Helper.StateSavers
 
             // Step 2. - now when all collections are filled, restore secondary data on all these controls
             List<ControlState> FreshList = FlattenedListOfControlStates(rootState);
+            restoreRoot = rootControl;
             DistributeSecondaryData_Internal(FreshList);
 
             return true;
@@ -373,6 +374,16 @@ namespace ValbeZa.Helper.StateSavers
             return RestoreState_Internal(control, state);
         }
         
+        private Control restoreRoot;
+
+        private static IEnumerable<Control> SelfAndDescendants_Internal(Control control)
+        {
+            yield return control;
+            foreach (var child in control.Controls.OfType<Control>())
+                foreach (var x in SelfAndDescendants_Internal(child))
+                    yield return x;
+        }
+
         private void DistributeSecondaryData_Internal(List<ControlState> list)
         {
             foreach (var x2 in list)
@@ -386,8 +397,7 @@ namespace ValbeZa.Helper.StateSavers
                         default:
                             if (x.Name.StartsWith("Combo") && x.Name.EndsWith("_Settings"))
                             {
-                                var actualControl = core.WindowManagement.ItemWindowsSource
-                                    .SelectMany(y => y.EnumChildrenControls(true))
+                                var actualControl = SelfAndDescendants_Internal(restoreRoot)
                                     .FirstOrDefault(y => y.Name == x2.Name);
                                 if (actualControl == null)
                                     break;
