@@ -32,13 +32,17 @@ namespace ValbeZa.Helper.StateSavers
 		
 		public static ToolbarDockingState SaveDockingToolbarState(NDockingToolbar toolbar)
 		{		
-			return Helper.StateSavers.ToolbarStateSaver.SaveState<ToolbarDockingState>(toolbar);
+			ToolbarDockingState state = Helper.StateSavers.ToolbarStateSaver.SaveState<ToolbarDockingState>(toolbar);
+			state.DockStyle = toolbar.DockStyle;
+			state.FloatingLocation = toolbar.FloatingLocation;
+			state.FloatingSize = toolbar.FloatingSize;
+			return state;
 		}
 		
 		
 		/// <summary>
 		/// Shared by both save entry points; only visibility, location and per-command visibility
-		/// are filled here, so docking fields stay at their defaults.
+		/// are filled here, and SaveDockingToolbarState adds the docking fields.
 		/// </summary>
 		private static T SaveState<T>(NToolbar toolbar) where T : ToolbarState, new()
 		{		
@@ -140,9 +144,11 @@ namespace ValbeZa.Helper.StateSavers
 		{		
 			ToolbarDockingState state = new ToolbarDockingState();
 			
-			// First throws when no toolbar is visible; the dock side of the first visible toolbar
-			// stands for the whole set.
-			state.DockStyle = commandManagerToolbars.First(e => e.IsVisible).DockStyle;
+			// When no toolbar is visible the dock side keeps its default; otherwise the dock side
+			// of the first visible toolbar stands for the whole set.
+			NDockingToolbar firstVisible = commandManagerToolbars.FirstOrDefault(e => e.IsVisible);
+			if (firstVisible != null)
+				state.DockStyle = firstVisible.DockStyle;
 			
 			// visible and horizontal
 			foreach (NDockingToolbar toolbar in commandManagerToolbars.FindAll(e => e.IsVisible && e.WrapState == WrapState.None))

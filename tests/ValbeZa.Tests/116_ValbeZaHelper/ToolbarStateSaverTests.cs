@@ -12,7 +12,7 @@ namespace ValbeZa.Tests.Helper
         [Fact]
         public void SavedToolbarStateSurvivesXmlAndRestoresCommandsFoundOnOtherToolbars()
         {
-            var source = new NDockingToolbar { Location = new Point(12, 34) };
+            var source = new NDockingToolbar { Location = new Point(12, 34), DockStyle = System.Windows.Forms.DockStyle.Left, FloatingSize = new Size(240, 60) };
             source.Commands.Add(new NCommand { Id = "save", IsVisible = false });
 
             var serializer = new XmlSerializer(typeof(ToolbarDockingState));
@@ -32,6 +32,7 @@ namespace ValbeZa.Tests.Helper
             ToolbarStateSaver.RestoreDockingToolbarState(target, manager, state, null);
 
             Assert.Equal(new Point(12, 34), target.Location);
+            Assert.Equal((System.Windows.Forms.DockStyle.Left, new Size(240, 60)), (target.DockStyle, target.FloatingSize));
             Assert.False(moved.IsVisible);
         }
     }
