@@ -77,8 +77,7 @@ namespace ValbeZa.Helper.Text
                     {
                         // Special case if only one word and expanded inside. Likewise 2.2
                         if (index == -1)
-                            for (int i = 0; i < symbols.Length; i++)
-                                startOfSelectedText += symbols;
+                            startOfSelectedText = symbols + startOfSelectedText + symbols;
                     }
                     else
                     {
