@@ -34,10 +34,9 @@ namespace ValbeZa.Helper
                         request.Periodicity, request.BarsPeriodType, time, time.AddDays(1).AddTicks(-1), request.Provider,
                         request.BarCount);
 
-                    // Cancelling completes the wait with null so the await returns; resultCallback
-                    // can then receive null if the day completes before the cancellation check on
-                    // the next iteration. The registration is never disposed, so registrations
-                    // accumulate once per day.
+                    // Cancelling completes the wait with null so the await returns; the cancellation
+                    // is then thrown before resultCallback is called. The registration is never
+                    // disposed, so registrations accumulate once per day.
                     ct.Register(() => { promiseData.TrySetResult(null); });
 
                     void RequestCallback(IDatafeedHistory df, int id, DatafeedTicksData res)
@@ -60,6 +59,7 @@ namespace ValbeZa.Helper
                     // Unsubscribes only after a reply or cancellation; an exception from the
                     // request leaves the handler attached.
                     datafeed.HistoryTicksReceived -= RequestCallback;
+                    ct.ThrowIfCancellationRequested();
 
                     resultCallback(dayRequest, dayData);
                 }
@@ -88,8 +88,8 @@ namespace ValbeZa.Helper
                         request.Periodicity, request.BarsPeriodType, time, time.AddDays(1).AddTicks(-1), request.Provider,
                         request.BarCount);
 
-                    // Same cancellation handling as the tick download: the wait ends with null and
-                    // the registration stays in place.
+                    // Same cancellation handling as the tick download: the wait ends with null, the
+                    // cancellation is thrown before resultCallback, and the registration stays in place.
                     ct.Register(() => { promiseData.TrySetResult(null); });
 
                     void RequestCallback(IDatafeedHistory df, int id, AskBidHistoryData res)
@@ -109,6 +109,7 @@ namespace ValbeZa.Helper
 
                     AskBidHistoryData dayData = await promiseData.Task;
                     datafeed.HistoryAskBidReceived -= RequestCallback;
+                    ct.ThrowIfCancellationRequested();
 
                     resultCallback(dayRequest, dayData);
                 }
