@@ -28,13 +28,13 @@ namespace ValbeZa.Helper.Time
 
         public static string FormatUtcOffset(TimeSpan utcOffset)
         {
-            // For negative offsets Hours and Minutes are negative too, so -5:30 prints
-            // "UTC--5:-30"; only whole-hour and positive offsets print cleanly.
+            // For negative offsets Hours and Minutes are negative too, so their absolute
+            // values are printed after the sign.
             return string.Format(
                 "UTC{0}{1}:{2:00}",
                 utcOffset >= TimeSpan.Zero ? '+' : '-',
-                utcOffset.Hours,
-                utcOffset.Minutes);
+                Math.Abs(utcOffset.Hours),
+                Math.Abs(utcOffset.Minutes));
         }
 
         public static DateTime ParseTimeAndConvertToTimeZone(string value, TimeZoneInfo targetTimeZone = null, CultureInfo cultureInfo = null, string errorMessage = "")
