@@ -66,7 +66,10 @@ namespace ValbeZa.Helper.TradingManager
         #region Object overrides
         public override int GetHashCode()
         {
-            return _sortedSet.GetHashCode();
+            int hash = 17;
+            foreach (string s in _sortedSet)
+                hash = unchecked(hash * 31 + s.GetHashCode());
+            return hash;
         }
 
         public override bool Equals(object obj)
