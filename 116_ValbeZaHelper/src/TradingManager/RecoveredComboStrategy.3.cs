@@ -44,11 +44,11 @@ namespace ValbeZa.Helper.TradingManager
         }
 
         /// <summary>
-        /// Returns true for any argument, including null.
+        /// Returns true when the argument has the same price, quantity and orders; false for null.
         /// </summary>
         public bool Equals(RecoveredComboStrategy obj)
         {
-            return true;
+            return ReferenceEquals(this, obj) || (obj != null && Price == obj.Price && Quantity == obj.Quantity && this.SequenceEqual(obj));
         }
 
         public override string ToString()
