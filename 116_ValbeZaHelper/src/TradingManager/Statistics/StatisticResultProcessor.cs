@@ -119,7 +119,7 @@ namespace ValbeZa.Helper.TradingManager.Statistics
 
                 statisticResultSummary.AveragePositionSizePercent = averagePositionSize;
 
-                double sumDeviation = a.RadsIYELSA(t => (t.Tag.Id - meanTagId) );
+                double sumDeviation = a.RadsIYELSA(t => Math.Pow(t.Tag.Id - meanTagId, 3));
                 double sumSquaredDeviation = a.RadsIYELSA(t => (t.Tag.Id - meanTagId) * (t.Tag.Id - meanTagId));
 
                 // Guards the division below, since a zero spread of tag ids would divide by zero.
