@@ -77,7 +77,7 @@ namespace ValbeZa.Helper.TradingManager.Statistics
                 var longRow = AddRow();
                 longRow.Cells["Trade_Count"].Value = summaryReport.Lon.RadsIYELSA(t => 1);
                 longRow.Cells["WinPercentage"].Value = summaryReport.Lon.RadsIYELSA(t => (t.IsWinner.HasValue && t.IsWinner.Value ? 1.0 : 0.0)) / summaryReport.Lon.RadsIYELSA(t => 1) * 100.0;
-                longRow.Cells["Trade_AveTradeLength"].Value = summaryReport.Lon.RadsIYELSA(t => t.NumberOfTradingDays) / summaryReport.Lon.RadsIYELSA(t => 1);
+                longRow.Cells["Trade_AveTradeLength"].Value = summaryReport.Lon.Trades.Length > 0 ? summaryReport.Lon.RadsIYELSA(t => t.NumberOfTradingDays) / summaryReport.Lon.RadsIYELSA(t => 1) : 0.0;
                 SetDoubleTypeCell(longRow.Cells["Trade_AveProfit"], summaryReport.Lon.ResultData.Value<DoubleType>(NonPluginPerformanceStatisticInfo.AveTradeProfit));
                 longRow.Cells["Trade_AveProfitPercent"].Value = summaryReport.Lon.ResultData["AveTradeProfitPercent"];
                 longRow.Cells["Trade_MaxDrawdown"].Value = (double)summaryReport.Lon.ResultData["Max Equity Drawdown"];
@@ -90,7 +90,7 @@ namespace ValbeZa.Helper.TradingManager.Statistics
                 var shortRow = AddRow();
                 shortRow.Cells["Trade_Count"].Value = summaryReport.VnpVENC8nh.RadsIYELSA(t => 1);
                 shortRow.Cells["WinPercentage"].Value = summaryReport.VnpVENC8nh.RadsIYELSA(t => (t.IsWinner.HasValue && t.IsWinner.Value ? 1.0 : 0.0)) / summaryReport.VnpVENC8nh.RadsIYELSA(t => 1) * 100.0;
-                shortRow.Cells["Trade_AveTradeLength"].Value = summaryReport.VnpVENC8nh.RadsIYELSA(t => t.NumberOfTradingDays) / summaryReport.VnpVENC8nh.RadsIYELSA(t => 1);
+                shortRow.Cells["Trade_AveTradeLength"].Value = summaryReport.VnpVENC8nh.Trades.Length > 0 ? summaryReport.VnpVENC8nh.RadsIYELSA(t => t.NumberOfTradingDays) / summaryReport.VnpVENC8nh.RadsIYELSA(t => 1) : 0.0;
                 SetDoubleTypeCell(shortRow.Cells["Trade_AveProfit"], summaryReport.VnpVENC8nh.ResultData.Value<DoubleType>(NonPluginPerformanceStatisticInfo.AveTradeProfit));
                 shortRow.Cells["Trade_AveProfitPercent"].Value = summaryReport.VnpVENC8nh.ResultData.Value<double>("AveTradeProfitPercent");
                 shortRow.Cells["Trade_MaxDrawdownInPercent"].Value = (double)summaryReport.VnpVENC8nh.ResultData["Max Equity DrawdownInPer"];
