@@ -151,8 +151,7 @@ namespace ValbeZa.Helper.TradingManager
         [XmlAttribute]
         public double ExitAccountSize
         {
-            // Backed by _entryPriceCum, which is the divisor in ProfitLoss and
-            // ClosedProfitLossPercent.
+            // Backed by _entryPriceCum, which is the divisor in ProfitLoss.
             get { return _entryPriceCum; }
             set { _entryPriceCum = value; }
         }
@@ -198,12 +197,9 @@ namespace ValbeZa.Helper.TradingManager
         {
             get
             {
-                // Passes ProfitLoss, which is already a percentage, through Div again against
-                // ExitAccountSize. It is 0 whenever ExitAccountSize is 0.
-                return Div(
-                    ProfitLoss,
-                    ExitAccountSize
-                    );
+                // ProfitLoss is already a percentage of ExitAccountSize. It is 0 whenever
+                // ExitAccountSize is 0.
+                return ProfitLoss;
             }
         }
 

@@ -152,6 +152,24 @@ namespace ValbeZa.Tests.TradingManager
             Assert.Equal(2, _core.TradingManager.RegisteredOrders.Count(o => o.State == OrderState.Filled));
         }
 
+        /// <summary>
+        /// The trades panel's P/L in percent is a closed trade's profit against the account's cash: 40 on 10,000 is 0.4 %.
+        /// </summary>
+        [Fact]
+        public void ClosedTradeGivesItsProfitInPercentOfTheAccountCash()
+        {
+            var paper = _core.TradingManager.CurrentDatafeeds.Single().AccountConnection;
+            _core.RealtimeManager.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Paper2", DatafeedManager = paper.DatafeedManager,
+                DatafeedParameters = new DatafeedConnectParameters { { SimulationConnectParametersConsts.CashValue, 10000d } } }, true, false).Wait();
+            var account = _core.TradingManager.GetAccount("Paper2");
+            Place(OrderDirection.Sell, 4, account: account);
+            _quotes.Quote(_instrument, 90);
+            _core.TradingManager.Flat(account, _instrument);
+
+            var trade = _core.TradingManager.GetTradesAsync(null, DateRangeFilterType.EntryTime, DateTime.MinValue, DateTime.MaxValue).Result.Single();
+            Assert.Equal(0.4, trade.ClosedProfitLossPercent, 6);
+        }
+
         /// <summary>The test's own licence state: the edition grants Flatten.</summary>
         private sealed class GrantedFlatten : FeatureBase
         {
