@@ -380,11 +380,11 @@ namespace ValbeZa.Helper.TradingManager
 
         public object Clone()
         {
-            // Deep copy through a JSON round trip. The result is built by the parameterless
-            // constructor, so it has no trading manager, and it keeps only what Json.NET can
-            // serialize and set back.
+            // Deep copy through a JSON round trip. The result shares this instance's trading
+            // manager, and it keeps only what Json.NET can serialize and set back.
             var json = JsonConvert.SerializeObject(this);
-            var clone = JsonConvert.DeserializeObject<TradeState>(json);
+            var clone = new TradeState(tradingManager);
+            JsonConvert.PopulateObject(json, clone);
             return clone;
         }
         #endregion
