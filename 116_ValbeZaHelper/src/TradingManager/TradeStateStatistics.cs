@@ -21,7 +21,7 @@ namespace ValbeZa.Helper.TradingManager
         private double _highestHigh;
         private double _lowestLow;
         private DateTime _lastUpdateFromHistory;
-        private bool _needsUpdateFromHistory;
+        private bool _needsUpdateFromHistory = true;
 
         #endregion
 
@@ -68,9 +68,8 @@ namespace ValbeZa.Helper.TradingManager
         /// </summary>
         [XmlAttribute]
         public bool NeedsUpdateFromHistory {
-            // The getter always returns true and ignores the stored field, so the value set here
-            // is never read back.
-            get { return true; }
+            // The getter returns the stored field, which is true until it is set otherwise.
+            get { return _needsUpdateFromHistory; }
             set { _needsUpdateFromHistory = value; }
         }
 
