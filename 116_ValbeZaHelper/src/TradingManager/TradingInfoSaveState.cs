@@ -22,8 +22,8 @@ namespace ValbeZa.Helper.TradingManager
 
         internal static TradingInfoSaveState Instanse => TradingInfoSaveState.instance;
 
-        readonly Dictionary<int, Order> orderById;
-        Dictionary<int, Execution> executionById;
+        readonly Dictionary<int, Order> orderById = new Dictionary<int, Order>();
+        Dictionary<int, Execution> executionById = new Dictionary<int, Execution>();
         List<Account> accounts;
         readonly Dictionary<int, OCOGroup> ocoGroups;
         readonly Dictionary<int, IfDoneGroup> ifDoneGroups;
@@ -126,10 +126,12 @@ namespace ValbeZa.Helper.TradingManager
 
         public void Restore(ref List<ITradingOrder> orders, ref List<ITradingExecution> executions, ref List<ITradingTradeEx> trades)
         {
-            // AddRange throws on a null list, so a bundle saved without orders or executions fails
+            // A bundle saved without orders or executions adds none of them
             // here. Contents are appended to the lists passed in, without removing duplicates.
-            orders.AddRange(Orders);
-            executions.AddRange(Executions);
+            if (Orders != null)
+                orders.AddRange(Orders);
+            if (Executions != null)
+                executions.AddRange(Executions);
             trades.AddRange(Trades);
         }
         #endregion
