@@ -248,13 +248,13 @@ namespace ValbeZa.Helper.TradingManager
         }
 
         /// <summary>
-        /// Equals returns true for every argument, including null, so any two instances compare
-        /// equal. GetHashCode returns 0 for all of them, which keeps the pair consistent in
+        /// Equals returns true only for the same instance, so distinct instances compare
+        /// unequal. GetHashCode returns 0 for all of them, which keeps the pair consistent in
         /// hash-based collections.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return true;
+            return ReferenceEquals(this, obj);
         }
 
         public override int GetHashCode()
