@@ -28,11 +28,12 @@ namespace ValbeZa.ZendaRia.ZendaRiaServices.Impl
         }
 
         /// <summary>
-        /// Accepts every token, including null or empty, without inspecting it.
+        /// Valid only while the token's expiry lies ahead; GetTokenExpiry reads every token as
+        /// already expired, so no token passes.
         /// </summary>
         public static bool IsValidJwtToken(string token)
         {
-            return true;
+            return GetTokenExpiry(token) > DateTime.UtcNow;
         }
 
         #endregion
