@@ -54,10 +54,11 @@ namespace ValbeZa.Helper.ZendaRia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IInstrument GetRemappedInstrument(ISharedInstrTfDepData data)
         {
-            // The connection is not inside a using block; only the command is disposed.
+            // The connection and the command are both disposed by using blocks.
+            using (var connection = (SQLiteConnection)GetOpenConnection())
             using (var cmd = new SQLiteCommand 
             { 
-                Connection = (SQLiteConnection)GetOpenConnection(), 
+                Connection = connection, 
                 CommandText = "SELECT NewInstrName FROM InstrumentRemappings WHERE InstrName = @InstrName AND InstrDataType = @InstrDataType" 
             })
             {
@@ -84,9 +85,10 @@ namespace ValbeZa.Helper.ZendaRia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveInstrumentRemapping(ISharedInstrTfDepData data, IInstrument newInstrument)
         {
+            using (var connection = (SQLiteConnection)GetOpenConnection())
             using (var cmd = new SQLiteCommand
             {
-                Connection = (SQLiteConnection)GetOpenConnection(),
+                Connection = connection,
                 CommandText = "REPLACE INTO InstrumentRemappings VALUES (@InstrName, @InstrDataType, @NewInstrName)"
             })
             {
@@ -124,9 +126,10 @@ namespace ValbeZa.Helper.ZendaRia
             // SharedOrderIds.
             var tableColumn = isOrders ? "OrderId" : "TradeId";
 
+            using (var connection = (SQLiteConnection)GetOpenConnection())
             using (var cmd = new SQLiteCommand
             {
-                Connection = (SQLiteConnection)GetOpenConnection(),
+                Connection = connection,
                 CommandText = $"SELECT {tableColumn}, InstrName||'('||InstrDataType||')', Price, Quantity, Time, TYPostId, SourceType FROM Shared{tableColumn}s WHERE {tableColumn} IN ({string.Join(", ", ids.Select(x => x.ToString()))})"
             })
             {
@@ -172,9 +175,10 @@ namespace ValbeZa.Helper.ZendaRia
         {
             var tableColumn = isOrders ? "OrderId" : "TradeId";
 
+            using (var connection = (SQLiteConnection)GetOpenConnection())
             using (var cmd = new SQLiteCommand
             {
-                Connection = (SQLiteConnection)GetOpenConnection(),
+                Connection = connection,
                 CommandText = $@"REPLACE INTO Shared{tableColumn}s VALUES(
                                 @{tableColumn}, @TYPostId, @SourceType, 
                                 @InstrName, @InstrDataType, @PriceType, @Price, @Quantity, @Side, @Time)"
@@ -244,9 +248,10 @@ namespace ValbeZa.Helper.ZendaRia
         {
             var tableColumn = isOrders ? "OrderId" : "TradeId";
 
+            using (var connection = (SQLiteConnection)GetOpenConnection())
             using (var cmd = new SQLiteCommand
             {
-                Connection = (SQLiteConnection)GetOpenConnection(),
+                Connection = connection,
                 CommandText = $"SELECT TYPostId FROM Shared{tableColumn}s WHERE {tableColumn} = @{tableColumn} AND SourceType = @SourceType"
             })
             {
@@ -287,9 +292,10 @@ namespace ValbeZa.Helper.ZendaRia
         {
             var tableColumn = isOrders ? "OrderId" : "TradeId";
 
+            using (var connection = (SQLiteConnection)GetOpenConnection())
             using (var cmd = new SQLiteCommand
             {
-                Connection = (SQLiteConnection)GetOpenConnection(),
+                Connection = connection,
                 CommandText = $"SELECT TYPostId, SourceType FROM Shared{tableColumn}s WHERE {tableColumn} = @{tableColumn}"
             })
             {
@@ -338,9 +344,10 @@ namespace ValbeZa.Helper.ZendaRia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsSignalSent(ISharingSource source, ISharedSignal signal)
         {
+            using (var connection = (SQLiteConnection)GetOpenConnection())
             using (var cmd = new SQLiteCommand
             {
-                Connection = (SQLiteConnection)GetOpenConnection(),
+                Connection = connection,
                 CommandText = "SELECT 0 FROM SentSignals WHERE Token = @Token AND TriggerTime = @TriggerTime AND SourceType = @SourceType"
             })
             {
@@ -356,9 +363,10 @@ namespace ValbeZa.Helper.ZendaRia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void MarkSignalAsSent(ISharingSource source, ISharedSignal signal)
         {
+            using (var connection = (SQLiteConnection)GetOpenConnection())
             using (var cmd = new SQLiteCommand
             {
-                Connection = (SQLiteConnection)GetOpenConnection(),
+                Connection = connection,
                 CommandText = "REPLACE INTO SentSignals VALUES(@Token, @TriggerTime, @SourceType)"
             })
             {
@@ -375,7 +383,8 @@ namespace ValbeZa.Helper.ZendaRia
         {
             // Clears all sent-signal records, not just old ones, so every signal counts as unsent
             // afterwards.
-            using (var cmd = new SQLiteCommand {Connection = (SQLiteConnection) GetOpenConnection(), CommandText = "DELETE FROM SentSignals"})
+            using (var connection = (SQLiteConnection)GetOpenConnection())
+            using (var cmd = new SQLiteCommand {Connection = connection, CommandText = "DELETE FROM SentSignals"})
                 cmd.ExecuteNonQuery();
         }
         #endregion
@@ -415,9 +424,10 @@ namespace ValbeZa.Helper.ZendaRia
         {
             var tableColumn = isOrders ? "OrderId" : "TradeId";
 
+            using (var connection = (SQLiteConnection)GetOpenConnection())
             using (var cmd = new SQLiteCommand
             {
-                Connection = (SQLiteConnection)GetOpenConnection(),
+                Connection = connection,
                 CommandText = $"SELECT {tableColumn} FROM Shared{tableColumn}s WHERE TYPostId = @TYPostId"
             })
             {
