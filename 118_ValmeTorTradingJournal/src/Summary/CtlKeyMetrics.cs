@@ -62,7 +62,7 @@ namespace ValmeTor.TradingJournal.Summary
                 .ToArray();
 
             // The "TOTAL" row goes first; its costs are the sum over every row in statistics, the
-            // total row's own value included.
+            // total row's own value left out.
             var result = statistics.FirstOrDefault(x => x.InstrumentName.Equals("TOTAL"));
             if (result != null)
             {
@@ -70,7 +70,7 @@ namespace ValmeTor.TradingJournal.Summary
                     result.InstrumentName,
                     result.OpenTradesCount,
                     result.TradesCount,
-                    statistics.Sum(x => x.TradingCosts));
+                    statistics.Where(x => x.InstrumentName != "TOTAL").Sum(x => x.TradingCosts));
             }
 
             // Every other instrument follows with its own costs; the name match is exact and
