@@ -308,7 +308,8 @@ DELETE FROM [dbo].[ValmeTor.TradingJournal.TradeRating] WHERE Id = @fId";
 
                         //Ratings filter
                         if ((settings.TradeRatings != null && settings.TradeRatings.Any())
-                            || (settings.TradeRatingClasses != null && settings.TradeRatingClasses.Any()))
+                            || (settings.TradeRatingClasses != null && settings.TradeRatingClasses.Any())
+                            || (settings.TimeFrames != null && settings.TimeFrames.Any()))
                         {
                             // The dictionary maps each trade state id to the same
                             // TradingJournalItem objects held in TradeStates, so setting fields on
@@ -338,7 +339,7 @@ DELETE FROM [dbo].[ValmeTor.TradingJournal.TradeRating] WHERE Id = @fId";
                                         var note = notesDictionary[trateState];
                                         note.EntryTimeFrame = TimeFrame.FromString(reader.GetString(5));
                                         note.RatingsJournalId = trateState;
-                                        note.StrategyTag = reader.GetString(6);
+                                        note.StrategyTag = reader.IsDBNull(6) ? null : reader.GetString(6);
                                         note.StrategyTagId = reader.GetInt32(7);
 
                                         // Only the ids are set here; the rating, text and class
@@ -387,6 +388,10 @@ DELETE FROM [dbo].[ValmeTor.TradingJournal.TradeRating] WHERE Id = @fId";
 
                         }
 
+                        if (settings.TimeFrames != null && settings.TimeFrames.Any())
+                        {
+                            return TradeStates.Values.Where(x => x.RatingsJournalId > 0).ToList();
+                        }
                         return TradeStates.Values.ToList();
                     }
                 }

@@ -83,6 +83,33 @@ namespace ValbeZa.Tests.TradingJournal
             Assert.Equal((13.5 + 1) / 2, summary.JEqVDSQV4v.RadsIYELSA(t => t.Profit), 6);
         }
 
+        /// <summary>
+        /// A journal template with time frames lists only the trades entered on one of them.
+        /// </summary>
+        [Fact]
+        public void JournalTemplateListsOnlyTheTradesOfItsTimeFrames()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-journal-" + Guid.NewGuid().ToString("N"));
+            var core = Restart(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var abc = new Instrument(core) { Symbol = "ABC", Name = "ABC", PointValue = 1 };
+            var xyz = new Instrument(core) { Symbol = "XYZ", Name = "XYZ", PointValue = 1 };
+            core.InstrumentManager.SaveInstrument(abc, null, default(ChangedInstrumentProperties));
+            core.InstrumentManager.SaveInstrument(xyz, null, default(ChangedInstrumentProperties));
+            var quotes = TradingManagerTests.ConnectPaper(core, abc, 100);
+            quotes.Quote(xyz, 50);
+            foreach (var trade in new[] { Tuple.Create(abc, new TimeFrame(DatafeedHistoryPeriodicity.Minute, 5)), Tuple.Create(xyz, new TimeFrame(DatafeedHistoryPeriodicity.Hour, 1)) })
+            {
+                core.TradingManager.SubmitOrder(new Order4Place { Instrument = trade.Item1, TimeFrame = trade.Item2, OrderDirection = OrderDirection.Buy, Quantity = 1, Type = OrderType.Market, Mode = OrderMode.Direct, Tif = TimeInForce.Day }, true);
+                core.TradingManager.Flat(core.TradingManager.GetAccount(trade.Item1), trade.Item1);
+            }
+
+            var template = new TradingJournalTemplateItem { EntryDateTo = DateTime.Today.AddDays(2) };
+            template.TimeFrames.Add(new TimeFrame(DatafeedHistoryPeriodicity.Minute, 5));
+            var window = (Control)core.Plugins.OfType<TradingJournalManager>().Single().Restore(new TradingJournalWorkspaceItemState { WorkspaceContext = "Default", Template = template }, null);
+            var rows = Descendants(window).OfType<DataGridView>().Single(g => g.Name == "grdTrades").Rows.Cast<DataGridViewRow>();
+            Assert.Equal(new object[] { "ABC" }, rows.Select(r => r.Cells["Instrument"].Value));
+        }
+
         private static ACore Restart(string[] args)
         {
             var core = new ACore();
