@@ -90,14 +90,14 @@ namespace NoteStorage
         }
 
         /// <summary>
-        /// Returns the live list, not a copy, so callers that change it or use it outside the lock
-        /// affect the store.
+        /// Returns a copy of the stored list taken under the lock, so callers can use it freely
+        /// without affecting the store.
         /// </summary>
         public List<NoteEntry> GetEntries(IInstrument instrument)
         {
             lock (_notesRepository)
             {
-                return FindEntries(instrument);
+                return new List<NoteEntry>(FindEntries(instrument));
             }
         }
 
