@@ -19,9 +19,9 @@ namespace ValbeZa.Notes
             , bool isLastVisibleRow)
         {
 
-            // Passes DataGridViewPaintParts.None, so the base cells paint with no parts.
+            // Passes DataGridViewPaintParts.All, so the base cells paint every part.
             PaintCells(graphics, clipBounds, rowBounds, rowIndex, rowState, isFirstDisplayedRow
-                , isLastVisibleRow, DataGridViewPaintParts.None);
+                , isLastVisibleRow, DataGridViewPaintParts.All);
         }
 
         #endregion Paint()
