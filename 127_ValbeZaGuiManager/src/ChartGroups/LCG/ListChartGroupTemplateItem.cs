@@ -41,7 +41,13 @@ namespace ValbeZa.GuiManager.ChartGroups.LCG
 
         private ListChartGroupTemplateItem(ListChartGroupTemplateItem source)
             : base(source)
-        {}
+        {
+            WatchTemplate = source.WatchTemplate?.Clone() as TemplateItem;
+#pragma warning disable 618
+            MainSplitterDistanse = source.MainSplitterDistanse;
+#pragma warning restore 618
+            MainSplitterDistanseRatio = source.MainSplitterDistanseRatio;
+        }
         #endregion Init
         #region * replacements for ICloneabel (Utils.CloneObject) "method"
 
