@@ -571,6 +571,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 							for (int i = 1; i < strList.Count; i++)
 							{
 								int index = name.IndexOf(@"\", StringComparison.Ordinal);
+								if (index < 0) break;
 								name = name.Remove(index, name.Length - index);
 							}
 						}
@@ -1727,7 +1728,7 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 						// the loop; each None result raises index to at least 2 and repeats.
 						index = (ListOfCharts.IncreaseChart(chart2).InitialChartsTemplatePart == ChartTemplatePart.None) ? (index + 1) : 1;
 					}
-					while (index < 2);
+					while (index > 1);
 					if (ActiveChordsChart != null && senderChart is TemplateRib && ListOfCharts.IsSelected)
 					{
 						request.SplitAndMerge = ActiveChordsChart.Request.SplitAndMerge;
@@ -2422,10 +2423,10 @@ namespace ValbeZa.GuiManager.ChartGroups.TCG
 				}
 				foreach (var path in grpPaths)
 				{
-					var instrumentWithLastPath = instruments.Where(i => i.GroupPath != instrumentIL.GroupPath).Where(i =>
+					var instrumentWithLastPath = instruments.Where(i => i.GroupPath != instrumentIL?.GroupPath).Where(i =>
 						i.GroupPath.EndsWith(path + @"\") ||
-						i.GroupPath.EndsWith(path + @"\" + i.Name + @"\") && i.GroupPath != instrumentIL.GroupPath);
-					var il = instruments.Where(i => i.GroupPath == instrumentIL.GroupPath + path + @"\" + i.Name + @"\");
+						i.GroupPath.EndsWith(path + @"\" + i.Name + @"\") && i.GroupPath != instrumentIL?.GroupPath);
+					var il = instruments.Where(i => i.GroupPath == instrumentIL?.GroupPath + path + @"\" + i.Name + @"\");
 					foreach (var il1 in il)
 					{
 						lookup.Add(new KeyValuePair<string, IInstrumentsList>(path, il1));
