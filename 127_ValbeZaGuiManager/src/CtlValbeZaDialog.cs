@@ -165,6 +165,9 @@ namespace ValbeZa.GuiManager
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
         #endregion
 
