@@ -29,7 +29,7 @@ namespace ValbeZa.GuiManager
             {
                 // Fills the whole control bounds in opaque white so that no area keeps stale
                 // pixels.
-                g.FillRectangle(brush, TabControl.Bounds);
+                g.FillRectangle(brush, TabControl.ClientRectangle);
             }
         }
 
