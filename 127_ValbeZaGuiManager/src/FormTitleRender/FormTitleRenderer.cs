@@ -348,7 +348,7 @@ namespace ValbeZa.GuiManager.FormTitleRender
 
         /// <summary>
         /// Starts from the region under the cursor; over any of the three buttons the result is
-        /// replaced by HTCAPTION after updating the hover drawing.
+        /// replaced by that button's hit-test code after updating the hover drawing.
         /// </summary>
         private void HandleWin32HitNcTestEvent(ref Message message)
         {
@@ -358,18 +358,21 @@ namespace ValbeZa.GuiManager.FormTitleRender
             var cursorPosition = GetClientPositionOnHittingNcTest(message, out isInClientArea);
 
             message.Result = new IntPtr(GetOwnerFormHableRegionAtPoint(cursorPosition));
+            var formPosition = owner.PointToClient(cursorPosition);
 
             Rectangle rectangle;
             // Short-circuits on the first hit, so rectangle holds the bounds of the first button
             // matched in close, minimize, maximize order.
-            var matched = IsCursonInCloseButton(cursorPosition, out rectangle)
-                       || IsCursorInMinimizeButton(cursorPosition, out rectangle)
-                       || IsCursorInMaximizeButton(cursorPosition, out rectangle);
+            var hitCode = IsCursonInCloseButton(formPosition, out rectangle) ? (int)NchutTestResult.HTCLOSE
+                        : IsCursorInMinimizeButton(formPosition, out rectangle) ? (int)NchutTestResult.HTMINBUTTON
+                        : IsCursorInMaximizeButton(formPosition, out rectangle) ? (int)NchutTestResult.HTMAXBUTTON
+                        : (int)NchutTestResult.HTNOWHERE;
+            var matched = hitCode != (int)NchutTestResult.HTNOWHERE;
 
             if (matched)
             {
                 AdjustControlButtonAccordingToMouseState(isInClientArea, rectangle, owner);
-                message.Result = new IntPtr((int)NchutTestResult.HTCAPTION);
+                message.Result = new IntPtr(hitCode);
             }
         }
 
@@ -480,8 +483,8 @@ namespace ValbeZa.GuiManager.FormTitleRender
             int controlBoxYOffset = GetCloseButtonUpperLeftYCoordinate(owner.Width);
             
             var controlBoxUpperLeft  = new Point(controlBoxXOffset, controlBoxYOffset);
-            var controlBoxLowerRight = new Point(controlBoxXOffset + owner.Width - borderSizeCalculator.GetWidthOffset(), 
-                                                 controlBoxYOffset + owner.Height - borderSizeCalculator.GetBottomBorderOffset());
+            var controlBoxLowerRight = new Point(controlBoxXOffset + closeButtonNormal.Width, 
+                                                 controlBoxYOffset + closeButtonNormal.Height);
 
             switch (controlBoxState)
             {
@@ -504,8 +507,8 @@ namespace ValbeZa.GuiManager.FormTitleRender
             int maximizeButtonOriginX = GetMaximizeButtonOriginX();
 
             var controlBoxUpperLeft = new Point(maximizeButtonOriginX, 1);
-            var controlBoxLowerRight = new Point(controlBoxUpperLeft.X + owner.Width  - borderSizeCalculator.GetWidthOffset(), 
-                                                 controlBoxUpperLeft.Y + owner.Height - borderSizeCalculator.GetBottomBorderOffset());
+            var controlBoxLowerRight = new Point(controlBoxUpperLeft.X + maximizeButtonNormal.Width, 
+                                                 controlBoxUpperLeft.Y + maximizeButtonNormal.Height);
 
             switch (controlBoxState)
             {
@@ -662,8 +665,8 @@ namespace ValbeZa.GuiManager.FormTitleRender
 
         private FormWindowState UpdateOwnerFormWindowState(Message message)
         {
-            // Only the max button branch sets a state; close and minimize return Normal, the
-            // default value.
+            // The max and min button branches set a state; close returns Normal, the default
+            // value.
             var newFormState = default(FormWindowState);
             switch (message.WParam.ToInt32())
             {
@@ -689,6 +692,7 @@ namespace ValbeZa.GuiManager.FormTitleRender
                     break;
                 case HTMINBUTTON:
                     SetWindowStatetTo(FormWindowState.Minimized);
+                    newFormState = FormWindowState.Minimized;
                     break;
             }
 
@@ -769,7 +773,7 @@ namespace ValbeZa.GuiManager.FormTitleRender
         private void PaintCloseButtonToLightColorContrast(Graphics g, SolidBrush titleStringBrush, Point controlBoxUpperLeft)
         {
             g.FillRectangle(titleStringBrush,
-                       new Rectangle(controlBoxUpperLeft, new Size((int)(owner.Width * .9), (int)(owner.Height * .9))));
+                       new Rectangle(controlBoxUpperLeft, closeButtonNormal.Size));
         }
 
         private void PaintMaximizeButtonToLightColorContrast(Graphics g,
@@ -778,8 +782,7 @@ namespace ValbeZa.GuiManager.FormTitleRender
         {
             g.FillRectangle(windowBgBrush,
                             new Rectangle(controlBoxUpperLeft.X + 2, controlBoxUpperLeft.Y + 2,
-                                          owner.Width  - borderSizeCalculator.GetWidthOffset() - 2,
-                                          owner.Height - borderSizeCalculator.GetBottomBorderOffset() - 2));
+                                          maximizeButtonNormal.Width - 2, maximizeButtonNormal.Height - 2));
         }
 
         /// <summary>
