@@ -37,6 +37,7 @@ namespace ValbeZa.GuiManager
 
         private IControlHost _controlHost;
         private FormWindowState _previousWindowState = FormWindowState.Normal;
+        private readonly List<ToolStripItem> _closeGroupMenuItems = new List<ToolStripItem>();
         private NTabStrip ntabStrip;
         private IContainer components;
 
@@ -527,6 +528,10 @@ namespace ValbeZa.GuiManager
                 return;
             }
 
+            foreach (ToolStripItem oldItem in _closeGroupMenuItems)
+                _cmsContainerContextMenu.Items.Remove(oldItem);
+            _closeGroupMenuItems.Clear();
+
             ToolStripSeparator separator = new ToolStripSeparator();
             // The loop runs backwards while each item is inserted at position 0, so the menu lists
             // the tabs in tab order. Each item's Tag keeps its tab index.
@@ -546,6 +551,7 @@ namespace ValbeZa.GuiManager
                 t.Image = _icon.ToBitmap();
                 t.Tag = i;
                 _cmsContainerContextMenu.Items.Insert(0, t);
+                _closeGroupMenuItems.Add(t);
             }
 
             XtraToolStripMenuItem menuItemClose = new XtraToolStripMenuItem(Language.SYSTEM == ValbeZa.Customizing.Language.German ? "Fenster schließen" : "Close Chartroom", null, new EventHandler(
@@ -580,6 +586,8 @@ namespace ValbeZa.GuiManager
             // list.
             _cmsContainerContextMenu.Items.Insert(0, separator);
             _cmsContainerContextMenu.Items.Insert(0, menuItemClose);
+            _closeGroupMenuItems.Add(separator);
+            _closeGroupMenuItems.Add(menuItemClose);
             _cmsContainerContextMenu.Show();
 
         }
@@ -641,9 +649,9 @@ namespace ValbeZa.GuiManager
                 _host.AttachToWorkspace(currentTab.TabPages[0].Control, true);
             }
 
-            UpdateWindowCaption();
-
             ntabStrip.Tabs.Clear();
+
+            UpdateWindowCaption();
         }
         #endregion
 
