@@ -38,11 +38,11 @@ namespace ValbeZa.GuiManager
         }
 
         /// <summary>
-        /// Returning true marks every command key as handled, so base key processing never runs.
+        /// Passes command keys on to the base key processing.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            return true;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
     }
 }
