@@ -84,6 +84,7 @@ namespace ValbeZa.GuiManager.GuiComponentsGroups
                 var g = addGroup.Group;
                 _manager.Add(g);
                 _add(g);
+                btnApply.Enabled = true;
             }
 
         }
@@ -102,6 +103,7 @@ namespace ValbeZa.GuiManager.GuiComponentsGroups
                 listBox.SelectedItem.Tag = c.Group;
                 listBox.SelectedItem.ImagePath = CreateColorImage(c.Group.Color);
                 listBox.SelectedItem.Text = c.Group.Name;
+                btnApply.Enabled = true;
                 Refresh();
             });
         }
@@ -116,6 +118,7 @@ namespace ValbeZa.GuiManager.GuiComponentsGroups
             // only handle on that group.
             this._manager.Remove((IGuiComponentsGroup)listBox.SelectedItem.Tag);
             listBox.Items.Remove(listBox.SelectedItem);
+            btnApply.Enabled = true;
         }
  
         private void OnSelectedIndexChanged(object sender, EventArgs e)
