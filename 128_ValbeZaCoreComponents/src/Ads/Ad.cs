@@ -235,15 +235,15 @@ namespace ValbeZa.CoreComponents.Ads
         {
             public bool Equals(IAd obj1, IAd obj2)
             {
-                // The reference check comes first, so this returns true only for the very same
-                // instance. The path comparison only applies to that instance.
-                return obj1 == obj2 && obj1.FilePath.ToLowerInvariant() == obj2.FilePath.ToLowerInvariant();
+                // The same instance is always equal; otherwise two ads are equal when their
+                // file paths match, ignoring case.
+                return obj1 == obj2 || (obj1 != null && obj2 != null && obj1.FilePath.ToLowerInvariant() == obj2.FilePath.ToLowerInvariant());
             }
 
             public int GetHashCode(IAd obj)
             {
-                // Delegates to the ad's own hash, which Ad bases on FilePath.
-                return obj.GetHashCode();
+                // Based on the file path, ignoring case, as Equals is.
+                return obj.FilePath.ToLowerInvariant().GetHashCode();
             }
         }
 
