@@ -126,7 +126,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
             foreach (DataGridViewRow dataGridViewRow in this.gridContainer.Rows)
             {
                 DateTime now = DateTime.Now;
-                String str = Convert.ToString(dataGridViewRow.Cells[0].Value);
+                String str = Convert.ToString(dataGridViewRow.Cells["tzId"].Value);
                 TimeSpan timeSpan;
                 // DateTime.MinValue means "never updated". In that case the tooltip's update time
                 // is just the current time in that zone, with a zero offset added.
@@ -140,7 +140,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
                 {
                     timeSpan = default(TimeSpan);
                 }
-                // Each row's zone id in column 0 must be a valid system time zone id.
+                // Each row's zone id in the tzId column must be a valid system time zone id.
                 // ConvertTimeBySystemTimeZoneId throws if the id is unknown.
                 dataGridViewRow.Cells[3].ToolTipText = String.Concat(
                     new object[]
@@ -249,7 +249,7 @@ namespace ValbeZa.CoreComponents.AgenaClock
 
         private void DeleteTimeZone(int rowIndex)
         {
-            String text = Convert.ToString(this.gridContainer.Rows[rowIndex].Cells[0].Value);
+            String text = Convert.ToString(this.gridContainer.Rows[rowIndex].Cells["tzId"].Value);
             try
             {
                 // Single throws if the id matches no entry or several entries. Either case is
@@ -465,19 +465,12 @@ namespace ValbeZa.CoreComponents.AgenaClock
                 // visible unless it is the first one.
                 bool flag2 = this.gridContainer.SelectedRows.Count != 1 || this.gridContainer.SelectedRows[0].Index == this.gridContainer.Rows.Count - 1;
                 bool flag3 = this.gridContainer.SelectedRows.Count != 1 || this.gridContainer.SelectedRows[0].Index == 0;
-                bool flag4 = this.gridContainer.SelectedRows.Count != 1;
             
                 this.editCommand.Visible = !flag2;
                 this.moveCommand.Visible = !flag3;
                 this.addCommand.Visible = true;
-                // All three flags are true only when the selected row count is not exactly 1. So
-                // the menu never opens while exactly one row is selected.
-                bool flag5 = flag2 && flag3 && flag4;
-                bool flag6 = flag5;
-                if (flag6)
-                {
-                    this.contextMenu.Show(this.gridContainer, e.X, e.Y);
-                }
+                // Add is always offered, so the menu opens on every right-click.
+                this.contextMenu.Show(this.gridContainer, e.X, e.Y);
             }
         }
 

@@ -103,13 +103,14 @@ namespace ValbeZa.Tests.CoreComponents
         /// <summary>
         /// A right-click on the clock's grid opens its own menu (not the document tab's); a zone added through its Add
         /// command and the time-zone form is listed with its abbreviation and its time, and is still listed when the clock is opened again.
+        /// A right-click on one selected zone opens the menu with Edit.
         /// </summary>
         [Fact]
         public void AddedTimeZoneShowsItsTimeAndIsKept()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-clock-" + Guid.NewGuid().ToString("N"));
             string shown = null, expected = null, abbreviation = null;
-            bool kept = false, clockMenu = false, tabMenu = true;
+            bool kept = false, clockMenu = false, tabMenu = true, rowMenu = false;
             Exception error = null;
             var thread = new Thread(() => { try { StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" }, window =>
             {
@@ -141,6 +142,15 @@ namespace ValbeZa.Tests.CoreComponents
                 tabMenu = control.Parent.Parent.ContextMenuStrip.Visible;
                 ((ToolStripMenuItem)menu.Items[1]).DropDownItems[0].PerformClick();
                 answer.Dispose();
+                // A right-click on the one selected zone opens the menu with Edit for it.
+                menu.Close();
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                var cell = grid.GetCellDisplayRectangle(1, 0, true);
+                send(0x0204, 2, cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
+                send(0x0205, 0, cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
+                rowMenu = menu.Visible && ((ToolStripItem)control.GetType().GetField("editCommand", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control)).Available;
+                menu.Close();
                 shown = (string)tokyo(control)?.Cells["timeColumn"].Value;
                 abbreviation = (string)tokyo(control)?.Cells["clockColumn"].Value;
                 expected = TimeZoneInfo.ConvertTimeBySystemTimeZoneId(DateTime.Now, "Asia/Tokyo").ToString("HH:mm");
@@ -155,6 +165,7 @@ namespace ValbeZa.Tests.CoreComponents
             Assert.Null(error);
             Assert.True(clockMenu, "a right-click on the grid does not open the clock's menu");
             Assert.False(tabMenu, "a right-click on the grid opens the document tab's menu");
+            Assert.True(rowMenu, "a right-click on the selected zone does not open the menu with Edit");
             Assert.NotNull(shown);
             Assert.StartsWith(expected.Substring(0, 2), shown);
             Assert.Equal("JST", abbreviation);
