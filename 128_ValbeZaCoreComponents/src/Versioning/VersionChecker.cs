@@ -411,7 +411,8 @@ namespace ValbeZa.CoreComponents.Versioning
 					continue;
 				}
 
-				if (!TryInstallVersion(update, false))
+				// No message where the datafeed's version needs no install or was installed.
+				if (!UpdateCheck(update) || TryInstallVersion(update, false))
 				{
 					skippedDatafeeds.Add(provider.Id);
 
