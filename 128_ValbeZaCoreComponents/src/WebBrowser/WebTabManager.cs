@@ -88,11 +88,10 @@ namespace ValbeZa.CoreComponents.WebBrowser
     public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
     {
       var startPageState = state as StartPageWorkspaceItemState;
-      // A start-page state creates a tab with null options, so that tab has no start page and
-      // shows nothing on first show. The second argument is passed as the state and is not read by
-      // CreateWebTab.
+      // A start-page state creates a tab whose start page is the saved address. The second argument
+      // is passed as the state and is not read by CreateWebTab.
       if (startPageState != null)
-        return CreateWebTab(null, new StartPageWorkspaceItemState{WebSiteUri = startPageState.WebSiteUri});
+        return CreateWebTab(new CreateBrowserOptions { InitialUrl = startPageState.WebSiteUri == null ? null : new NavigateUrl(startPageState.WebSiteUri) }, new StartPageWorkspaceItemState{WebSiteUri = startPageState.WebSiteUri});
 
       // Any state that is neither of the two state types makes wbState null, and reading
       // NavigateUrl from it throws.
@@ -128,15 +127,20 @@ namespace ValbeZa.CoreComponents.WebBrowser
 
     private void PerformNavigation(string url)
     {
-      // Always returns the tab that last completed a document. If none has, the navigation is
-      // silently dropped.
-      var webTab = FindWebTab(url, out _);
-      webTab?.Navigate(url);
+      // Uses the tab that last completed a document. If none has, a new tab is opened on the url.
+      var webTab = FindWebTab(url, out var isNew);
+      if (!isNew)
+        webTab.Navigate(url);
     }
 
     private WebBrowserTab FindWebTab(string url, out bool isNew)
     {
       isNew = m_lastWebTab == null;
+      if (isNew)
+      {
+        m_lastWebTab = (WebBrowserTab)AddWebTab(new CreateBrowserOptions { InitialUrl = new NavigateUrl(url), OwnerPluginId = PluginId });
+        Core.GuiManager.HostManager.AddControl(m_lastWebTab, GUI.WebTab, url);
+      }
       return m_lastWebTab;
     }
     #endregion
