@@ -217,7 +217,7 @@ namespace ValbeZa.OrdersLogAnalyzer
                                                     currentValue != null ? currentValue.ToString() : null);
                                             else
                                                 currentValue = Convert.ChangeType(currentValue,
-                                                    propertyInfo.PropertyType);
+                                                    propertyInfo.PropertyType, DefaultCulture);
                                             propertyInfo.SetValue(record, currentValue);
                                         }
                                     }
