@@ -180,9 +180,9 @@ namespace RoslynCompilation
             {
 #if UNRESOLVED_API // ErrorLine, SourceFilePath and outCode stand nowhere: the error's own file, line and column are given
                 var siArr = File.ReadAllLines(sourceFilePath);
-                // The position is the source file's line count with column 0, e.g. a 40-line file
-                // gives "path(40,0) Error CS1002:message".
-                string errLine = sourceFilePath + "(" + siArr.Length + ",0)";
+                // The position is the diagnostic's 1-based line and column, e.g. an error on line 40,
+                // column 5 gives "path(40,5) Error CS1002:message".
+                string errLine = sourceFilePath + "(" + (diagnostic.Location.GetLineSpan().StartLinePosition.Line + 1) + "," + (diagnostic.Location.GetLineSpan().StartLinePosition.Character + 1) + ")";
                 return new RoslynWrapperOutputResult()
                 {
                     ErrorLine = errLine + " Error " + diagnostic.Id + ":" + diagnostic.GetMessage(),
@@ -226,7 +226,7 @@ namespace RoslynCompilation
                 if (foundLocation != null)
                     return MetadataReference.CreateFromFile(foundLocation);
                 // The assembly is loaded by name only to learn its file path for the reference.
-                string assemblyLocation = Assembly.Load(assemblyName).Location;
+                string assemblyLocation = Assembly.Load(Path.GetFileNameWithoutExtension(assemblyName)).Location;
                 return MetadataReference.CreateFromFile(assemblyLocation);
             }
             catch (Exception e)
