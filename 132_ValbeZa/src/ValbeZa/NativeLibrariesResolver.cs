@@ -227,7 +227,7 @@ namespace ValbeZa
             {
                 AssemblyName domainAssemblyName = a.GetName();
                 return name.Name.Equals(domainAssemblyName.Name, StringComparison.OrdinalIgnoreCase)
-                    && name.Version.Equals(domainAssemblyName.Version);
+                    && (name.Version == null || name.Version.Equals(domainAssemblyName.Version));
             });
         }
     }
