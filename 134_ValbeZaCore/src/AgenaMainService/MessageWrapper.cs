@@ -113,7 +113,8 @@ namespace ValbeZa.Core.AlroniaMainService
         private MessagePriority GetPriorityFromBody(bool click)
         {
             // With click passed as false, this always returns Medium.
-            return Body.ClickURI != null && !string.IsNullOrEmpty(Body.ClickURI.AbsoluteUri) && click ? MessagePriority.High : MessagePriority.Medium;
+            var body = Body;
+            return body != null && body.ClickURI != null && !string.IsNullOrEmpty(body.ClickURI.AbsoluteUri) && click ? MessagePriority.High : MessagePriority.Medium;
         }
 
         private MessagePriority GetPriority()
