@@ -1180,8 +1180,9 @@ namespace ValbeZa.Core.AlroniaMainService
                 {
                     if (messagesStore != null)
                         messagesStore.SetMessageStatus(b.DbId, MessageStatus.Expired);
+                    int index = messages.IndexOf(b);
                     b = new MessageWrapper(this, a, a.Status);
-                    messages.Add(b);
+                    messages[index] = b;
                     if (messagesStore != null)
                         messagesStore.Append(b.AlroniaMessage, b.DbId);
                     return;
@@ -1818,8 +1819,18 @@ namespace ValbeZa.Core.AlroniaMainService
                                         core.Dispatcher.DoInvoke(
                                         () =>
                                         {
-                                            ValbeZaServicesHelper.EvaluateAndThrowFault(r2, "GetConfigurationAsync " + fallback);
-                                            onConfigurationLoaded(r2);
+                                            try
+                                            {
+                                                ValbeZaServicesHelper.EvaluateAndThrowFault(r2, "GetConfigurationAsync " + fallback);
+                                                onConfigurationLoaded(r2);
+                                            }
+                                            catch (Exception ex2)
+                                            {
+                                                onConfigurationLoaded(new FaultedOperationResult(ex2)
+                                                {
+                                                    MessageValue = ex2.ToString()
+                                                });
+                                            }
                                         });
                                     });
 

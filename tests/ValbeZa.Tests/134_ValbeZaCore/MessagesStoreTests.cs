@@ -49,6 +49,25 @@ namespace ValbeZa.Tests.Core
         }
 
         /// <summary>
+        /// A newer message from the same source takes the kept one's place: it alone is handed on.
+        /// </summary>
+        [Fact]
+        public void NewerMessageFromTheSameSourceReplacesTheKeptOne()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-messages-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var session = (Service)core.TelteNor;
+            var come = new System.Collections.Generic.List<string>();
+            session.MessageCome += (s, e) => come.Add(e.Value.Name);
+
+            ((ValbeZaMainServiceCallback)session).OnMessage(new PortfolioEvent { Id = 7, Source = "Portfolio 3", Name = "Positions", Status = MessageStatus.New, CreationTime = new DateTime(2026, 12, 13, 10, 0, 0) });
+            ((ValbeZaMainServiceCallback)session).OnMessage(new PortfolioEvent { Id = 8, Source = "Portfolio 3", Name = "Positions updated", Status = MessageStatus.New, CreationTime = new DateTime(2026, 12, 13, 11, 0, 0) });
+
+            Assert.Equal(new[] { "Positions", "Positions updated" }, come);
+        }
+
+        /// <summary>
         /// The session's disconnect holds its lock while it closes the channel of a refused login (under Mono
         /// up to the channel's close time-out, about a minute); the kept messages, which File > Server Messages
         /// lists, are read meanwhile, without waiting for that lock.
