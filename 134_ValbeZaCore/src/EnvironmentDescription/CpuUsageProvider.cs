@@ -143,9 +143,9 @@ namespace ValbeZa.Core.EnvironmentDescription
                     // one.
                     _totalCpuUsageCounter.NextValue();
                     Thread.Sleep( _kLeastAcceptableTimeoutMs );
-                    // The sample is divided by the processor count, so with 8 processors a reading
-                    // of 40 gives 5.
-                    return _totalCpuUsageCounter.NextValue()/( 1.0d*Environment.ProcessorCount );
+                    // The _Total instance already averages over all processors, so the sample is
+                    // returned as read.
+                    return _totalCpuUsageCounter.NextValue();
                 }
                 catch ( Exception ex )
                 {
