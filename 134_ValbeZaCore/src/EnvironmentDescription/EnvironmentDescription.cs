@@ -219,17 +219,19 @@ namespace ValbeZa.Core.EnvironmentDescription
 
         public IEnumerable<INetworkInterfaceDescription> GetNetworkInterfaces()
         {
-            const NetworkInterfaceType kFilter =
-                NetworkInterfaceType.Ethernet
-                | NetworkInterfaceType.GigabitEthernet
-                | NetworkInterfaceType.FastEthernetFx
-                | NetworkInterfaceType.FastEthernetT;
+            var kFilter = new[]
+                {
+                    NetworkInterfaceType.Ethernet,
+                    NetworkInterfaceType.GigabitEthernet,
+                    NetworkInterfaceType.FastEthernetFx,
+                    NetworkInterfaceType.FastEthernetT
+                };
 
             foreach ( var networkInterface in NetworkInterface.GetAllNetworkInterfaces() )
             {
-                // These enum values are not bit flags, so this test picks every interface type
-                // whose number shares a bit with the combined mask, not only the four listed.
-                if ( ( kFilter & networkInterface.NetworkInterfaceType ) > 0 )
+                // These enum values are not bit flags, so each interface type is matched against
+                // the four listed values one by one.
+                if ( kFilter.Contains( networkInterface.NetworkInterfaceType ) )
                 {
                     yield return new NetworkInterfaceDescription
                     {
@@ -336,9 +338,18 @@ namespace ValbeZa.Core.EnvironmentDescription
                         {
                             result.Add( string.Format( "{0} slots total", memorySlotsTotal ) );
                         }
+                    }
+                }
 
+                const string kModuleWmiQuery =
+                    "select DataWidth, Capacity, FormFactor, MemoryType, Speed, Tag from Win32_PhysicalMemory";
+
+                using ( var physicalMemoryModules = WmiSemaphore.RunQuery( kModuleWmiQuery ) )
+                {
+                    if ( physicalMemoryModules != null )
+                    {
                         uint memorySlotsUsed = ( uint )
-                                               physicalMemoryBank.
+                                               physicalMemoryModules.
                                                    Count( b => GetFriendlyWMIPropertyValue( b, "DataWidth" ) != "0" );
 
                         if ( memorySlotsUsed > 0 )
@@ -348,7 +359,7 @@ namespace ValbeZa.Core.EnvironmentDescription
 
                         var memorySlotInfoBuilder = new StringBuilder();
 
-                        foreach ( var p in physicalMemoryBank )
+                        foreach ( var p in physicalMemoryModules )
                         {
                             string memorySlotCapacity = GetFriendlyWMIPropertyValue( p, "Capacity" );
                             string memorySlotFormFactor = GetFriendlyWMIPropertyValue( p, "FormFactor" );
