@@ -8,7 +8,7 @@ namespace ValbeZa.Core.EnvironmentDescription
 {
     /// <summary>
     /// Creates the CPU provider on first use; if creating or initialising it fails, Value is null
-    /// and each property throws NullReferenceException.
+    /// and each property reads 0.
     /// </summary>
     internal sealed class EnvironmentCpuUsage :
         IEnvironmentCpuUsage, IDisposable
@@ -20,7 +20,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         {
             get
             {
-                return _provider.Value.MainThreadCpuUsage;
+                return _provider.Value != null ? _provider.Value.MainThreadCpuUsage : 0d;
             }
         }
 
@@ -28,7 +28,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         {
             get
             {
-                return _provider.Value.TotalCpuUsage;
+                return _provider.Value != null ? _provider.Value.TotalCpuUsage : 0d;
             }
         }
 
@@ -36,7 +36,7 @@ namespace ValbeZa.Core.EnvironmentDescription
         {
             get
             {
-                return _provider.Value.TotalCpuUsageLong;
+                return _provider.Value != null ? _provider.Value.TotalCpuUsageLong : 0d;
             }
         }
 

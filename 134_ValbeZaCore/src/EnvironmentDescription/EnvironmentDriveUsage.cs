@@ -24,7 +24,7 @@ namespace ValbeZa.Core.EnvironmentDescription
                 // The promise of a non-negative result rests on the counter value, or on 0 when
                 // reading fails.
                 Contract.Ensures( Contract.Result<float>() >= 0f );
-                return _provider.Value.DataDirectoryQueue;
+                return _provider.Value != null ? _provider.Value.DataDirectoryQueue : 0f;
             }
         }
 
@@ -33,7 +33,7 @@ namespace ValbeZa.Core.EnvironmentDescription
             get
             {
                 Contract.Ensures( Contract.Result<float>() >= 0f );
-                return _provider.Value.UserDirectoryQueue;
+                return _provider.Value != null ? _provider.Value.UserDirectoryQueue : 0f;
             }
         }
 
@@ -42,7 +42,7 @@ namespace ValbeZa.Core.EnvironmentDescription
             get
             {
                 Contract.Ensures( Contract.Result<float>() >= 0f );
-                return _provider.Value.AvgDiskQueue;
+                return _provider.Value != null ? _provider.Value.AvgDiskQueue : 0f;
             }
         }
 
