@@ -465,7 +465,10 @@ namespace ValbeZa.Core.Packages
                     // The file is moved to the name derived from its metadata inside PackagesPath,
                     // so the following import reads it from its final location.
                     if (oldFilename != combinedFilenamePath)
+                    {
+                        zipArchive.Dispose();
                         this.RenameMly(oldFilename, combinedFilenamePath);
+                    }
 
                     // The old workspace items of this package are removed before the new file is
                     // imported, so the import does not find them as existing items.
@@ -568,8 +571,8 @@ namespace ValbeZa.Core.Packages
 		public void CheckUpdates(Func<IPackage, Boolean> predicate, Boolean force = true)
 		{
 			// Each package with an update is paired with its configuration entry by FileName.
-			// Second is null when no entry exists, and both the dialog text and SkipVersion then
-			// dereference it.
+			// Second is null when no entry exists; the dialog then shows no configured version
+			// and SkipVersion does not receive that entry.
 			var packagesToUpdate = (from package in this.UserPackageManager.ImportedPackages
 									where package.HasUpdate
 									select new Pair<IPackage, ValbeZaPackageConfiguration>(package, this.PackagesConfiguration.FirstOrDefault(c => c.FileName == package.FileName))).ToList();
@@ -589,7 +592,7 @@ namespace ValbeZa.Core.Packages
 						this.UpdatePackages(userUpdates);
 				}
 				else
-					this.SkipVersion(packagesToUpdate.Where(p => predicate(p.First)).Select(p => p.Second).ToList());
+					this.SkipVersion(packagesToUpdate.Where(p => predicate(p.First)).Select(p => p.Second).Where(c => c != null).ToList());
 			}
 		}
 
@@ -702,7 +705,7 @@ namespace ValbeZa.Core.Packages
 			// duplicate lines before they are written to the temp file that the dialog reads.
 			var lines = String.Join("\n", string.Join("\n", packagesToUpdate.Select(c => String.Format("{0}\t{1}\t{2}",
 				c.First.Name,
-				c.Second.PackageVersion,
+				c.Second?.PackageVersion,
 				c.First.VersionInfo))).ToString().Split("\n".ToCharArray()).Distinct());
 			var file = String.Concat(AiHelper.CommonTemp, "\\", "CheckUpdates.txt");
 
