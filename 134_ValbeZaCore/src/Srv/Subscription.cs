@@ -160,7 +160,12 @@ namespace ValbeZa.Core.Srv {
         }
         
         public override bool Equals(object obj) {
-            return true;
+            ValbeZa.Core.Srv.EconobSubscriptionAvgPeriod other = obj as ValbeZa.Core.Srv.EconobSubscriptionAvgPeriod;
+            return ((other != null)
+                        && object.Equals(this.NewsClassificationField, other.NewsClassificationField)
+                        && (this.PeriodField == other.PeriodField)
+                        && (this.TicksOffset == other.TicksOffset)
+                        && this.TypeField.Equals(other.TypeField));
         }
         
         public override int GetHashCode() {
