@@ -70,17 +70,17 @@ namespace ValbeZa.Core
 				{
 					if (uninstallKey == null)
 					{
-						foreach (var application in new[] { InstallationHelper.GlobalBaseSettingsKeyNameWow64, InstallationHelper.GlobalBaseSettingsKeyName })
+						foreach (var application in new[] { InstallationHelper.BaseSettingsKeyPath4Wow64, InstallationHelper.BaseSettingsKeyPath })
 						{
                             using (var key = Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, string.Empty))
 							{
-                                using (var applicationKey = key.OpenSubKey(Core.WHITELABEL_KEYNAME + @"\"))
+                                using (var applicationKey = key.OpenSubKey(application))
 								{
                                     if (applicationKey == null)
                                     {
                                         Trace.TraceInformation("No application key found.");
-                                        // Each pass over the array opens the same subkey, so a
-                                        // missing key is skipped on both iterations.
+                                        // Each pass over the array opens its own application key, so a
+                                        // missing key is skipped for that iteration only.
                                         continue;
                                     }
 
