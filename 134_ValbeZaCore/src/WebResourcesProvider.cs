@@ -141,7 +141,14 @@ namespace ValbeZa.Core
 
 		public string GenerateCacheFileName(Uri uri)
 		{
-			return uri.Host + "_" + uri.AbsolutePath.ToLowerInvariant().TrimStart('/').Replace('/', '_');
+			string path = uri.AbsolutePath.ToLowerInvariant().TrimStart('/').Replace('/', '_');
+			if (uri.Query.Length == 0)
+				return uri.Host + "_" + path;
+			using (var sha = System.Security.Cryptography.SHA256.Create())
+			{
+				string queryHash = BitConverter.ToString(sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(uri.Query))).Replace("-", "");
+				return uri.Host + "_" + queryHash + "_" + path;
+			}
 		}
 	}
 }
