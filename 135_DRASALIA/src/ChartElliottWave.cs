@@ -316,15 +316,15 @@ namespace DRASALIA
                             DrawText(_tagProperties.DisplayStyle, index, new RectangleF(point1, Size.Empty), e.Graphics, _tagProperties.Font.GetFont(DefaultFont), (System.Drawing.Color)_tagProperties.ColorMarkers);
                     }
 
-                    // The index is checked against the label count for the style; a style with no
-                    // single degree entry would throw here, before this check is reached.
-                    if (!(index >= 0 && index < TextDictionary[_tagProperties.DisplayStyle].Count))
+                    // The index is checked against the label count for the degree of the style; a
+                    // style with no single degree entry is skipped here.
+                    if (!TextDictionary.TryGetValue(_tagProperties.DisplayStyle & ~DisplayStyle.ShowLines, out var labels) || !(index >= 0 && index < labels.Count))
                     {
                         continue;
                     }
                     if (isLine && !HasDegree(_tagProperties.DisplayStyle))
                         continue;
-                    var text1 = TextDictionary[_tagProperties.DisplayStyle][index];
+                    var text1 = labels[index];
                     var size1 = MeasureText((text1), _tagProperties.Font.GetFont(DefaultFont), e.Graphics);
                     var rectangle = GetTextRectangle((int)(point.X + penDelta + penOffset), (int)(point.Y + penDelta + penOffset), pnl?.MarketChart ?? MarketChart, Points[i], (text1), Convert.ToInt32(size1.Height), _tagProperties.Font.GetFont(DefaultFont), e.Graphics);
                     var rangeText = rectangle;
@@ -410,7 +410,8 @@ namespace DRASALIA
         {
             if (index < 0)
                 return;
-            var items = TextDictionary[style];
+            if (!TextDictionary.TryGetValue(style & ~DisplayStyle.ShowLines, out var items))
+                return;
             if (index >= items.Count)
                 return;
 
@@ -575,16 +576,16 @@ namespace DRASALIA
                 {
                     var temp = Points;
                     temp.Insert(finalIndex[1], temp[_startPoint]);
-                    temp.RemoveAt(_startPoint);
+                    temp.RemoveAt(_startPoint < finalIndex[1] ? _startPoint : _startPoint + 1);
                     Points = temp;
-                    _startPoint = finalIndex[1];
+                    _startPoint = _startPoint < finalIndex[1] ? finalIndex[1] - 1 : finalIndex[1];
                 }
                 else
                 {
                     var temp = Points;
-                    // This stops the start point from appearing twice when it is already the last
-                    // entry.
-                    if (temp.Last().Equals(temp[_startPoint]))
+                    // This stops the start point from appearing twice when an equal point is
+                    // already the last entry.
+                    if (_startPoint != temp.Count - 1 && temp.Last().Equals(temp[_startPoint]))
                         temp.RemoveAt(temp.Count - 1);
                     temp.Add(temp[_startPoint]);
                     temp.RemoveAt(_startPoint);
@@ -608,12 +609,15 @@ namespace DRASALIA
                         Points = Points.GetRange(0, 2);
                     _pointsCount--;
                     ResetPointsAndRedraw(dpnl.MarketChart);
-                    _tagProperties.LineWidth = 0;
-                    _tagProperties.ColorAndMarkerOpacity = 0;
-                    _tagProperties.ColorMarkers = 0;
-                    for (int j = 0; j < Points.Count; j++)
+                    if (Points.Count <= 2)
                     {
-                        Points[j].IsActive = false;
+                        _tagProperties.LineWidth = 0;
+                        _tagProperties.ColorAndMarkerOpacity = 0;
+                        _tagProperties.ColorMarkers = 0;
+                        for (int j = 0; j < Points.Count; j++)
+                        {
+                            Points[j].IsActive = false;
+                        }
                     }
                     dpnl.MarketChart.Invalidate();
                     return true;
