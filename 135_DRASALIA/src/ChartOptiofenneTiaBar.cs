@@ -24,7 +24,7 @@ namespace DRASALIA
 	    /// </summary>
 	    public ImpositionObjectsGroup ImpositionObjectsGroup => Adjuster.Adjust(this, false);
 	    public ImpositionObjectsAdjuster Adjuster { get; }
-	    public Dictionary<DateTime, SortedSet<double>> StrikesPerExpiry { get; set; }
+	    public Dictionary<DateTime, SortedSet<double>> StrikesPerExpiry { get; set; } = new Dictionary<DateTime, SortedSet<double>>();
 		public IInstrument OptionInstrument { get; private set; }
 		public OptionType OptionType { get; set; }
 		public DateTime OptionExpiry { get; set; }
@@ -78,7 +78,7 @@ namespace DRASALIA
             _instrument = DataCache.Instance.GetInstrumentByFullName(adjuster.InitialInstrument.MasterInstrument.Name + "." + originalOption.InstrumentType, adjuster.InitialInstrument.MasterInstrument.PrimaryExchange);
 
 		    // Must run after the option fields are set; if the connector is not IqFeed or the
-		    // instrument is not an option, StrikesPerExpiry stays unset.
+		    // instrument is not an option, StrikesPerExpiry stays empty.
 		    SubscribeOptions(originalOption);
 		}
 		#endregion Constructors
@@ -93,9 +93,9 @@ namespace DRASALIA
         /// </summary>
         internal double GetDrawingStrike(ChartPanel pnl)
 	    {
-	        // Y is converted to a panel coordinate and then back into a price with the same scale
-	        // that Paint uses to build Y from OptionStrike.
-	        float y = pnl.GetYFromValue(Y);
+	        // Y already holds the panel coordinate set by Paint and is converted back into a price
+	        // with the same scale that Paint uses to build Y from OptionStrike.
+	        float y = (float)Y;
 
 	        double price = pnl.ValueHeight - ((y - pnl.TopMargin - pnl.InnerTopMargin) / pnl.InnerHeight) * pnl.ValueHeight + pnl.MinYValue;
             
@@ -142,8 +142,8 @@ namespace DRASALIA
 		    base.Paint(pnl, e);
 		    // Y is the inverse of the price formula in GetDrawingStrike. For example, with
 		    // ValueHeight 100, MinYValue 50, InnerHeight 200, OptionStrike 60 and zero margins, Y
-		    // is 100 - 20 + 0 = 80.
-		    Y = pnl.ValueHeight - ((OptionStrike - pnl.MinYValue) * pnl.InnerHeight / pnl.ValueHeight) + pnl.InnerTopMargin + pnl.TopMargin;
+		    // is 200 - 20 + 0 = 180.
+		    Y = pnl.InnerHeight - ((OptionStrike - pnl.MinYValue) * pnl.InnerHeight / pnl.ValueHeight) + pnl.InnerTopMargin + pnl.TopMargin;
 		    Contracts = ImpositionObjectsGroup.Contracts;
 		    CostPrice = ImpositionObjectsGroup.Price;
 		}
@@ -216,11 +216,13 @@ namespace DRASALIA
 		        var heightDifferenceToArea = (pnl._ptMouse.X - strikeDrawingArea.X);
 		        // The mouse offset is mapped to an index into the sorted strikes. With a 300 wide
 		        // area, 30 strikes and the mouse at x 150, the index is 15.
-		        var relativePosition = (double) heightDifferenceToArea / strikeDrawingArea.Width * AvailableStrikes.Count();
+		        SortedSet<double> expiryStrikes;
+		        var strikes = StrikesPerExpiry.TryGetValue(OptionExpiry, out expiryStrikes) ? expiryStrikes.ToList() : AvailableStrikes;
+		        var relativePosition = (double) heightDifferenceToArea / strikeDrawingArea.Width * strikes.Count();
                 pnl.Cursor = Cursors.Hand;
 
 		        // If the index is past the end, FirstOrDefault yields 0.
-		        OptionStrike = AvailableStrikes.OrderBy(x => x).Skip((int)relativePosition).Take(1).FirstOrDefault();
+		        OptionStrike = strikes.OrderBy(x => x).Skip((int)relativePosition).Take(1).FirstOrDefault();
 		        Adjuster.Adjust(this, false);
 		        Chart.WaitForRepaint = true;
 		        Chart.Invalidate(false);
