@@ -298,21 +298,24 @@ namespace DRASALIA {
             // kept unchanged, so the panel never shrinks.
             if (onlyGrow && Min < low && Max > high)
                 return;
-            // The range is replaced outright in grow-only mode, or when the current bounds are
-            // unset (NaN, or still double.MinValue).
-            if (onlyGrow || Double.IsNaN(Max) || Double.IsNaN(Min) || Object.Equals(Max, double.MinValue) || Object.Equals(Min, double.MinValue)) {
+            // The range is replaced outright when the current bounds are unset (NaN, or still
+            // double.MinValue). In grow-only mode it is otherwise widened to cover [low, high].
+            if (Double.IsNaN(Max) || Double.IsNaN(Min) || Object.Equals(Max, double.MinValue) || Object.Equals(Min, double.MinValue)) {
                 SetRange(low, high);
+            } else if (onlyGrow) {
+                SetRange(Math.Min(Min, low), Math.Max(Max, high));
             } else {
                 // Otherwise the current window is shifted, not refitted. If the top is exceeded,
                 // the top moves up by the width difference. If the bottom is exceeded, the bottom
-                // is set to top minus the new width. Example: Min=10, Max=20, low=8, high=25. Then
-                // rm=10 and rs=17. nx becomes 20+7=27, and nm becomes 27-17=10.
+                // is set to top minus the new width, or to the lowest price if that is lower.
+                // Example: Min=10, Max=20, low=8, high=25. Then rm=10 and rs=17. nx becomes
+                // 20+7=27, and nm becomes min(27-17, 8)=8.
                 double nm = Min, nx = Max;
                 double rm = nx - nm, rs = high - low;
                 if (high > nx)
                     nx += rs - rm;
                 if (low < nm)
-                    nm = nx - rs;
+                    nm = Math.Min(nx - rs, low);
                 // A Scope above 1 pads both ends. In linear mode each end moves out by
                 // range*Scope; with range 17 and Scope 2 that is 34 per side. In log mode the
                 // bounds are divided and multiplied by LogScaleBase^Scope, which keeps the padding
