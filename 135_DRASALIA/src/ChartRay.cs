@@ -34,6 +34,13 @@ namespace DRASALIA
 			// Cohen-Sutherland clipping draws nothing when the segment misses the canvas.
 			PointF p1 = this.Points[0].ProjPoint.TransformToRelative(pnl).ToPointF();
 			PointF p2 = this.TransformToRelative(pnl).ToPointF();
+			float dx = p2.X - p1.X, dy = p2.Y - p1.Y;
+			float len = (float)Math.Sqrt(dx * dx + dy * dy);
+			if (len > 0)
+			{
+				float k = Math.Max(1f, (rectCanvasArea.Width + rectCanvasArea.Height + Math.Abs(p1.X - rectCanvasArea.Left) + Math.Abs(p1.Y - rectCanvasArea.Top)) / len);
+				p2 = new PointF(p1.X + dx * k, p1.Y + dy * k);
+			}
 #else
 			if (!IsVisible)
 				return;
