@@ -161,7 +161,23 @@ namespace DRASALIA
 				case MouseOperation.Resize:
 					return false;
 				case MouseOperation.MouseDown:
-					return (space & DrawingSpacePoints.OuterLine) == DrawingSpacePoints.OuterLine;
+					{
+						if ((space & DrawingSpacePoints.OuterLine) != DrawingSpacePoints.OuterLine)
+							return false;
+
+						var c1 = Points[0].ProjPoint.TransformToAbsolute(ChartCanvas).TransformToRelative(dpnl);
+						var c2 = this.TransformToAbsolute(ChartCanvas).TransformToRelative(dpnl);
+						if (new Rectangle((int)c1.X, (int)c1.Y, 7, 7).Contains(x, y))
+							this._mouseAction = MouseAction.MovePoint1;
+						else if (new Rectangle((int)c2.X, (int)c2.Y, 7, 7).Contains(x, y))
+							this._mouseAction = MouseAction.MovePoint2;
+						else
+						{
+							MouseOffset = ptSpace;
+							this._mouseAction = MouseAction.MoveEntireDrawing;
+						}
+						return true;
+					}
 				case MouseOperation.MouseUp:
 					{
 						// Releasing the button ends any drag in progress.
