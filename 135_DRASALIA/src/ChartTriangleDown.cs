@@ -64,11 +64,11 @@ namespace DRASALIA
             int yE = bounds.Bottom + ChartPanel.TheChart.PaintPlotArea.Top;
             int h = yE - yS;
             int w = xE - xS;
-            // Apex at top centre, base along the bottom edge, so the triangle points up. With w
+            // Apex at bottom centre, base along the top edge, so the triangle points down. With w
             // odd, w / 2 rounds down and the apex sits one pixel left of true centre.
-            Point p1 = new Point(xS + w / 2, yS);
-            Point p2 = new Point(xS , yS + h);
-            Point p3 = new Point(xS + w, yS + h);
+            Point p1 = new Point(xS + w / 2, yS + h);
+            Point p2 = new Point(xS , yS);
+            Point p3 = new Point(xS + w, yS);
             // Antialiasing is switched on only for the fill and reset to Default afterwards, so
             // later drawing on the same Graphics is not affected.
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
