@@ -63,12 +63,12 @@ namespace DRASALIA
             int yE = bounds.Bottom + ChartPanel.TheChart.PaintPlotArea.Top;
             int h = yE - yS;
             int w = xE - xS;
-            // Apex at bottom centre and base along the top edge, so the triangle points down. The
+            // Apex at top centre and base along the bottom edge, so the triangle points up. The
             // vertices are in the reverse winding of the other marker; a filled solid polygon
             // looks the same either way.
-            Point p1 = new Point(xS + w/2, yE);
-            Point p2 = new Point(xE, yS);
-            Point p3 = new Point(xS, yS);
+            Point p1 = new Point(xS + w/2, yS);
+            Point p2 = new Point(xE, yE);
+            Point p3 = new Point(xS, yE);
             // The smoothing mode is restored after the fill so later painting on this Graphics
             // keeps the default mode.
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
