@@ -437,11 +437,11 @@ namespace DRASALIA
 			}
 
 		// nothing, check neighbors
-			int l = data.Count - 1 - 1; // Neighbor bar index
-			DateTime ltime = ((TickBar)data[data.Count-1]).DT;
-			DateTime ntime = ((TickBar)data[data.Count-1-1]).DT; // assuming at least two bars exists in data
+			int l = Math.Min(right, data.Count - 1 - 1); // Neighbor bar index
+			DateTime ltime = ((TickBar)data[l+1]).DT;
+			DateTime ntime = ((TickBar)data[l]).DT; // assuming at least two bars exists in data
 			// Between two exact bar times the search falls through to this interpolation, which
-			// always uses the last two bars, whatever the date. With bars at 10:00 and 11:00,
+			// uses the two bars around the date, or the last two bars past the end. With bars at 10:00 and 11:00,
 			// index 4 and 5, a date of 10:30 gives 4 + 0.5 + 0.5 = 5.0. Fewer than two bars throws
 			// here.
 			return l + (double)Math.Max(0, (date-ntime).Ticks)/(double)(ltime-ntime).Ticks + 0.5;
