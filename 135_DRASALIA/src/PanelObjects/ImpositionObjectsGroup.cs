@@ -70,9 +70,9 @@ public sealed class ImpositionObjectsGroup
             {
                 // Tests the top, bottom and middle of the candidate label against each other
                 // object.
-                if ((num3 < obj.Top && num3 > obj.Bottom) ||
-                    ((num3 + num) < obj.Top && (num3 + num) > obj.Bottom) ||
-                    ((num3 + (num / 2.0)) < obj.Top && (num3 + (num / 2.0)) > obj.Bottom))
+                if ((num3 > obj.Top && num3 < obj.Bottom) ||
+                    ((num3 + num) > obj.Top && (num3 + num) < obj.Bottom) ||
+                    ((num3 + (num / 2.0)) > obj.Top && (num3 + (num / 2.0)) < obj.Bottom))
                 {
                     flag2 = true;
                     num3 -= height + 2.0;
