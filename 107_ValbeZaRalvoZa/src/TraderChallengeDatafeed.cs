@@ -361,8 +361,6 @@ namespace ValbeZa.RalvoZa
             }
 
             Thread.Sleep(500);
-            this.signalrHelper.ConnectionError -= this.SignalrHelperConnectionError;
-            this.signalrHelper.ConnectionError += this.SignalrHelperConnectionError;
         }
 
         public async void ReplaceOrder(ITradingOrder order)
@@ -426,8 +424,6 @@ namespace ValbeZa.RalvoZa
                                                                 }));
             await this.GetAccountAndFireAccountChangedAsync();
             Thread.Sleep(500);
-            this.signalrHelper.ConnectionError -= this.SignalrHelperConnectionError;
-            this.signalrHelper.ConnectionError += this.SignalrHelperConnectionError;
         }
 
         /// <summary>
@@ -494,8 +490,6 @@ namespace ValbeZa.RalvoZa
 
             await this.GetAccountAndFireAccountChangedAsync();
             Thread.Sleep(500);
-            this.signalrHelper.ConnectionError -= this.SignalrHelperConnectionError;
-            this.signalrHelper.ConnectionError += this.SignalrHelperConnectionError;
         }
 
         /// <summary>

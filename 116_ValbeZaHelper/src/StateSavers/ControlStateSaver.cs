@@ -340,8 +340,7 @@ namespace ValbeZa.Helper.StateSavers
 
             // Step 2. - now when all collections are filled, restore secondary data on all these controls
             List<ControlState> FreshList = FlattenedListOfControlStates(rootState);
-            restoreRoot = rootControl;
-            DistributeSecondaryData_Internal(FreshList);
+            DistributeSecondaryData_Internal(rootControl, FreshList);
 
             return true;
         }
@@ -374,17 +373,7 @@ namespace ValbeZa.Helper.StateSavers
             return RestoreState_Internal(control, state);
         }
         
-        private Control restoreRoot;
-
-        private static IEnumerable<Control> SelfAndDescendants_Internal(Control control)
-        {
-            yield return control;
-            foreach (var child in control.Controls.OfType<Control>())
-                foreach (var x in SelfAndDescendants_Internal(child))
-                    yield return x;
-        }
-
-        private void DistributeSecondaryData_Internal(List<ControlState> list)
+        private void DistributeSecondaryData_Internal(Control rootControl, List<ControlState> list)
         {
             foreach (var x2 in list)
             {
@@ -397,7 +386,7 @@ namespace ValbeZa.Helper.StateSavers
                         default:
                             if (x.Name.StartsWith("Combo") && x.Name.EndsWith("_Settings"))
                             {
-                                var actualControl = SelfAndDescendants_Internal(restoreRoot)
+                                var actualControl = rootControl.EnumerateAllChildControls(true)
                                     .FirstOrDefault(y => y.Name == x2.Name);
                                 if (actualControl == null)
                                     break;
