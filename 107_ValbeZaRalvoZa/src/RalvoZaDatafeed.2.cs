@@ -78,16 +78,16 @@ namespace ValbeZa.RalvoZa
             // The token passed to the connect attempt cancels itself after one minute.
             cancellator.CancelAfter(TimeSpan.FromMinutes(1));
 
-            ConnectToServer(cancellator.Token);
+            var connected = ConnectToServer(cancellator.Token);
 
             // When the connection attempt succeeded, only the first instance reports Connecting;
             // any other instance reports that limits are overflowed.
-            if (AmIFirst && !connectFailed)
+            if (AmIFirst && connected)
             {
                 SetConnectionStatus(DatafeedConnectionStatus.Connecting, "connecting", "while",
                     null);
             }
-            else if (!connectFailed)
+            else if (connected)
             {
                 SetConnectionStatus(DatafeedConnectionStatus.LimitsOverflowed, "limits", "overflowed",
                     string.Empty);
@@ -99,19 +99,18 @@ namespace ValbeZa.RalvoZa
 
         /// <summary>
         /// A failed native connection is logged, reported according to whether this is the first
-        /// instance, and followed by a manual-style disconnect.
+        /// instance, and followed by a manual-style disconnect; it returns false.
         /// </summary>
-        private void ConnectToServer(AlroniaCancellationToken cancellationToken)
+        private bool ConnectToServer(AlroniaCancellationToken cancellationToken)
         {
-            connectFailed = false;
             try
             {
                 dxFeedConnection = new NativeConnection(cfg.HistoryServer, OnDisconnected, OnConnectionStatusChanged);
+                return true;
             }
             catch (Exception ex)
             {
                 log.Error(ex);
-                connectFailed = true;
 
                 if (AmIFirst)
                 {
@@ -129,10 +128,9 @@ namespace ValbeZa.RalvoZa
                 }
 
                 Disconnect(true);
+                return false;
             }
         }
-
-        private bool connectFailed;
 
         private void OnConnectionStatusChanged(IDxConnection connection,
             global::com.dxfeed.api.connection.ConnectionStatus oldStatus,
