@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
+using Newtonsoft.Json;
 
 namespace ValbeZa.Plugins.ZendaRia
 {
@@ -73,29 +73,7 @@ namespace ValbeZa.Plugins.ZendaRia
         {
             // String values are escaped before they are inserted.
             // Booleans appear as quoted True or False.
-            return "{" +$" \"success\":\"{Success}\",\"token\":\"{EscapeJson(_token)}\",\"msg\":\"{EscapeJson(ErrorMessage)}\",\"mail\":\"{IsEmailUnique}\"" + "}\n";
-        }
-
-        private static string EscapeJson(string value)
-        {
-            if (value == null) return null;
-            var sb = new StringBuilder(value.Length);
-            foreach (char c in value)
-            {
-                switch (c)
-                {
-                    case '"': sb.Append("\\\""); break;
-                    case '\\': sb.Append("\\\\"); break;
-                    case '\n': sb.Append("\\n"); break;
-                    case '\r': sb.Append("\\r"); break;
-                    case '\t': sb.Append("\\t"); break;
-                    default:
-                        if (c < ' ') sb.Append("\\u").Append(((int)c).ToString("x4"));
-                        else sb.Append(c);
-                        break;
-                }
-            }
-            return sb.ToString();
+            return "{" +$" \"success\":\"{Success}\",\"token\":{JsonConvert.ToString(_token ?? string.Empty)},\"msg\":{JsonConvert.ToString(ErrorMessage ?? string.Empty)},\"mail\":\"{IsEmailUnique}\"" + "}\n";
         }
     }
 }
