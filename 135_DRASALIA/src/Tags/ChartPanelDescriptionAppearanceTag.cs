@@ -5,7 +5,7 @@ namespace DRASALIA.Tags
 {
 	public partial class ChartPanelDescriptionAppearanceTag : Tag
 	{
-		Dictionary<int, Bitmap> actionObjects;
+		Dictionary<int, Bitmap> actionObjects = new Dictionary<int, Bitmap>();
 
 		/// <summary>
 		/// Shared default. Its ForeBrush is the brush from System.Drawing's Brushes cache, so it
