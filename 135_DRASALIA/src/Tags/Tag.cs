@@ -114,7 +114,7 @@ namespace DRASALIA.Tags {
 		/// A single static array shared by all bars. Its elements can be overwritten, which changes
 		/// the choices offered everywhere.
 		/// </summary>
-		public static readonly ValbeZa.Plugins.OptionType[] OptionTypes = new ValbeZa.Plugins.OptionType[] {ValbeZa.Plugins.OptionType.Call, ValbeZa.Plugins.OptionType.NotSet};
+		public static readonly ValbeZa.Plugins.OptionType[] OptionTypes = new ValbeZa.Plugins.OptionType[] {ValbeZa.Plugins.OptionType.Call, ValbeZa.Plugins.OptionType.Put};
 				
 		/// <summary>
 		/// MinLineLength stays below LineLength, which leaves 20 units between the minimum and the
