@@ -97,8 +97,11 @@ public class TagTickAppearanceVolume : TagTickAppearance
         {
             if (!Down_Up.ContainsKey(Level))
             {
-                key = Down_Up.Keys.ToList<string>()[Down_Up.Count - 1];
-                level = Down_Up[key];
+                if (Down_Up.Count > 0)
+                {
+                    key = Down_Up.Keys.ToList<string>()[Down_Up.Count - 1];
+                    level = Down_Up[key];
+                }
                 Down_Up.Add(Level, new Level(x2, y2 + 3));
             }
             else
@@ -111,11 +114,10 @@ public class TagTickAppearanceVolume : TagTickAppearance
             g.DrawLine(Price_Pen, Down_Down[Level].X, Down_Down[Level].Y, Down_Up[Level].X, Down_Up[Level].Y);
         }
 
-        // Joins the previous Level's top to the new one; the lookup goes to Up_Up even on the
-        // falling branch, so the key must exist there.
+        // Joins the previous Level's top to the new one on the same side.
         if (key != "")
         {
-            g.DrawLine(Price_Pen, level.X, level.Y, Up_Up[key].X, Up_Up[key].Y);
+            g.DrawLine(Price_Pen, level.X, level.Y, up ? Up_Up[Level].X : Down_Up[Level].X, up ? Up_Up[Level].Y : Down_Up[Level].Y);
         }
     }
 }

@@ -239,6 +239,30 @@ namespace ValbeZa.Tests.DRASALIA
         }
 
         [Fact]
+        public void VolumeTicksJoinARisingLevelToThePreviousOneAndPaintTheFirstFallingOne()
+        {
+            var look = new global::DRASALIA.Tags.TagTickAppearanceVolume { Line = Pens.Red };
+            look.Up_Up.Add("a", new global::DRASALIA.Tags.Level(20, 50));
+            look.Up_Down.Add("a", new global::DRASALIA.Tags.Level(20, 150));
+            look.Up_Down.Add("b", new global::DRASALIA.Tags.Level(100, 150));
+            look.Down_Down.Add("c", new global::DRASALIA.Tags.Level(150, 40));
+            using (var image = new Bitmap(200, 200))
+            using (Graphics g = Graphics.FromImage(image))
+            {
+                g.Clear(Color.White);
+                // A rising tick at a new level: its top is joined to the previous level's top.
+                look.Level = "b";
+                look.Paint(g, true, false, 4, 0, 100, 37, 190);
+                // The first falling tick, while no falling level has been drawn yet.
+                look.Level = "c";
+                look.Paint(g, false, false, 4, 0, 150, 147, 190);
+
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(60, 45).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(150, 100).ToArgb());
+            }
+        }
+
+        [Fact]
         public void ChartBuiltFromBarsPaintsThemInTheirColours()
         {
             using (var chart = new MarketChart { Size = new Size(400, 300) })
