@@ -201,8 +201,8 @@ namespace ValbeZa.EODScreener.FV.Controls
             r.Width--;
             r.Height--;
         
-            // The background fill covers the full cell bounds, including the border drawn above.
-            graphics.FillRectangle(ValbeZa.UserInterface.Common.ColorSchema.Current.DataGridView.EditDataGridView.Row.Background.Pen.Brush, cellBounds.X, cellBounds.Y, cellBounds.Width, cellBounds.Height);
+            // The background fill covers the cell bounds inside the border drawn above.
+            graphics.FillRectangle(ValbeZa.UserInterface.Common.ColorSchema.Current.DataGridView.EditDataGridView.Row.Background.Pen.Brush, cellBounds.X + 1, cellBounds.Y + 1, cellBounds.Width - 2, cellBounds.Height - 2);
 
             // Determine whether the formattedValue is null.
             if (formattedValue != null)
