@@ -117,27 +117,21 @@ namespace ValbeZa.EODScreener.FV.DataProcessing
 	        // Rows are grouped by ticker so that one company listed on several exchanges becomes
 	        // one row.
 	        var groupByOwnerRecord = record.GroupBy(row => row[ownerIndex].ToString());
-	        // Counts the leading columns, in Index order, that come before the first Ticker or
-	        // Exchange column.
-	        var ownerColumnsToFilter = parsingData.Request.Columns.OrderBy(c => c.Index).TakeWhile(c => c.Column != ScreenerField.Exchange && c.Column != ScreenerField.Ticker).Count();
 	        var recordWithExchage = new List<IList<object>>();
 
 	        foreach (var row in groupByOwnerRecord)
 	        {
-		        var ownersColumns = row.First().Where((c, ci) => parsingData.Request.Columns.Take(ownerColumnsToFilter).Any(col => col.Index == ci)).ToArray();
-
-
-		        // With GetAllExchanges on, the row holds the leading columns padded with
-		        // placeholder objects up to exchangeIndex, then every listing's exchange, then the
+		        // With GetAllExchanges on, the row holds the first row's columns before
+		        // exchangeIndex, then every listing's exchange, then the
 		        // first row's remaining columns. The row therefore grows by one cell per extra
 		        // listing.
 		        if (SettingsUtil.GetValue(SettingCategory.Misc, "FinViz", "GetAllExchanges", false))
 		        {
 			        var allExchageRow = new List<object>();
 
-			        for (int i = 0; i <= exchangeIndex; i++)
+			        for (int i = 0; i < exchangeIndex; i++)
 			        {
-				        var currentValue = ownersColumns.Length > i ? ownersColumns[i] : new object();
+				        var currentValue = row.First()[i];
 
 				        allExchageRow.Add(currentValue);
 			        }
@@ -161,8 +155,9 @@ namespace ValbeZa.EODScreener.FV.DataProcessing
 
 	        var result = new List<IList<object>>(recordWithExchage.Select(row => row.ToArray()).ToArray());
 
-	        // Cancelled or partial results are cached too, under the same key.
-	        loadedRequests.Save(parsingData.Request, new RequestData(result, DateTime.Now));
+	        // Cancelled results are not cached; results cut off at the page limit are cached under the same key.
+	        if (!parsingData.Request.Canceled)
+		        loadedRequests.Save(parsingData.Request, new RequestData(result, DateTime.Now));
 
             return result;
         }
