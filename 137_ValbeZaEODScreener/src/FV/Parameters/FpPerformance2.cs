@@ -57,7 +57,7 @@ namespace ValbeZa.EODScreener.FV.Parameters
             new FilterParameterValue(Resources.FP_Performance_Half_m50_, "ta_perf2_26w50u"),
             new FilterParameterValue(Resources.FP_Performance_Half_m30_, "ta_perf2_26w30u"),
             new FilterParameterValue(Resources.FP_Performance_Half_m20_, "ta_perf2_26w20u"),
-            new FilterParameterValue(Resources.FP_Performance_Half_m10_, "ta_perf2_26w710u"),
+            new FilterParameterValue(Resources.FP_Performance_Half_m10_, "ta_perf2_26w10u"),
             new FilterParameterValue(Resources.FP_Performance_Half_Down, "ta_perf2_26wdown"),
             new FilterParameterValue(Resources.FP_Performance_Half_Up, "ta_perf2_26wup"),
             new FilterParameterValue(Resources.FP_Performance_Half_p10_, "ta_perf2_26w10o"),
