@@ -104,6 +104,7 @@ namespace ValbeZa.EODScreener.Fundamentals
             // Assigned on load and not in the constructor, so that the grid has finished
             // initializing before it hands out its group provider.
             this.eodScreenerDataGridView1.GroupProvider = this.eodScreenerDataGridView1.GetEodGroupProvider();
+            base.OnLoad(e);
         }
         #endregion
 
