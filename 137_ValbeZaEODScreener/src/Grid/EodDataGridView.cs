@@ -92,9 +92,10 @@ namespace ValbeZa.EODScreener.Grid
         {
             // With no sorted column this defaults to index 1 ascending; otherwise it returns the
             // opposite of the current direction, so a header click toggles the sort.
-            columnIndex = SortedColumn == null ? 1 : SortedColumn.Index;
-            order = SortedColumn == null ? SortOrder.Ascending :
-                SortOrder == SortOrder.Descending ? SortOrder.Ascending : SortOrder.Descending;
+            var sortedColumn = Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.HeaderCell.SortGlyphDirection != SortOrder.None);
+            columnIndex = sortedColumn == null ? 1 : sortedColumn.Index;
+            order = sortedColumn == null ? SortOrder.Ascending :
+                sortedColumn.HeaderCell.SortGlyphDirection == SortOrder.Descending ? SortOrder.Ascending : SortOrder.Descending;
         }
 
         public void Sort(int columnIndex, Comparison<object> comparer)
@@ -298,6 +299,11 @@ namespace ValbeZa.EODScreener.Grid
             }
         }
 
+        private static object relatedValue(object value)
+        {
+            return value is EodColoredCell.CellValueType ? ((EodColoredCell.CellValueType)value).RelatedValue : value;
+        }
+
         private void sortDataSource(int index, SortOrder sortOrder, bool dataSourceUpdate = true)
         {
             int columnIndex = index;
@@ -314,10 +320,7 @@ namespace ValbeZa.EODScreener.Grid
                                     value =>
                                         new
                                         {
-                                            Value =
-                                                (value is EodColoredCell.CellValueType)
-                                                    ? ((EodColoredCell.CellValueType)value).RelatedValue
-                                                    : value
+                                            Value = value
                                         }).Select(arg => arg.Value).ToList()).ToList<IList<object>>();
                 sortedList.Sort(delegate (IList<object> x, IList<object> y)
                 {
@@ -329,7 +332,7 @@ namespace ValbeZa.EODScreener.Grid
                         }
                         // RelatedValue must implement IComparable; a null or incomparable value
                         // throws during the sort.
-                        return y == null ? -1 : ((IComparable)x[columnIndex]).CompareTo(y[columnIndex]);
+                        return y == null ? -1 : ((IComparable)relatedValue(x[columnIndex])).CompareTo(relatedValue(y[columnIndex]));
                     }
                     else
                     {
@@ -339,7 +342,7 @@ namespace ValbeZa.EODScreener.Grid
                         {
                             return x == null ? 0 : 1;
                         }
-                        return x == null ? -1 : ((IComparable)y[columnIndex]).CompareTo(x[columnIndex]);
+                        return x == null ? -1 : ((IComparable)relatedValue(y[columnIndex])).CompareTo(relatedValue(x[columnIndex]));
                     }
                 });
                 DataSource = sortedList;

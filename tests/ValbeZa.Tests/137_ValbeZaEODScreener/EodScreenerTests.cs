@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -155,6 +156,24 @@ namespace ValbeZa.Tests.EODScreener
             {
                 Screen(screener);
                 screener.Grid.Sort(screener.Grid.Columns["Price"], ListSortDirection.Descending);
+
+                Assert.Equal(new[] { "DDD", "CCC", "BBB", "AAA" }, Symbols(screener));
+            });
+        }
+
+        /// <summary>
+        /// A header click sorts ascending, a second click on it descending.
+        /// </summary>
+        [Fact]
+        public void SecondHeaderClickSortsDescending()
+        {
+            WithScreener((manager, screener) =>
+            {
+                Screen(screener);
+                var click = typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                var price = screener.Grid.Columns["Price"].Index;
+                for (var i = 0; i < 2; i++)
+                    click.Invoke(screener.Grid, new object[] { new DataGridViewCellMouseEventArgs(price, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
 
                 Assert.Equal(new[] { "DDD", "CCC", "BBB", "AAA" }, Symbols(screener));
             });
