@@ -179,6 +179,32 @@ namespace ValbeZa.Tests.EODScreener
             });
         }
 
+        /// <summary>
+        /// The server's numbers have a decimal point: under a comma-decimal locale a price of 12.34 still reads as 12.34.
+        /// </summary>
+        [Fact]
+        public void PricesReadTheSameUnderACommaDecimalLocale()
+        {
+            var bars = new[] { Bar("AAA", 0, 12.34) };
+            var culture = Thread.CurrentThread.CurrentCulture;
+            var defaultCulture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
+            try
+            {
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                WithScreener((manager, screener) =>
+                {
+                    Screen(screener);
+
+                    Assert.Equal(12.34, screener.Grid.GetRowData(0)[1]);
+                }, false, bars);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = defaultCulture;
+            }
+        }
+
         [Fact]
         public void ExportWritesTheShownRowsToACsvFile()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
@@ -142,7 +143,7 @@ namespace ValbeZa.EODScreener.FV.Columns
             {
                 // convert to %, you want to see: 0.11 as 0.11
                 str = str.Replace("%", "");
-                if (double.TryParse(str, out var percent))
+                if (double.TryParse(str, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var percent))
                 {
                     return percent;
                 }
@@ -150,7 +151,7 @@ namespace ValbeZa.EODScreener.FV.Columns
             else
             {
                 var multiplier = GetMultiplier(ref str);
-                if (double.TryParse(str, out var d))
+                if (double.TryParse(str, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var d))
                     return d * multiplier;
             }
             // -1.0 is returned for every unparsable input, including a percent string whose

@@ -20,7 +20,7 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
             // Parsing tries the current culture first, so "1,5" reads as 1.5 in a comma-decimal
             // locale.
             var d = 0.0;
-            if (Double.TryParse(data, NumberStyles.Any, CultureInfo.CurrentCulture, out d))
+            if (Double.TryParse(data, NumberStyles.Any & ~NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out d))
             {
                 return d;
             }
