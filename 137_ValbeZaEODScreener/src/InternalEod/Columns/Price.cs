@@ -39,12 +39,13 @@ namespace ValbeZa.EODScreener.InternalEod.Columns
                 var periodCol = (Open)GetColumnByType<Open>(column.Columns);
                 var row = reader.CurrentRecord;
                 
-                // The change is written only when the Price and Open columns are both found, Price
-                // has an IndexName, and the record is long enough to hold both indexes. Otherwise
+                // The change is written only when the Price and Open columns are both found, both
+                // have an IndexName, and the record is long enough to hold both indexes. Otherwise
                 // the record is left unchanged.
                 if (priceCol != null &&
                     !string.IsNullOrEmpty(priceCol.IndexName) &&
                     periodCol != null &&
+                    !string.IsNullOrEmpty(periodCol.IndexName) &&
                     row.Length > periodCol.Index &&
                     row.Length > priceCol.Index)
                 { 
