@@ -498,8 +498,8 @@ namespace ValbeZa.EODScreener.InternalEod.Controls
             labelWidth = Math.Max(TextRenderer.MeasureText(FormatValue(minimum), Font).Width,
                              TextRenderer.MeasureText(FormatValue(maximum), Font).Width) + thumbSize;
 
-            // Labels go every 1, 5 or 10 steps, whichever first gives each label room; past that a
-            // label is drawn at least every 200 steps.
+            // Labels go every 1, 5 or 10 steps, whichever first gives each label room; past that the
+            // interval is the fewest steps that give each label room.
             SetLabelInterval(1);
             if (labelWidth <= pixelsPerStep)
                 return;
@@ -512,7 +512,7 @@ namespace ValbeZa.EODScreener.InternalEod.Controls
             if (labelWidth <= pixelsPerStep * 10)
                 return;
 
-            SetLabelInterval(Math.Max(200, (int)Math.Ceiling(labelWidth / pixelsPerStep)));
+            SetLabelInterval((int)Math.Ceiling(labelWidth / pixelsPerStep));
         }
 
         private void SetLabelInterval(int steps)
