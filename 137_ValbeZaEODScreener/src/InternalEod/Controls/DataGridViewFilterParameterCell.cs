@@ -148,12 +148,12 @@ namespace ValbeZa.EODScreener.InternalEod.Controls
           DataGridViewAdvancedBorderStyle advancedBorderStyle,
           DataGridViewPaintParts paintParts)
         {
-            // The colour fill is drawn after the base paint and covers the whole cell bounds.
-            base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
+            // The colour is set on the cell style before the base paint draws background and text.
             var val = GetValue(rowIndex);
             if (val is int)
-                graphics.FillRectangle(new SolidBrush(val == null || ((int)val == 0) ? cellStyle.BackColor
-                    : FilterParameterComboBox.ChangedMarkColor), cellBounds);
+                cellStyle.BackColor = val == null || ((int)val == 0) ? cellStyle.BackColor
+                    : FilterParameterComboBox.ChangedMarkColor;
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
         }
         #endregion Override
 
