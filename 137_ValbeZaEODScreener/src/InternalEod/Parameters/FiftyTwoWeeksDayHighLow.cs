@@ -27,7 +27,7 @@ namespace ValbeZa.EODScreener.InternalEod.Parameters
                 new FilterParamValue("5-15%", "5,15"),
                 new FilterParamValue("5-20%", "5,20"),
                 new FilterParamValue("5-25%", "5,25"),
-                new FilterParamValue("5-25%", "10,20"),
+                new FilterParamValue("5-30%", "5,30"),
                 new FilterParamValue("10-20%", "10,20"),
             };
         }
