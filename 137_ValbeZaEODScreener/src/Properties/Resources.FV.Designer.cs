@@ -211,6 +211,12 @@ namespace ValbeZa.EODScreener.Properties {
             }
         }
 
+        internal static string FP_InsiderOwnership {
+            get {
+                return ResourceManager.GetString("FP_InsiderOwnership", resourceCulture);
+            }
+        }
+
         internal static string FP_InsiderOwnership_High___30__ {
             get {
                 return ResourceManager.GetString("FP_InsiderOwnership_High___30__", resourceCulture);

@@ -48,7 +48,7 @@ namespace ValbeZa.EODScreener.InternalEod.Parameters
         {
             get
             {
-                return Properties.Resources.FP_FloatShort;
+                return Properties.Resources.FP_InsiderOwnership;
             }
         }
     }
