@@ -14,7 +14,7 @@ namespace ValbeZa.EODScreener.InternalEod.Parameters
             // Ranges are sent as "low,high". "na" selects instruments without a value.
             return new[]
             {
-                new FilterParamValue("-0.01-0", "-0.1,0"),
+                new FilterParamValue("-0.01-0", "-0.01,0"),
                 new FilterParamValue("0-1", "0,1"),
                 new FilterParamValue("1-1.5", "1,1.5"),
                 new FilterParamValue("1.5-2", "1.5,2"),
