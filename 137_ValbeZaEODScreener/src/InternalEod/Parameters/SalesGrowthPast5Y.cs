@@ -16,7 +16,7 @@ namespace ValbeZa.EODScreener.InternalEod.Parameters
 		{
 			get
 			{
-				return "Gross Margin 5Y";
+				return "Sales Growth Past 5Y";
 			}
 		}
 	}
