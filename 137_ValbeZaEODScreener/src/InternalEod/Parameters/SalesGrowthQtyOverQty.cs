@@ -16,7 +16,7 @@ namespace ValbeZa.EODScreener.InternalEod.Parameters
             return new[]
             {
                 new FilterParamValue("do", "dontcare"),
-                new FilterParamValue("-0.01-0", "-0.1,0"),
+                new FilterParamValue("-0.01-0", "-0.01,0"),
                 new FilterParamValue("0-0.05", "0,0.05"),
                 new FilterParamValue("0.05-0.1", "0.05,0.10"),
                 new FilterParamValue("0.1-0.2", "0.10,0.20"),
