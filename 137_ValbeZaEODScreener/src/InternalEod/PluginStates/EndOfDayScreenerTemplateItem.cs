@@ -59,6 +59,8 @@ namespace ValbeZa.EODScreener.InternalEod.PluginStates
         public override object Clone()
         {
             var copy = new EndOfDayScreenerTemplateItem();
+            copy.IsPro = this.IsPro;
+            copy.SymbolsInput = this.SymbolsInput;
             copy.Params = this.Params?.Select(p => p.Clone() as EndOfDayScreenerTemplateItemParam).ToList();
             return copy;
         }
