@@ -1273,14 +1273,14 @@ namespace ValbeZa.EODScreener
             };
 
             // Row 0 holds the headers, so data starts at row 1 and value i maps to header i+1.
-            // Every value must convert to a double, and a column named twice makes ToDictionary
-            // throw.
+            // Numeric values are converted to double and other text is kept as is; a column named
+            // twice makes ToDictionary throw.
             return list
                 .Skip(1)
                 .Select(x => x.Select(convertValue).ToList())
                 .Select(x => new { Symbol = (string)x[0], Columns = x.Skip(1).ToList() })
                 .SelectMany(e => e.Columns.Select((c, index) => new { Symbol = e.Symbol, Column = headerRow[index + 1], Value = c }).ToList())
-                .Select(e => new RecentFundamentalIndicator() { Symbol = e.Symbol, Name = e.Column, Value = Convert.ToDouble(e.Value, CultureInfo.InvariantCulture) })
+                .Select(e => new { Symbol = e.Symbol, Name = e.Column, Value = e.Value is string s && !double.TryParse(s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _) ? e.Value : (object)Convert.ToDouble(e.Value, CultureInfo.InvariantCulture) })
                 .ToDictionary(k => k.Name, v => (object)v.Value);
         }
 
@@ -1457,8 +1457,8 @@ namespace ValbeZa.EODScreener
                     }
                 }
 
-                // This tests the data type against the parameter name, not the name itself.
-                if (filterParams.GeneralParametersTemp.Any(x => x.DataType == FilterParametersSet.CompositeParameterName))
+                // The composite score is on when the composite parameter was added above.
+                if (filterParams.GeneralParametersTemp.Any(x => x.Name == FilterParametersSet.CompositeParameterName))
                     filterParams.CompositeScore = true;
                 else
                     filterParams.CompositeScore = false;
@@ -1572,9 +1572,9 @@ namespace ValbeZa.EODScreener
                             finally
                             {
                                 // The callback gets the gathered list once the last chunk arrives,
-                                // even if this chunk failed to resolve, so it can run twice when
-                                // an error was also reported.
-                                if (done)
+                                // even if this chunk failed to resolve, unless an error or a
+                                // cancellation was already reported.
+                                if (done && exception == null && !cancelled)
                                     callback(resolvedInstruments, null);
                             }
                         })

@@ -223,7 +223,7 @@ namespace ValbeZa.Tests.EODScreener
 
         /// <summary>
         /// The screener's fundamental data loader gives an instrument's recent values of the named columns
-        /// from the screener's server.
+        /// from the screener's server: numbers as doubles, text columns as their text.
         /// </summary>
         [Fact]
         public void RecentFundamentalsOfAnInstrumentComeFromTheServer()
@@ -231,10 +231,11 @@ namespace ValbeZa.Tests.EODScreener
             WithScreener((manager, screener) =>
             {
                 var instrument = new Instrument(manager.Core) { Symbol = "CCC", Name = "CCC" };
-                var values = Wait(manager.GetRecentFundamentalsAsync(instrument, new[] { "Price", "Sma20Percent" }, CancellationToken.None));
+                var values = Wait(manager.GetRecentFundamentalsAsync(instrument, new[] { "Price", "Sma20Percent", "Date" }, CancellationToken.None));
 
                 Assert.Equal(160d, values["Price"]);
                 Assert.Equal(21.7, (double)values["Sma20Percent"], 1);
+                Assert.Equal("2024-03-21", values["Date"]);
             });
         }
     }
