@@ -48,7 +48,9 @@ namespace raldaNo.InterfaceLib {
 				return true;
 			}
 			else {
-				System.Diagnostics.Debugger.Break();
+				if (System.Diagnostics.Debugger.IsAttached) {
+					System.Diagnostics.Debugger.Break();
+				}
 
 				return false;
 			}
