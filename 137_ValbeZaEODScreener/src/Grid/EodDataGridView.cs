@@ -314,14 +314,7 @@ namespace ValbeZa.EODScreener.Grid
             {
                 var sortedList =
                     Rows.Cast<DataGridViewRow>().Select(row => GetRowData(row.Index))
-                        .Select(
-                            list =>
-                                list.Select(
-                                    value =>
-                                        new
-                                        {
-                                            Value = value
-                                        }).Select(arg => arg.Value).ToList()).ToList<IList<object>>();
+                        .Select(list => list.ToList()).ToList<IList<object>>();
                 sortedList.Sort(delegate (IList<object> x, IList<object> y)
                 {
                     if (sortOrder == SortOrder.Ascending)
