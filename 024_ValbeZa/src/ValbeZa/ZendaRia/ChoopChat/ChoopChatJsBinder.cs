@@ -10,7 +10,7 @@ namespace ValbeZa.ZendaRia.ChoopChat
 {
     public partial class ChoopChatJsBinder : JsBinder
     {
-#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.Conference.cs, which holds the fuller members
         public event EventHandler<ParticipantInfo> ParticipantJoined;
 
         public event EventHandler<ParticipantInfo> ParticipantLeft;
@@ -87,7 +87,7 @@ namespace ValbeZa.ZendaRia.ChoopChat
             this.SetDefaultDeviceStates();
         }
 
-#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.Conference.cs, which holds the fuller members
         public object GetScreenSharingOptions()
         {
             return null;
@@ -115,7 +115,7 @@ namespace ValbeZa.ZendaRia.ChoopChat
             this.ScreenSharingStatusChanged?.Invoke(this, isInScreenSharing);
         }
 
-#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.Conference.cs, which holds the fuller members
         public void CheckAvailabilities()
         {
         }
@@ -144,7 +144,7 @@ namespace ValbeZa.ZendaRia.ChoopChat
         /// </summary>
         private IBrowserComponent BrowserApiControl => this.Browser;
 
-#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.Conference.cs, which holds the fuller members
         public void OnVideoConferenceJoined(string data)
         {
         }
@@ -170,7 +170,7 @@ namespace ValbeZa.ZendaRia.ChoopChat
             this.AudioMuteStatusChanged?.Invoke(this, IsAudioMuted);
         }
 
-#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.Conference.cs, which holds the fuller members
         public void OnPrefferedVideoQualityChanged(VIDEO_QUALITY_LEVELS videoQuality)
         {
         }
@@ -180,7 +180,7 @@ namespace ValbeZa.ZendaRia.ChoopChat
         {
         }
 
-#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.Conference.cs, which holds the fuller members
         public void OnVideoConferenceLeft(string data)
         {
         }
@@ -214,7 +214,7 @@ namespace ValbeZa.ZendaRia.ChoopChat
             return null;
         }
 
-#if UNRESOLVED_API // repeats of ChoopChatJsBinder.2.cs, which holds the fuller members
+#if UNRESOLVED_API // repeats of ChoopChatJsBinder.Conference.cs, which holds the fuller members
         public void OnParticipantJoined(string data)
         {
         }
