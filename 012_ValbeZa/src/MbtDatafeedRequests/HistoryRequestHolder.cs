@@ -1,4 +1,4 @@
-namespace ABPyykKsjXWNele3UdS
+namespace MbtDatafeedRequests
 {
 	/// <summary>
 	/// Tags a pending history request with a numeric id.
