@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using ValbeZa.zalveTro;
-using cxuWtqKmFEhOg0xoZY;
 
 namespace ProductCatalog {
     internal class CategorySet {

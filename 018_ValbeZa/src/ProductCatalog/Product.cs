@@ -1,4 +1,4 @@
-namespace cxuWtqKmFEhOg0xoZY
+namespace ProductCatalog
 {
     /// <summary>
     /// A product of a category set, the key of the product symbol map.

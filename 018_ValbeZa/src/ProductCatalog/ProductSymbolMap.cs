@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using cxuWtqKmFEhOg0xoZY;
 
-namespace TM9av4ckQYJqIfIchW {
+namespace ProductCatalog {
     /// <summary>
     /// Each Product key maps to a string array; inherited Dictionary members stay available.
     /// </summary>
