@@ -2,7 +2,7 @@ using System;
 using ValbeZa.Plugins;
 using OrderTypes;
 using OrderSides;
-using XZesYtp2GDpO2wRUftr;
+using TimeInForceCodes;
 using OrderStatuses;
 using OrderUpdates;
 using App.CashTransferResponses;

@@ -2,7 +2,7 @@ using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 
-namespace XZesYtp2GDpO2wRUftr
+namespace TimeInForceCodes
 {
     /// <summary>
     /// The time in force is sent as the API's short code. Any text not listed here fails when it is

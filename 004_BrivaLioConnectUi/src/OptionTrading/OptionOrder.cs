@@ -13,7 +13,7 @@ using OrderSides;
 using OrderStatuses;
 using OrderTypes;
 using TradeMessages;
-using XZesYtp2GDpO2wRUftr;
+using TimeInForceCodes;
 
 namespace OptionTrading
 {
