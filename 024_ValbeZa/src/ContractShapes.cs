@@ -360,7 +360,7 @@ namespace CJGGe3OBBI4Ib9i6mjZ
     internal class ResponseItem { }
 }
 
-namespace M5e6jH7VCHN6iTwpHk
+namespace ZendaRiaManagers
 {
     internal class CallManagerCore { }
     internal class IInvitationsManager { }
@@ -522,7 +522,7 @@ namespace U29MXnpKV6Nf22DSVs
     internal class IServiceLocator { }
 }
 
-namespace Q22XZ9nsJavyymLROTu
+namespace WebinarVideos
 {
     internal class VideoMedia { }
     internal class NamedEntity { }
@@ -659,7 +659,7 @@ namespace MeetingParticipants
     internal class ChatMessageRequest { }
 }
 
-namespace honfcq8NIJbcggfvlqp
+namespace ParticipantModels
 {
     internal class ParticipantBase { }
     internal enum ParticipantRole

@@ -126,11 +126,11 @@ namespace matAfNPFHDpXsjUDJB
     internal class MessageResult : Responses.PagedResponse
     {
         [JsonProperty("data")]
-        public Cgq0Dekbot5dOTqx6T0.ChatMessage Message { get; set; }
+        public ChatMessages.ChatMessage Message { get; set; }
     }
 }
 
-namespace M5e6jH7VCHN6iTwpHk
+namespace ZendaRiaManagers
 {
     /// <summary>
     /// A message to send into a conversation.

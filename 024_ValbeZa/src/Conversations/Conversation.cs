@@ -24,7 +24,7 @@ namespace Conversations
         private bool _unread;
         private bool _isInvited;
         private DateTime? _visitedAt;
-        private Cgq0Dekbot5dOTqx6T0.ChatMessage _message;
+        private ChatMessages.ChatMessage _message;
         private bool _imParticipant;
         private bool _canPublish;
         private string _videoConferenceUrl;
@@ -74,7 +74,7 @@ namespace Conversations
         public DateTime? VisitedAt { get { return (this._visitedAt.HasValue == false ? null : (DateTime?)this._visitedAt); } set { this._visitedAt = value; } }
 
         [JsonProperty("message")]
-        public Cgq0Dekbot5dOTqx6T0.ChatMessage Message { get { return this._message; } set { this._message = value; } }
+        public ChatMessages.ChatMessage Message { get { return this._message; } set { this._message = value; } }
 
         /// <summary>
         /// Whether the current user is confirmed participant in the Webinar Room
@@ -112,7 +112,7 @@ namespace Conversations
         /// Always returns null rather than a task, so awaiting the result throws
         /// NullReferenceException.
         /// </summary>
-        public System.Threading.Tasks.Task<matAfNPFHDpXsjUDJB.MessageResult> SendMessageAsync(M5e6jH7VCHN6iTwpHk.pb8OiOwRvginSiOrve request)
+        public System.Threading.Tasks.Task<matAfNPFHDpXsjUDJB.MessageResult> SendMessageAsync(ZendaRiaManagers.pb8OiOwRvginSiOrve request)
         {
             return null;
         }

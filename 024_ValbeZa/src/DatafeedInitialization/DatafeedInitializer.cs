@@ -4,7 +4,7 @@ using ValbeZa.API;
 using ValbeZa.Plugins;
 using ValbeZa.Helper;
 using System.Threading.Tasks;
-using M5e6jH7VCHN6iTwpHk;
+using ZendaRiaManagers;
 using uMaSpuEpR1EX6q71OKrY;
 
 namespace DatafeedInitialization

@@ -3,7 +3,7 @@ using lBOk2SaoBqdAdJgCR0c;
 using r3X8QbalLFXQkFHwkPw;
 using riDoo6g3mKfl8Fkf7XH;
 using Sessions;
-using yjXEkCa1KOU4n1Tcp3U;
+using SessionItems;
 
 namespace Documents2
 {

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using Weh7wS5WkMoy0BWdbUZ;
+using NodeContainers;
 
 namespace NodeLists
 {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Cgq0Dekbot5dOTqx6T0;
+using ChatMessages;
 using Newtonsoft.Json;
 using ValbeZa.Core;
 using ValbeZa.ZendaRia;

@@ -8,7 +8,7 @@ using N9dGXUwHPoxYCi3Daal;
 using UuKjyVwuDOKTdvpBgvu;
 using ValbeZa.ZendaRia.ZendaRiaServices.Models;
 using bCXEAX6j7xcMZUTcZpP;
-using ChatMessage = Cgq0Dekbot5dOTqx6T0.ChatMessage;
+using ChatMessage = ChatMessages.ChatMessage;
 using ConversationStatus = Tl3ohLrS4778nRIXVil.ConversationStatus;
 using ConversationKind = dCC3KmrWgxl223vUe0h.ConversationType;
 using Place = xtIie7G9pS0CbwiBogV.ConversationPlace;

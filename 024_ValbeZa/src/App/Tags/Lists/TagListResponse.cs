@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using MCq5iTJOPbL0uZv3ay9;
 using MQ7Ei5hPB28BEFWpMNu;
-using ChatMessage = Cgq0Dekbot5dOTqx6T0.ChatMessage;
+using ChatMessage = ChatMessages.ChatMessage;
 
 namespace App.Tags.Lists
 {

@@ -1,9 +1,0 @@
-namespace L89rq8gCevkx4RGCESY
-{
-    /// <summary>
-    /// Has no members of its own; it carries only what ModelBase defines.
-    /// </summary>
-    internal sealed class GetStartSocketMessageRequest : ModelBase
-    {
-    }
-}

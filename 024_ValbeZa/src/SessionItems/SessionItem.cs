@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+
+namespace SessionItems
+{
+	/// <summary>
+	/// Adds no members. It has the same shape as Session, but the two are separate types.
+	/// </summary>
+	internal sealed class SessionItem : QKcYEtaY0nrIokrqrLc.v48MH0aJAUcOvlSgbqE
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public SessionItem()
+		{
+		}
+	}
+}

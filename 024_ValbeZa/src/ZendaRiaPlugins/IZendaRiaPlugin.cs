@@ -1,0 +1,15 @@
+using ValbeZa.Plugins;
+using ValbeZa.Plugins.ZendaRia;
+namespace ZendaRiaPlugins
+{
+	/// <summary>
+	/// Joins the manager and plugin contracts, and adds the plugin's services.
+	/// </summary>
+	internal interface IZendaRiaPlugin : IZendaRiaManager, IPlugin
+	{
+		DV2uBA1SeqKMjjcY4t.ServiceCollection Services
+		{
+			get;
+		}
+	}
+}
