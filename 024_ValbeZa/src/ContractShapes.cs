@@ -8,120 +8,120 @@ namespace App.Lists
     internal class ResultItem { }
 }
 
-namespace EBDqu3Om40X9DPgN9xk
+namespace MeetingRecords
 {
     internal class MeetingRecord { }
 }
 
-namespace ikfiDnKr14NfwMldgPj
+namespace EnvironmentShapes
 {
-    internal class L9WLrFKW6o4bQfJRY16 { }
-    internal class av0gJ1KBfthbIuAqbqx { }
-    internal class IgTAqSCDiioDSnEFBtx { }
-    internal class xOyUJlJne0sFFp13rN { }
-    internal class GC4tYcQW1McuT9Uk7S6 { }
-    internal class Yv4m5kMDcDQESnlY3OW { }
+    internal class EnvironmentCallManager { }
+    internal class EnvironmentInvitationsManager { }
+    internal class MeetingServiceSet { }
+    internal class EnvironmentGroupsFactory { }
+    internal class EnvironmentGuiHandler { }
+    internal class EnvironmentMeetingNotifier { }
 }
 
-namespace pyawmI58QHclu1mNUJC
+namespace MeetingEventShapes
 {
-    internal interface JYcPQ05jcK06fkWoDC1 { }
-    internal class o808TlEu2QrZoOrAly6 { }
-    internal class TZENDcEBddJBO5MR3Jp { }
-    internal class hXvhbME85vREpm6nlb3 { }
-    internal class mV0AoQEkO3vxdOEnK8C { }
-    internal class fvb0gkEwXNmeneNLrQE { }
+    internal interface IMeetingEventListenerBase { }
+    internal class EventMeeting { }
+    internal class EventParticipant { }
+    internal class EventChatMessage { }
+    internal class EventChatMessageTouch { }
+    internal class EventQuestion { }
 }
 
-namespace tkX5hhCcvxbXeFyMDd8
+namespace ApiClientBases
 {
-    internal interface teu207C1rPJJ1reIY6V { }
+    internal interface IApiClientBase { }
 }
 
-namespace LcaYdExEsch3kakVQ3i
+namespace MeetingFileInfos
 {
-    internal class kVdpLY2XP25xc2Kc7Zn { }
+    internal class MeetingFileInfo { }
 }
 
-namespace Nq386LOeSehTbV1PDs6
+namespace MeetingResponses
 {
-    internal class kox1yOOKuKSJ3lPgE0F { }
+    internal class MeetingResponse { }
 }
 
-namespace Ga9y5GBi9hHbOc7uHR6
+namespace FileUploadResponses
 {
-    internal class bZqy5kBqOS0L8y0flMW { }
+    internal class FileUploadResponse { }
 }
 
-namespace FJpRwQhb1nIYYFbKI1C
+namespace FileUpdates
 {
-    internal class hdwtq6hBcLoMprLCuLw { }
+    internal class FileUpdateDetails { }
 }
 
-namespace wvStHoBmlfsdJEj60Fy
+namespace ParticipantPages
 {
-    internal class ECotVWBTU9njW5XptXE { }
+    internal class ParticipantPage { }
 }
 
-namespace jiYO6pBXNB59YqCT3ib
+namespace ParticipantQueries
 {
-    internal class emqfQWBaMIKFh9QxHu5 { }
+    internal class ParticipantQuery { }
 }
 
-namespace DpiJRwKZGJvhae2MqcT
+namespace MeetingRoomShapes
 {
-    internal class PdZTlbor604ry95P4Rb { }
-    internal class PGiaUyNDmttU7HhS7o7 { }
-    internal class jYmAyuaJ4jmfALl1mV { }
-    internal class otkMTM2u2ivRvQi3e0c { }
-    internal class oHmMmsHAm1XlMGEePj { }
-    internal class XTWs5BK7WWd7ypbnGO3 { }
-    internal class IgTAqSCDiioDSnEFBtx { }
-    internal class M5K7ia2ve43Z6hFBZru { }
-    internal class llyTuQ23reKWYRb1VcN { }
-    internal class fFn3sSr5OxLs0EFvpg8 { }
-    internal class jkJA4qItFiCApypmFm { }
-    internal class AAgvHOJR5n5dIWdQ8FY { }
+    internal class RoomQuestionPage { }
+    internal class RoomQuestion { }
+    internal class RoomParticipant { }
+    internal class RoomParticipantChange { }
+    internal class RoomParticipantChangedArgs { }
+    internal class RoomCall { }
+    internal class MeetingServiceSet { }
+    internal class RoomMeetingStatus { }
+    internal class RoomType { }
+    internal class RoomCurrentParticipant { }
+    internal class RoomChatMessagePage { }
+    internal class RoomChatMessageFilter { }
 }
 
-namespace HXOWvJhZaIv0Mc1RuRS
+namespace SignalsPages
 {
-    internal class GTNncWh7pfssds4vy98 { }
+    internal class SignalsPage { }
 }
 
-namespace nx0UHv4HYeuci5Cgcgo
+namespace MeetingEventSourceShapes
 {
-    internal class cTB33Z4VoJAU0UgACQB { }
+    internal class MeetingSourceEventArgs { }
 }
 
-namespace aQr3wXb1DjYZ0hEdf25
+namespace FileUploadRequests
 {
-    internal class zQXv5gbLyjphWndZA8B { }
+    internal class FileUploadRequest { }
 }
 
-namespace YKnqphZ83huESEJl4KM
+namespace WebinarPages
 {
-    internal class t167NyZjU97PvkOqwlF { }
+    internal class WebinarPage { }
 }
 
-namespace DgZ7oIZwYUAeF4w4uJs
+namespace WebinarDetailsResponses
 {
-    internal class cALHxGZt9D5s7BRqLj0 { }
+    internal class WebinarDetailsResponse { }
 }
 
-namespace kKp4U5705hUV8I2RC1F
+namespace WebinarSummaries
 {
-    internal class UgMTo27EqS2BvmdT9ZF { }
+    internal class WebinarSummary { }
 }
 
-namespace Kn0JaecHaanU87dw8ay
+namespace WebinarUpdateResults
 {
-    internal class gRSk5FcVJMylHS5L4l0 { }
+    internal class WebinarUpdateResult { }
 }
 
-namespace Y6LVruc9V27meWfZlId
+namespace WebinarUpdates
 {
-    internal class bHYchJcMbjvMwM4gwFC { }
+    internal class WebinarUpdate { }
 }
 
 namespace App.Orders

@@ -6,8 +6,8 @@ namespace App.Meetings.Contracts
     /// </summary>
     internal interface IMeetingStateHandler
     {
-        void Attach(EBDqu3Om40X9DPgN9xk.MeetingRecord meeting, App.Meetings.Events.IMeetingEventListener listener);
+        void Attach(MeetingRecords.MeetingRecord meeting, App.Meetings.Events.IMeetingEventListener listener);
 
-        void Detach(EBDqu3Om40X9DPgN9xk.MeetingRecord meeting, App.Meetings.Events.IMeetingEventListener listener);
+        void Detach(MeetingRecords.MeetingRecord meeting, App.Meetings.Events.IMeetingEventListener listener);
     }
 }

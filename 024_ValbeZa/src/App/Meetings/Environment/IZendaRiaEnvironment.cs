@@ -1,7 +1,7 @@
 using System;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.ZendaRia;
-using ikfiDnKr14NfwMldgPj;
+using EnvironmentShapes;
 using qVpdHSKbmfCWUSYiyfp;
 using LwI0QPEGypwJ78BEXs;
 using UYj0gDCfCSfgJ4hiH4J;
@@ -16,15 +16,15 @@ namespace App.Meetings.Environment
     /// </summary>
     internal interface IZendaRiaEnvironment : IZendaRiaManager, IPlugin
     {
-        L9WLrFKW6o4bQfJRY16 CallManager { get; }
-        av0gJ1KBfthbIuAqbqx InvitationsManager { get; }
-        IgTAqSCDiioDSnEFBtx Services { get; }
-        xOyUJlJne0sFFp13rN ZendaRiaGroupsFactory { get; }
-        GC4tYcQW1McuT9Uk7S6 GuiHandler { get; }
+        EnvironmentCallManager CallManager { get; }
+        EnvironmentInvitationsManager InvitationsManager { get; }
+        MeetingServiceSet Services { get; }
+        EnvironmentGroupsFactory ZendaRiaGroupsFactory { get; }
+        EnvironmentGuiHandler GuiHandler { get; }
         /// <summary>
         /// Lets callers branch between development and production behaviour.
         /// </summary>
         bool IsDevelopmentEnvironment { get; }
-        Yv4m5kMDcDQESnlY3OW MeetingNotifier { get; }
+        EnvironmentMeetingNotifier MeetingNotifier { get; }
     }
 }

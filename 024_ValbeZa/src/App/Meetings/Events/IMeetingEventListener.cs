@@ -1,5 +1,5 @@
 using ValbeZa.Plugins;
-using pyawmI58QHclu1mNUJC;
+using MeetingEventShapes;
 using Up0jHrEtUOONXppNe0W;
 using fXe64FEsLAndO4sSAVJ;
 using kNKl2NEO3oNXLhgvTEg;
@@ -12,31 +12,31 @@ namespace App.Meetings.Events
     /// Callback set for live meeting events; every member must be implemented even when the event
     /// is ignored.
     /// </summary>
-    internal interface IMeetingEventListener : JYcPQ05jcK06fkWoDC1
+    internal interface IMeetingEventListener : IMeetingEventListenerBase
     {
         /// <summary>
         /// Started and Finished receive the meeting, Joined, Leaved and ParticipantUpdated receive
         /// a participant.
         /// </summary>
-        void Started(o808TlEu2QrZoOrAly6 meeting);
-        void Finished(o808TlEu2QrZoOrAly6 meeting);
-        void Joined(TZENDcEBddJBO5MR3Jp participant);
-        void Leaved(TZENDcEBddJBO5MR3Jp participant);
-        void ParticipantUpdated(TZENDcEBddJBO5MR3Jp participant);
+        void Started(EventMeeting meeting);
+        void Finished(EventMeeting meeting);
+        void Joined(EventParticipant participant);
+        void Leaved(EventParticipant participant);
+        void ParticipantUpdated(EventParticipant participant);
         /// <summary>
         /// New, updated and deleted chat messages all pass the same message type.
         /// </summary>
-        void NewChatMessage(hXvhbME85vREpm6nlb3 message);
-        void UpdateChatMessage(hXvhbME85vREpm6nlb3 message);
-        void DeleteChatMessage(hXvhbME85vREpm6nlb3 message);
+        void NewChatMessage(EventChatMessage message);
+        void UpdateChatMessage(EventChatMessage message);
+        void DeleteChatMessage(EventChatMessage message);
         /// <summary>
         /// Touch events carry their own type, separate from chat messages.
         /// </summary>
-        void TouchChatMessage(mV0AoQEkO3vxdOEnK8C touch);
+        void TouchChatMessage(EventChatMessageTouch touch);
         /// <summary>
         /// Asked and answered questions share one question type.
         /// </summary>
-        void QuestionAsk(fvb0gkEwXNmeneNLrQE question);
-        void QuestionAnswer(fvb0gkEwXNmeneNLrQE question);
+        void QuestionAsk(EventQuestion question);
+        void QuestionAnswer(EventQuestion question);
     }
 }

@@ -5,7 +5,7 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.ZendaRia;
 using ValbeZa.ZendaRia.Groups;
 using ValbeZa.ZendaRia.ZendaRiaServices.Models.Questions;
-using DpiJRwKZGJvhae2MqcT;
+using MeetingRoomShapes;
 using App.Meetings.Environment;
 using mUHARazG7BZ9Jp4mvk;
 using UYj0gDCfCSfgJ4hiH4J;
@@ -18,7 +18,7 @@ using UR3CssXfyealp2gRUX;
 using WebhookEvents;
 using fmxsCsoGlOYrf72mSaN;
 using LVwfP3NfxK3rdjhWnxy;
-using EBDqu3Om40X9DPgN9xk;
+using MeetingRecords;
 using eBUltG2JU8XPcSWPVVC;
 using KT3vrrJ2vmfpZ7A7TZD;
 using fQdIrs3GTaOhAC8cihT;
@@ -38,9 +38,9 @@ namespace App.Meetings.Rooms
         bool IsLightweightLoad { get; set; }
         string WindowTitle { get; }
         ZendaRiaGroupDescriptor Descriptor { get; }
-        XTWs5BK7WWd7ypbnGO3 Call { get; }
+        RoomCall Call { get; }
         IZendaRiaEnvironment Manager { get; }
-        IgTAqSCDiioDSnEFBtx Services { get; }
+        MeetingServiceSet Services { get; }
         ZendaRiaConnectionStatus ConnectionStatus { get; }
         bool IsActive { get; }
         /// <summary>
@@ -57,9 +57,9 @@ namespace App.Meetings.Rooms
         bool IsCallingEnabled { get; }
         bool IsSendActionNotifications { get; }
         MeetingRecord Meeting { get; }
-        M5K7ia2ve43Z6hFBZru MeetingStatus { get; }
-        llyTuQ23reKWYRb1VcN Type { get; }
-        fFn3sSr5OxLs0EFvpg8 Me { get; }
+        RoomMeetingStatus MeetingStatus { get; }
+        RoomType Type { get; }
+        RoomCurrentParticipant Me { get; }
         /// <summary>
         /// Init takes no meeting, InitWithMeeting and InitMeeting take a meeting record.
         /// </summary>
@@ -67,21 +67,21 @@ namespace App.Meetings.Rooms
         void InitWithMeeting(MeetingRecord meeting);
         void InitMeeting(MeetingRecord meeting);
         Task<System.Collections.Generic.IEnumerable<Language>> GetLanguagesAsync();
-        jYmAyuaJ4jmfALl1mV GetOwnerParticipant();
+        RoomParticipant GetOwnerParticipant();
         /// <summary>
         /// My participant and the owner participant can be the same participant.
         /// </summary>
-        jYmAyuaJ4jmfALl1mV GetMyParticipant();
-        jYmAyuaJ4jmfALl1mV GetParticipant(long participantId);
-        System.Collections.Generic.IEnumerable<jYmAyuaJ4jmfALl1mV> GetParticipants();
+        RoomParticipant GetMyParticipant();
+        RoomParticipant GetParticipant(long participantId);
+        System.Collections.Generic.IEnumerable<RoomParticipant> GetParticipants();
         Task<MeetingRecord> GetMeetingAsync(System.Threading.CancellationToken cancellationToken);
         Task ActivateAsync(System.Threading.CancellationToken cancellationToken);
         Task DeactivateAsync(System.Threading.CancellationToken cancellationToken);
         /// <summary>
         /// Defaults fetch the first page of 50 with no filters; a null token is allowed.
         /// </summary>
-        Task<jkJA4qItFiCApypmFm> GetChatMessagesAsync(
-            System.Collections.Generic.IEnumerable<AAgvHOJR5n5dIWdQ8FY> filters = null,
+        Task<RoomChatMessagePage> GetChatMessagesAsync(
+            System.Collections.Generic.IEnumerable<RoomChatMessageFilter> filters = null,
             int page = 1,
             int pageSize = 50,
             System.Threading.CancellationToken? cancellationToken = null
@@ -107,23 +107,23 @@ namespace App.Meetings.Rooms
         /// <summary>
         /// Default page size is 100, twice the chat default of 50.
         /// </summary>
-        Task<PdZTlbor604ry95P4Rb> GetQuestionsAsync(int page, int pageSize = 100);
+        Task<RoomQuestionPage> GetQuestionsAsync(int page, int pageSize = 100);
         Task AskQuestionAsync(string text, ZendaRiaQuestionPrivacy privacy);
-        Task WriteQuestionAnswerAsync(PGiaUyNDmttU7HhS7o7 question, string text, ZendaRiaQuestionPrivacy privacy);
-        Task CancelQuestionAsync(PGiaUyNDmttU7HhS7o7 question);
+        Task WriteQuestionAnswerAsync(RoomQuestion question, string text, ZendaRiaQuestionPrivacy privacy);
+        Task CancelQuestionAsync(RoomQuestion question);
         string GetNotificationId();
         /// <summary>
         /// Raises ParticipantChanged for the given participant and change.
         /// </summary>
-        void FireParticipantChanged(jYmAyuaJ4jmfALl1mV participant, otkMTM2u2ivRvQi3e0c change);
+        void FireParticipantChanged(RoomParticipant participant, RoomParticipantChange change);
         event EventHandler<EventArgs<ZendaRiaConnectionStatus>> ConnectionStatusChanged;
         event EventHandler YardGroupDataChanged;
-        event EventHandler<oHmMmsHAm1XlMGEePj> ParticipantChanged;
+        event EventHandler<RoomParticipantChangedArgs> ParticipantChanged;
         event EventHandler<EventArgs<EventContext>> NewChatMessage;
         event EventHandler<EventArgs<EventContext>> UpdateChatMessage;
         event EventHandler<EventArgs<EventContext>> DeleteChatMessage;
-        event EventHandler<EventArgs<PGiaUyNDmttU7HhS7o7>> QuestionAsked;
-        event EventHandler<EventArgs<PGiaUyNDmttU7HhS7o7>> QuestionAnswered;
+        event EventHandler<EventArgs<RoomQuestion>> QuestionAsked;
+        event EventHandler<EventArgs<RoomQuestion>> QuestionAnswered;
         event EventHandler CallChanged;
     }
 }

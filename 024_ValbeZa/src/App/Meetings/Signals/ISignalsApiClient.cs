@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.ZendaRia;
 using ValbeZa.ZendaRia.ZendaRiaServices.Models.Signals;
-using HXOWvJhZaIv0Mc1RuRS;
+using SignalsPages;
 
 namespace App.Meetings.Signals
 {
@@ -12,7 +12,7 @@ namespace App.Meetings.Signals
     /// Signal client for sharing and paging shared signals; disposable, so the owner must dispose
     /// it.
     /// </summary>
-    internal interface ISignalsApiClient : tkX5hhCcvxbXeFyMDd8.teu207C1rPJJ1reIY6V, IDisposable
+    internal interface ISignalsApiClient : ApiClientBases.IApiClientBase, IDisposable
     {
         /// <summary>
         /// The bool result reports whether sharing succeeded for the given channels.
@@ -21,7 +21,7 @@ namespace App.Meetings.Signals
         /// <summary>
         /// Both page and lastId are optional; null means the parameter is left out.
         /// </summary>
-        Task<GTNncWh7pfssds4vy98> GetSignalsPage(int? page = null, long? lastId = null);
+        Task<SignalsPage> GetSignalsPage(int? page = null, long? lastId = null);
         Task<IEnumerable<ZendaRiaSharedSignal>> GetSharedSignals(int? page = null, long? lastId = null);
         /// <summary>
         /// Takes a last seen id to fetch only newer signals; null is accepted.

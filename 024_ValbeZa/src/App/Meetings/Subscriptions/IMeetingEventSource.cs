@@ -1,5 +1,5 @@
 using System;
-using nx0UHv4HYeuci5Cgcgo;
+using MeetingEventSourceShapes;
 
 namespace App.Meetings.Subscriptions
 {
@@ -9,8 +9,8 @@ namespace App.Meetings.Subscriptions
     /// </summary>
     internal interface IMeetingEventSource
     {        
-        void AddHandler(EventHandler<cTB33Z4VoJAU0UgACQB> handler);
-        void RemoveHandler(EventHandler<cTB33Z4VoJAU0UgACQB> handler);
+        void AddHandler(EventHandler<MeetingSourceEventArgs> handler);
+        void RemoveHandler(EventHandler<MeetingSourceEventArgs> handler);
 
         /// <summary>
         /// Accepts several meeting ids at once.

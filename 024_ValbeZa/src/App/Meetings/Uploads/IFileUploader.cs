@@ -1,14 +1,14 @@
 using System;
 using System.Threading.Tasks;
-using aQr3wXb1DjYZ0hEdf25;
+using FileUploadRequests;
 
 namespace App.Meetings.Uploads
 {
     /// <summary>
     /// Uploads a single item per call; the uploader is disposable.
     /// </summary>
-    internal interface IFileUploader : tkX5hhCcvxbXeFyMDd8.teu207C1rPJJ1reIY6V, IDisposable
+    internal interface IFileUploader : ApiClientBases.IApiClientBase, IDisposable
     {
-        Task UploadAsync(zQXv5gbLyjphWndZA8B upload);
+        Task UploadAsync(FileUploadRequest upload);
     }
 }
