@@ -134,12 +134,12 @@ namespace App.Photos
 {
 }
 
-namespace AcVTbRoVKDkNFlLPRZ1
+namespace PhotoImages
 {
     internal class PhotoImage { }
 }
 
-namespace bqOJ7OxJ8YFVGtPHKUQ
+namespace WebinarParts
 {
     internal class ExecutionInfo { }
     internal class WebinarPicture { }
@@ -147,7 +147,7 @@ namespace bqOJ7OxJ8YFVGtPHKUQ
     internal class WebinarLanguage { }
 }
 
-namespace rLMcs9WF5AvUpEiqhFl
+namespace MeetingServiceShapes
 {
     internal interface IServiceBase { }
     internal class MeetingPage { }
@@ -203,12 +203,12 @@ namespace BoardHost
     }
 }
 
-namespace VaEnl5qEXRbvptjm7d7
+namespace CallManagers
 {
     internal class CallManager { }
 }
 
-namespace UNhRpiWH5maHjBcewjR
+namespace MeetingModels
 {
     internal class Meeting { }
 }
@@ -224,7 +224,7 @@ namespace ChatNotifications
     internal class ChatMessageArgs { }
 }
 
-namespace XYm5GB94YEDbHtLuyDv
+namespace ClientBases
 {
     internal class ClientBase { }
 }
@@ -235,7 +235,7 @@ namespace Collections
     internal class ListItem { }
 }
 
-namespace BgABJyoOoiYasKWiEDA
+namespace ApiSessions
 {
     internal interface IApiSession { }
 }
@@ -270,24 +270,24 @@ namespace Users
     internal class UserList { }
 }
 
-namespace N3fYWsCMVTYl9xi605Xv
+namespace TradeItems
 {
     internal class TradeItem { }
 }
 
-namespace GOWvL9GsYY1vk23aS91d
+namespace TraderManagement
 {
     internal class TraderManager { }
     internal class lY5oBaGsJh83O3NuXPrt { }
 }
 
-namespace AaLCVCaLbEj5s02WgmD
+namespace DocumentObservers
 {
-    internal interface MXVNCugf2U7mkZiIepE { }
-    internal class Rcs1VkaWGiqUZtaTHOW { }
-    internal class qtaHW5aQnh2eQq5bQOS { }
-    internal class KrX3iQaOs6tm6VI6T6j { }
-    internal class fGw26Fa4HYSW2rLIsIS { }
+    internal interface IDocumentObserverBase { }
+    internal class ObservedDocument { }
+    internal class DocumentOffer { }
+    internal class DocumentRejection { }
+    internal class DocumentUpdate { }
 }
 
 namespace DocumentHandling
@@ -328,20 +328,20 @@ internal class ListBase<T> { }
 internal class TradeRecord { }
 internal class ProviderIdConverter { }
 
-namespace B0rGekS43s17IEENuR9
+namespace EventPayloads
 {
     internal interface IEventBase { }
     internal class EventPayload { }
 }
 
-namespace hjaAfHejsmSmQxJB6Mt
+namespace ListResponseBases
 {
-    internal class XrDCEReqptmMpDDr5HJ<T> { }
+    internal class ListResponseBase<T> { }
 }
 
-namespace Wel3iQeYEsYZY5Z8m2c
+namespace ItemListEntries
 {
-    internal class BH7fm8eJ2cV2OENW2Zu { }
+    internal class ItemListEntry { }
 }
 
 namespace ItemResponses
@@ -355,7 +355,7 @@ namespace ListResponses
     internal class EntityCollectionBase<T> { }
 }
 
-namespace CJGGe3OBBI4Ib9i6mjZ
+namespace ResponseItems
 {
     internal class ResponseItem { }
 }
@@ -370,7 +370,7 @@ namespace ZendaRiaManagers
     internal class INotifier { }
 }
 
-namespace FdrnVSw62TAjyZK9ifp
+namespace MeetingDetailShapes
 {
     internal class MeetingDetails { }
     internal class MeetingSchedule { }
@@ -392,7 +392,7 @@ namespace ParticipantKinds
     internal class ParticipantKind { }
 }
 
-namespace XfdFQQPsyWhn8SlcCoE
+namespace ParticipantChangeKinds
 {
     internal class ParticipantChangeKind { }
 }
@@ -404,17 +404,17 @@ namespace MeetingSessions
     internal class Participant { }
 }
 
-namespace y0ScClXwDkYgOEyCboA
+namespace MembershipRoles
 {
-    internal class fMTIp8X6y4nlBk5qASJ { }
+    internal class MembershipRole { }
 }
 
-namespace yAFZGmjo4WCxfCQiLHa
+namespace MembershipPermissionSets
 {
-    internal class Pjo1WRjQ34KSt1NfSIw { }
+    internal class MembershipPermissions { }
 }
 
-namespace z10YAWXNWShVO6wyIrT
+namespace ZendaRiaClients
 {
     /// <summary>
     /// A meeting the user takes part in: its window and, once joined, the video engine's session.
@@ -427,9 +427,9 @@ namespace z10YAWXNWShVO6wyIrT
     }
 }
 
-namespace doeJ4kN8gkfuRsCALT3
+namespace NotificationPlaces
 {
-    internal class cb2Ep1NgSUmao14YIJ1 { }
+    internal class NotificationPlace { }
 }
 
 namespace pacimTV0wfmAIyOeQQx
@@ -472,17 +472,17 @@ namespace CommentOptions
     internal class AttachmentDescriptionOptions { }
 }
 
-namespace x6C5DNwevv5E2DKvG1r
+namespace ChannelEntries
 {
     internal class ChannelEntry { }
 }
 
-namespace TuIQWb7AAcy6c4ytlrI
+namespace EventEntries
 {
     internal class EventEntry { }
 }
 
-namespace BZMwqtdNxugtLE6aKkd
+namespace MemberEntries
 {
     internal class MemberEntry { }
     internal abstract class DataSourceBase<T>
@@ -491,33 +491,33 @@ namespace BZMwqtdNxugtLE6aKkd
     }
 }
 
-namespace AXRWpjV656IjWBnTLdr
+namespace ResourceBases
 {
     internal class ResourceBase { }
 }
 
-namespace U2SAD93vMWJHWh0Objx
+namespace PayloadBases
 {
-    internal class umKo0T31teK25Pxqndi { }
+    internal class PayloadBase { }
 }
 
-namespace BUqVDeYtOHKtH8wjMrA
+namespace TradeEntries
 {
     internal class DateRange { }
     internal class TradeEntry { }
 }
 
-namespace RRWbxHDJXIkZgmaqMc6
+namespace ParticipantRoleModels
 {
     internal class ParticipantRole { }
 }
 
-namespace HLXifprdl49ZZrrSVF7
+namespace PermissionSets
 {
     internal class PermissionSet { }
 }
 
-namespace U29MXnpKV6Nf22DSVs
+namespace ServiceLocators
 {
     internal class IServiceLocator { }
 }
@@ -549,19 +549,19 @@ namespace ResponseTypes
     internal class ListEntry { }
 }
 
-namespace nVfk7lhd79a8LsQ1N2T
+namespace ParticipantInfos
 {
     internal class ParticipantInfo2 { }
 }
 
-namespace aNiWS8CurSvWZ7DRpaC
+namespace ResponseBases
 {
     internal class ResponseBase { }
 }
 
-namespace QKcYEtaY0nrIokrqrLc
+namespace SessionBases
 {
-    internal class v48MH0aJAUcOvlSgbqE { }
+    internal class SessionBase { }
 }
 
 namespace ChoopChatIpcComm
@@ -574,14 +574,14 @@ namespace oBaw3JYQkUAFjuODUm2
     internal class trPQRwY85BE3qlxT5Aw { }
 }
 
-namespace fBgCGK099PMNAHodUl
+namespace SubscriptionTargets
 {
     internal class SubscriptionTarget { }
 }
 
-namespace NnvChv62I3NVXZWCQUO
+namespace UserListEntries
 {
-    internal class XoEAkl6ySKund03mZn3 { }
+    internal class UserListEntry { }
 }
 
 namespace UserProfiles
@@ -617,12 +617,12 @@ namespace Webinars
     internal class Language2 { }
 }
 
-namespace jJd6Mf5MTDyjU4n2VOd
+namespace NodeContainerBases
 {
-    internal class HQ39LU5rjtXmDw9ulWV { }
+    internal class NodeContainerBase { }
 }
 
-namespace eyQwpHDv3i6gBJrrPA4
+namespace NodeBases
 {
     internal abstract class NodeBase
     {
@@ -630,12 +630,12 @@ namespace eyQwpHDv3i6gBJrrPA4
     }
 }
 
-namespace AOVfvL4oyCjGrIoEmGw
+namespace TierNotifiers
 {
     internal interface ITierNotifier { }
 }
 
-namespace bVAayADZkKT5e456WCC
+namespace TierInfos
 {
     internal class TierInfo { }
 }
@@ -708,17 +708,17 @@ namespace ParticipantModels
     internal class ConversationResult { }
 }
 
-namespace MQ7Ei5hPB28BEFWpMNu
+namespace ApiResponses
 {
     internal class Entry { }
 }
 
-namespace DV2uBA1SeqKMjjcY4t
+namespace ServiceCollections
 {
     internal class ServiceCollection { }
 }
 
-namespace D09iQiwScsfARjMy8Jg
+namespace ProfileBases
 {
     internal abstract class ProfileBase
     {
@@ -738,12 +738,12 @@ namespace D09iQiwScsfARjMy8Jg
     }
 }
 
-namespace FYxEsRt3dfqELwvBSTS
+namespace ProfileContexts
 {
     internal class ProfileContext { }
 }
 
-namespace NsJP7ntrkeTQhDhKpXK
+namespace ProfileAccounts
 {
     internal class ProfileAccount { }
 }
@@ -986,119 +986,119 @@ namespace CoreSupport
     internal class vmcljkuIKyk4Ke81DWlM { }
 }
 
-namespace zjPMFIWrQ1OnDvl9fEE
+namespace DocumentListeners
 {
     internal interface IDocumentListenerBase { }
 }
 
-namespace P12HUhfLkSIB0UE1EHU
+namespace DocumentAttachmentEvents
 {
-    internal class DeahFkfH4EwUs7QMjGr { }
+    internal class DocumentAttachmentArgs { }
 }
 
-namespace WTtWSFfFjRX52q1KdeC
+namespace DocumentOfferEvents
 {
-    internal class LY4aiNfhKAw6A9T02pX { }
+    internal class DocumentOfferArgs { }
 }
 
-namespace QMMqGxfwEUJadsIgT49
+namespace DefaultProviders
 {
     internal class DefaultProvider { }
 }
 
-namespace PnU4FKfegURkjxkVVNs
+namespace DocumentRejectionEvents
 {
-    internal class K61LLjfyBU8rapp8vOB { }
+    internal class DocumentRejectionArgs { }
 }
 
-namespace DxDZf9fz8P7SbXEeAYF
+namespace DocumentUpdateEvents
 {
-    internal class Y83v5rf6CPvJd1bpavA { }
+    internal class DocumentUpdateArgs { }
 }
 
-namespace m6OaBSWNkWVsEcuHC2q
+namespace RoomNotificationShapes
 {
-    internal class C0p3boWqEHIBTDvi54m { }
+    internal class NotifiedRoom { }
 }
 
-namespace L3sBh3WvqfZyJ2qKpNy
+namespace SessionListenerShapes
 {
-    internal class o5sbGt3zgXy6dI691vR { }
+    internal class ListenedSession { }
 }
 
-namespace ayQeyEGA2JPkyN5UeNi
+namespace TradeItemModels
 {
     internal class TradeItem { }
 }
 
-namespace Gu0alXjDhqULQx8aEQm
+namespace MeetingOrganizers
 {
-    internal class QeKWwwj87fLOt08Qub5 { }
+    internal class MeetingOrganizer { }
 }
 
-namespace T0fwQI4qaaoByLAnVNt
+namespace MeetingLocations
 {
-    internal class nLhwpw4GiE2Wq0JwvuD { }
+    internal class MeetingLocation { }
 }
 
-namespace Qxkx1pJ2wWkMaLOcQFi
+namespace ApiClients
 {
     internal interface IApiClient { }
 }
 
-namespace QHXA8Zkz26aaiQofxtX
+namespace RoomOverviews
 {
-    internal class lvEd7ak6d8tHoSnMqJs { }
+    internal class RoomOverview { }
 }
 
-namespace tOnDl97ubXddTkFbyay
+namespace RoomSearchResults
 {
-    internal class DLohPV7vgQuf38Dw3G1 { }
+    internal class RoomSearchResult { }
 }
 
-namespace PWIgrxkkKqHAkld4lZV
+namespace BrokerAccountModels
 {
     internal class BrokerAccount { }
 }
 
-namespace w0t1fykuSTxpMKOsPeM
+namespace RoomSettingsShapes
 {
-    internal class nWYVutkvnKDM7FcOx3N { }
+    internal class RoomSettings { }
 }
 
-namespace NdyUD67JDtMsyIOyTTt
+namespace LeaveRoomRequests
 {
-    internal class JfJq6c7a1AcC9rL5k9V { }
+    internal class LeaveRoomRequest { }
 }
 
-namespace eQeUXB2LeWGhHliYjWR
+namespace AccountTradesLists
 {
     internal class AccountTradesList { }
 }
 
-namespace Qx6t9h2reoXwg28OvLp
+namespace RoomSaveShapes
 {
-    internal class xItDR12tcHvGe1UGDgZ { }
+    internal class SavedRoom { }
 }
 
-namespace ykqsH6Z5RcJZLiqbfrR
+namespace AttachmentUploadReplies
 {
-    internal class W4CB0eZrE5ZYEPN2uY2 { }
+    internal class AttachmentUploadReply { }
 }
 
-namespace gR3PGfZh3l5MvdqYmVE
+namespace UploadProgressShapes
 {
-    internal class h6YdvbZwMSIrG0sF67Z { }
+    internal class UploadProgress { }
 }
 
-namespace HD02XoSULZJXxDQPYO9
+namespace BoardWebinars
 {
-    internal class TRVkHOSn5PYKX4K79k6 { }
+    internal class BoardWebinar { }
 }
 
-namespace SrlPpZ8GZgHy6qdj6pZ
+namespace BoardYards
 {
-    internal class kU7d5F8EhWktd3j42ib { }
+    internal class BoardYard { }
 }
 
 namespace PopupSessionControls
@@ -1109,7 +1109,7 @@ namespace PopupSessionControls
     internal interface ISessionListener { }
 }
 
-namespace HgCvFXtmtPwcKObBT6r
+namespace ProfileServices
 {
     internal class ProfileService { }
     internal class ControlContext { }

@@ -1,5 +1,5 @@
 using System;
-using rLMcs9WF5AvUpEiqhFl;
+using MeetingServiceShapes;
 using System.Threading.Tasks;
 using EBQgKSYcYEDDOt3GLWC;
 using KjrhvtYvjpt0Apa01qT;

@@ -9,7 +9,7 @@ namespace AttachmentServices;
 /// Disposable API session. The two LoadDocumentAsync overloads differ only in source: a handler
 /// core or a Uri.
 /// </summary>
-internal interface IAttachmentService : BgABJyoOoiYasKWiEDA.IApiSession, IDisposable
+internal interface IAttachmentService : ApiSessions.IApiSession, IDisposable
 {
     public Task LoadDocumentAsync(DocumentHandling.DocumentHandlerCore core, Stream stream);
     public Task LoadDocumentAsync(Uri uri, Stream stream);

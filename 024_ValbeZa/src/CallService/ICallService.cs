@@ -7,17 +7,17 @@ namespace CallService;
 
 internal interface ICallService
 {
-    public Task<IEnumerable<VaEnl5qEXRbvptjm7d7.CallManager>> GetCallsAsync();
+    public Task<IEnumerable<CallManagers.CallManager>> GetCallsAsync();
     /// <summary>
     /// GetCall is synchronous, unlike GetCallsAsync.
     /// </summary>
-    public VaEnl5qEXRbvptjm7d7.CallManager GetCall(long callId);
+    public CallManagers.CallManager GetCall(long callId);
     public Task RemoveCallAsync(long callId);
-    public Task AddCallAsync(VaEnl5qEXRbvptjm7d7.CallManager call);
-    public Task UpdateCallAsync(VaEnl5qEXRbvptjm7d7.CallManager call);
-    public bool IsCallAllowed(UNhRpiWH5maHjBcewjR.Meeting meeting);
+    public Task AddCallAsync(CallManagers.CallManager call);
+    public Task UpdateCallAsync(CallManagers.CallManager call);
+    public bool IsCallAllowed(MeetingModels.Meeting meeting);
     /// <summary>
     /// The event argument carries the Meeting, not the CallManager.
     /// </summary>
-    public event EventHandler<EventArgs<UNhRpiWH5maHjBcewjR.Meeting>> CallChanged;
+    public event EventHandler<EventArgs<MeetingModels.Meeting>> CallChanged;
 }

@@ -3,7 +3,7 @@ namespace Clients
     /// <summary>
     /// Adds no members; all behaviour comes from ClientBase.
     /// </summary>
-    internal sealed class DefaultClient : XYm5GB94YEDbHtLuyDv.ClientBase
+    internal sealed class DefaultClient : ClientBases.ClientBase
     {
     }
 }

@@ -7,7 +7,7 @@ namespace ContentServices;
 /// <summary>
 /// Disposable API session; dispose it when finished.
 /// </summary>
-internal interface IContentApi : BgABJyoOoiYasKWiEDA.IApiSession, IDisposable
+internal interface IContentApi : ApiSessions.IApiSession, IDisposable
 {
     public Task<ContentModels.ContentOverview> GetOverviewAsync();
     public Task<ContentResults.ContentQueryResult> QueryContentAsync(ContentQueries.ContentQuery query);

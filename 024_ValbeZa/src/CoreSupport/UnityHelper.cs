@@ -158,28 +158,28 @@ namespace TokenAuthentication
 }
 namespace DocumentLifecycle
 {
-    internal interface IDocumentLifecycleListener : zjPMFIWrQ1OnDvl9fEE.IDocumentListenerBase
+    internal interface IDocumentLifecycleListener : DocumentListeners.IDocumentListenerBase
     {
-        void DocumentAttached(P12HUhfLkSIB0UE1EHU.DeahFkfH4EwUs7QMjGr args);
+        void DocumentAttached(DocumentAttachmentEvents.DocumentAttachmentArgs args);
 
-        void DocumentUploaded(P12HUhfLkSIB0UE1EHU.DeahFkfH4EwUs7QMjGr args);
+        void DocumentUploaded(DocumentAttachmentEvents.DocumentAttachmentArgs args);
 
-        void DocumentOffered(WTtWSFfFjRX52q1KdeC.LY4aiNfhKAw6A9T02pX args);
+        void DocumentOffered(DocumentOfferEvents.DocumentOfferArgs args);
 
-        void DocumentApproved(QMMqGxfwEUJadsIgT49.DefaultProvider args);
+        void DocumentApproved(DefaultProviders.DefaultProvider args);
 
-        void DocumentRejected(PnU4FKfegURkjxkVVNs.K61LLjfyBU8rapp8vOB args);
+        void DocumentRejected(DocumentRejectionEvents.DocumentRejectionArgs args);
 
-        void DocumentUpdated(DxDZf9fz8P7SbXEeAYF.Y83v5rf6CPvJd1bpavA args);
+        void DocumentUpdated(DocumentUpdateEvents.DocumentUpdateArgs args);
     }
 }
 namespace RoomNotifications
 {
     internal interface IRoomNotifier
     {
-        void OnRoomOpened(m6OaBSWNkWVsEcuHC2q.C0p3boWqEHIBTDvi54m room);
+        void OnRoomOpened(RoomNotificationShapes.NotifiedRoom room);
 
-        void OnRoomClosed(m6OaBSWNkWVsEcuHC2q.C0p3boWqEHIBTDvi54m room);
+        void OnRoomClosed(RoomNotificationShapes.NotifiedRoom room);
     }
 }
 
@@ -187,9 +187,9 @@ namespace SessionNotifications
 {
     internal interface ISessionListener
     {
-        void OnSessionStarted(L3sBh3WvqfZyJ2qKpNy.o5sbGt3zgXy6dI691vR session);
+        void OnSessionStarted(SessionListenerShapes.ListenedSession session);
 
-        void OnSessionEnded(L3sBh3WvqfZyJ2qKpNy.o5sbGt3zgXy6dI691vR session);
+        void OnSessionEnded(SessionListenerShapes.ListenedSession session);
     }
 }
 
@@ -197,16 +197,16 @@ namespace ZendaRiaMeetings
 {
     internal interface IMeetingInfo
     {
-        ayQeyEGA2JPkyN5UeNi.TradeItem Meeting { get; }
+        TradeItemModels.TradeItem Meeting { get; }
 
         /// <summary>
         /// Null when the meeting has no scheduled start.
         /// </summary>
         DateTime? ScheduledStart { get; }
 
-        Gu0alXjDhqULQx8aEQm.QeKWwwj87fLOt08Qub5 Organizer { get; }
+        MeetingOrganizers.MeetingOrganizer Organizer { get; }
 
-        T0fwQI4qaaoByLAnVNt.nLhwpw4GiE2Wq0JwvuD Location { get; }
+        MeetingLocations.MeetingLocation Location { get; }
 
         List<IZendaRiaProfile> Participants { get; }
 
@@ -220,22 +220,22 @@ namespace ZendaRiaMeetings
 }
 namespace RoomServices
 {
-    internal interface IRoomService : Qxkx1pJ2wWkMaLOcQFi.IApiClient, IDisposable
+    internal interface IRoomService : ApiClients.IApiClient, IDisposable
     {
-        Task<QHXA8Zkz26aaiQofxtX.lvEd7ak6d8tHoSnMqJs> GetOverviewAsync();
+        Task<RoomOverviews.RoomOverview> GetOverviewAsync();
 
-        Task<tOnDl97ubXddTkFbyay.DLohPV7vgQuf38Dw3G1> FindRoomsAsync(PWIgrxkkKqHAkld4lZV.BrokerAccount account);
+        Task<RoomSearchResults.RoomSearchResult> FindRoomsAsync(BrokerAccountModels.BrokerAccount account);
 
-        Task<w0t1fykuSTxpMKOsPeM.nWYVutkvnKDM7FcOx3N> GetSettingsAsync();
+        Task<RoomSettingsShapes.RoomSettings> GetSettingsAsync();
 
-        Task LeaveRoomAsync(NdyUD67JDtMsyIOyTTt.JfJq6c7a1AcC9rL5k9V request);
+        Task LeaveRoomAsync(LeaveRoomRequests.LeaveRoomRequest request);
 
         /// <summary>
         /// Takes a sequence of ids so several rooms can be fetched in one call.
         /// </summary>
-        Task<eQeUXB2LeWGhHliYjWR.AccountTradesList> GetRoomsByIdsAsync(IEnumerable<long> ids);
+        Task<AccountTradesLists.AccountTradesList> GetRoomsByIdsAsync(IEnumerable<long> ids);
 
-        Task SaveRoomAsync(Qx6t9h2reoXwg28OvLp.xItDR12tcHvGe1UGDgZ room);
+        Task SaveRoomAsync(RoomSaveShapes.SavedRoom room);
     }
 }
 namespace BoardTypes
@@ -251,7 +251,7 @@ namespace BoardTypes
 }
 namespace DocumentLoading
 {
-    internal interface IDocumentLoader : Qxkx1pJ2wWkMaLOcQFi.IApiClient, IDisposable
+    internal interface IDocumentLoader : ApiClients.IApiClient, IDisposable
     {
         /// <summary>
         /// Writes the loaded content into target; the caller owns the stream.
@@ -263,7 +263,7 @@ namespace DocumentLoading
         /// <summary>
         /// progress receives updates while the attachment uploads.
         /// </summary>
-        Task<ykqsH6Z5RcJZLiqbfrR.W4CB0eZrE5ZYEPN2uY2> UploadAttachmentAsync(ValbeZa.ZendaRia.ZendaRiaServices.Models.General.ZendaRiaAttachmentUploadContext context, gR3PGfZh3l5MvdqYmVE.h6YdvbZwMSIrG0sF67Z progress);
+        Task<AttachmentUploadReplies.AttachmentUploadReply> UploadAttachmentAsync(ValbeZa.ZendaRia.ZendaRiaServices.Models.General.ZendaRiaAttachmentUploadContext context, UploadProgressShapes.UploadProgress progress);
     }
 }
 namespace FeatureSetTwo
@@ -334,9 +334,9 @@ namespace BoardNavigation
 {
     internal interface IBoardOpener : IInitable
     {
-        Task OpenWebinarBoardAsync(HD02XoSULZJXxDQPYO9.TRVkHOSn5PYKX4K79k6 webinar);
+        Task OpenWebinarBoardAsync(BoardWebinars.BoardWebinar webinar);
 
-        Task OpenYardBoardAsync(SrlPpZ8GZgHy6qdj6pZ.kU7d5F8EhWktd3j42ib yard);
+        Task OpenYardBoardAsync(BoardYards.BoardYard yard);
 
         Task OpenFriendBoardAsync(IZendaRiaProfile friend);
 
@@ -351,7 +351,7 @@ namespace BoardNavigation
         /// forceCreateIfNotExists decides whether a missing board is created rather than left
         /// unopened.
         /// </summary>
-        Task<IControl> OpenBoardAsync(ayQeyEGA2JPkyN5UeNi.TradeItem board, bool forceCreateIfNotExists);
+        Task<IControl> OpenBoardAsync(TradeItemModels.TradeItem board, bool forceCreateIfNotExists);
 
         Task OpenUrlAsync(Uri urlToOpen);
 

@@ -18,7 +18,7 @@ namespace DatafeedSync
     sealed class DatafeedMonitor : IInitable, IDisposable
     {
         readonly BoardHost.ClientManager clientManager;
-        readonly System.Collections.Generic.List<N3fYWsCMVTYl9xi605Xv.TradeItem> tradeItems = new System.Collections.Generic.List<N3fYWsCMVTYl9xi605Xv.TradeItem>();
+        readonly System.Collections.Generic.List<TradeItems.TradeItem> tradeItems = new System.Collections.Generic.List<TradeItems.TradeItem>();
         /// <summary>
         /// Three-state flag: null means no connection state has been recorded yet, which is
         /// distinct from false.
@@ -58,7 +58,7 @@ namespace DatafeedSync
         {
         }
 
-        void AddTradeItem(N3fYWsCMVTYl9xi605Xv.TradeItem item)
+        void AddTradeItem(TradeItems.TradeItem item)
         {
         }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ValbeZa.Plugins;
-using GOWvL9GsYY1vk23aS91d;
+using TraderManagement;
 using Pjx6jPXNNG1I4mVbNE;
 namespace DatafeedTracking
 {

@@ -1,4 +1,4 @@
-using AaLCVCaLbEj5s02WgmD;
+using DocumentObservers;
 using lBOk2SaoBqdAdJgCR0c;
 using r3X8QbalLFXQkFHwkPw;
 using riDoo6g3mKfl8Fkf7XH;
@@ -7,19 +7,19 @@ using SessionItems;
 
 namespace Documents2
 {
-    internal interface IDocumentObserver : MXVNCugf2U7mkZiIepE
+    internal interface IDocumentObserver : IDocumentObserverBase
     {
         /// <summary>
         /// One callback per document lifecycle step; implementers receive each kind separately.
         /// </summary>
-        void DocumentAttached(Rcs1VkaWGiqUZtaTHOW document);
-        void DocumentUploaded(Rcs1VkaWGiqUZtaTHOW document);
-        void DocumentOffered(qtaHW5aQnh2eQq5bQOS offer);
+        void DocumentAttached(ObservedDocument document);
+        void DocumentUploaded(ObservedDocument document);
+        void DocumentOffered(DocumentOffer offer);
         /// <summary>
         /// Approval passes a Session rather than the document itself.
         /// </summary>
         void DocumentApproved(Session session);
-        void DocumentRejected(KrX3iQaOs6tm6VI6T6j rejection);
-        void DocumentUpdated(fGw26Fa4HYSW2rLIsIS update);
+        void DocumentRejected(DocumentRejection rejection);
+        void DocumentUpdated(DocumentUpdate update);
     }
 }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using MQ7Ei5hPB28BEFWpMNu;
+using ApiResponses;
 using VFrZ9thmZ2hwGijTur7;
 
 namespace EntryListResponses

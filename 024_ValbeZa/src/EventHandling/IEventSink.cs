@@ -1,4 +1,4 @@
-using B0rGekS43s17IEENuR9;
+using EventPayloads;
 using ymSY1693WRPFVlvMpjr;
 
 namespace EventHandling

@@ -21,7 +21,7 @@ internal interface IDataModel
 {
 }
 
-namespace MQ7Ei5hPB28BEFWpMNu
+namespace ApiResponses
 {
     internal class ApiResponse<T> : DataResponses.DataResponse<T> where T : class
     {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using CJGGe3OBBI4Ib9i6mjZ;
+using ResponseItems;
 using Responses;
 
 namespace ListResponses

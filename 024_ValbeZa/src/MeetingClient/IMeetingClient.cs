@@ -1,5 +1,5 @@
 using System;
-using rLMcs9WF5AvUpEiqhFl;
+using MeetingServiceShapes;
 using System.Threading.Tasks;
 using xJ7yEWXZFCqeriYe0va;
 using fKn5gm6HdO0Aml4rhD7;

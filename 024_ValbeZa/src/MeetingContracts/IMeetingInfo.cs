@@ -1,5 +1,5 @@
 using ValbeZa.Plugins.ZendaRia.Models;
-using FdrnVSw62TAjyZK9ifp;
+using MeetingDetailShapes;
 using System;
 using System.Collections.Generic;
 using FokNQNpGsshqdGkT6nJ;

@@ -12,7 +12,7 @@ using Nscp9lsOSgt0olxU5O98;
 using uMES2psnLIZiBtEPaSpT;
 using ucKeOVsaRrh6yu097bYN;
 using wT24AJsaGsobj2iEpJeh;
-using z10YAWXNWShVO6wyIrT;
+using ZendaRiaClients;
 
 namespace MeetingLinkHandlers
 {

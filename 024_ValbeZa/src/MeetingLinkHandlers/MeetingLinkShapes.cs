@@ -11,7 +11,7 @@ using raldaNo.InterfaceLib.NativeAppTypes;
 using raldaNo.NorneTix.Client.ClientTypes;
 using ValbeZa.Plugins;
 using ValbeZa.ZendaRia;
-using z10YAWXNWShVO6wyIrT;
+using ZendaRiaClients;
 
 namespace Ax0CanGs4pVIHCgWHPST
 {

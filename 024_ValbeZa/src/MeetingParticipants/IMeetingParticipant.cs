@@ -6,7 +6,7 @@ internal interface IMeetingParticipant
 {
     long Id { get; }
     string Name { get; }
-    XfdFQQPsyWhn8SlcCoE.ParticipantChangeKind ChangeKind { get; }
+    ParticipantChangeKinds.ParticipantChangeKind ChangeKind { get; }
     ZendaRiaGroups.IZendaRiaGroupSession Meeting { get; }
     bool IsVideoOn { get; }
     bool IsAudioOn { get; }

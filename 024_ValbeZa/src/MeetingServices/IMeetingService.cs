@@ -7,7 +7,7 @@ using ValbeZa.Plugins.ZendaRia.MimeTypes;
 
 namespace MeetingServices;
 
-internal interface IMeetingService : BgABJyoOoiYasKWiEDA.IApiSession, IDisposable
+internal interface IMeetingService : ApiSessions.IApiSession, IDisposable
 {
     public Task<IEnumerable<MeetingListings.MeetingListing>> GetUpcomingMeetingsAsync();
     /// <summary>

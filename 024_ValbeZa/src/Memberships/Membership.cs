@@ -14,7 +14,7 @@ namespace Memberships
 		/// member or its EnumMember value changes that text.
 		/// </summary>
 		[JsonProperty("role")]
-		public y0ScClXwDkYgOEyCboA.fMTIp8X6y4nlBk5qASJ Role
+		public MembershipRoles.MembershipRole Role
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
@@ -29,7 +29,7 @@ namespace Memberships
 		}
 
 		[JsonProperty("permissions")]
-		public yAFZGmjo4WCxfCQiLHa.Pjo1WRjQ34KSt1NfSIw Permissions
+		public MembershipPermissionSets.MembershipPermissions Permissions
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
@@ -66,9 +66,9 @@ namespace Memberships
 		{
 		}
 
-		private y0ScClXwDkYgOEyCboA.fMTIp8X6y4nlBk5qASJ role;
+		private MembershipRoles.MembershipRole role;
 
-		private yAFZGmjo4WCxfCQiLHa.Pjo1WRjQ34KSt1NfSIw permissions;
+		private MembershipPermissionSets.MembershipPermissions permissions;
 
 		private bool imFriend;
 	}

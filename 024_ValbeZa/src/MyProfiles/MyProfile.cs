@@ -6,7 +6,7 @@ namespace MyProfiles
 	/// Signed-in user's profile as the service sends it; extends the shared profile base with the
 	/// user's own contact and locale fields.
 	/// </summary>
-	internal class MyProfile : D09iQiwScsfARjMy8Jg.ProfileBase, ValbeZa.Plugins.ZendaRia.Models.IZendaRiaMyProfile, ValbeZa.Plugins.ZendaRia.Models.IZendaRiaProfile
+	internal class MyProfile : ProfileBases.ProfileBase, ValbeZa.Plugins.ZendaRia.Models.IZendaRiaMyProfile, ValbeZa.Plugins.ZendaRia.Models.IZendaRiaProfile
 	{
 		/// <summary>
 		/// Each JsonProperty string is the service's field name, so renaming a property is

@@ -6,7 +6,7 @@ namespace NodeContainers
 	/// <summary>
 	/// Generic wrapper for responses whose payload sits under a "node" key.
 	/// </summary>
-	internal class NodeContainer<TNode> : jJd6Mf5MTDyjU4n2VOd.HQ39LU5rjtXmDw9ulWV
+	internal class NodeContainer<TNode> : NodeContainerBases.NodeContainerBase
 	{
 		/// <summary>
 		/// When "node" is missing, this stays default(TNode): null for reference types.

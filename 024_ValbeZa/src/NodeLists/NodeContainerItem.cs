@@ -6,7 +6,7 @@ namespace NodeLists
 	/// <summary>
 	/// Fixes TNode so the serializer has a concrete, non-generic type to target.
 	/// </summary>
-	internal class NodeContainerItem : NodeContainer<z10YAWXNWShVO6wyIrT.ZendaRiaClient>
+	internal class NodeContainerItem : NodeContainer<ZendaRiaClients.ZendaRiaClient>
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public NodeContainerItem()

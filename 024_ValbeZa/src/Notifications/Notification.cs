@@ -135,7 +135,7 @@ namespace Notifications
 		}
 
 		[JsonProperty("place")]
-		public doeJ4kN8gkfuRsCALT3.cb2Ep1NgSUmao14YIJ1 Place
+		public NotificationPlaces.NotificationPlace Place
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
@@ -265,7 +265,7 @@ namespace Notifications
 
 		private DateTime createdAt;
 
-		private doeJ4kN8gkfuRsCALT3.cb2Ep1NgSUmao14YIJ1 place;
+		private NotificationPlaces.NotificationPlace place;
 
 		private sKtaIkUVGsQVmtwsdty.hSArkGUk3u2As4ltCPv owner;
 

@@ -7,9 +7,9 @@ namespace Permissions
     /// </summary>
     class UserPermissions : iJbl1Ch9FkhEyM4fPPp.MessageBase
     {
-        private HLXifprdl49ZZrrSVF7.PermissionSet _permissions;
+        private PermissionSets.PermissionSet _permissions;
 
         [JsonProperty("permissions")]
-        public HLXifprdl49ZZrrSVF7.PermissionSet Permissions { get { return this._permissions; } set { this._permissions = value; } }
+        public PermissionSets.PermissionSet Permissions { get { return this._permissions; } set { this._permissions = value; } }
     }
 }

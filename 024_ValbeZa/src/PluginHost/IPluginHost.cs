@@ -1,6 +1,6 @@
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.ZendaRia;
-using U29MXnpKV6Nf22DSVs;
+using ServiceLocators;
 
 namespace PluginHost
 {

@@ -10,12 +10,12 @@ namespace ProfileEvents
 	/// </summary>
 	class ProfileEventArgs : EventArgs
 	{
-		FYxEsRt3dfqELwvBSTS.ProfileContext context;
-		NsJP7ntrkeTQhDhKpXK.ProfileAccount account;
+		ProfileContexts.ProfileContext context;
+		ProfileAccounts.ProfileAccount account;
 		List<IZendaRiaProfile> profileList;
 		List<IZendaRiaProfile> profileHistory;
 
-		public FYxEsRt3dfqELwvBSTS.ProfileContext Context
+		public ProfileContexts.ProfileContext Context
 		{
 			get
 			{
@@ -27,7 +27,7 @@ namespace ProfileEvents
 			}
 		}
 
-		public NsJP7ntrkeTQhDhKpXK.ProfileAccount Account
+		public ProfileAccounts.ProfileAccount Account
 		{
 			get
 			{

@@ -6,7 +6,7 @@ namespace Responses
     /// <summary>
     /// Payload is a list of participants; null when the response carries no "data" key.
     /// </summary>
-    class ListResponse : DataWrapper<List<nVfk7lhd79a8LsQ1N2T.ParticipantInfo2>>
+    class ListResponse : DataWrapper<List<ParticipantInfos.ParticipantInfo2>>
     {
     }
 }

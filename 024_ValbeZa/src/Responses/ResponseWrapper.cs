@@ -1,5 +1,5 @@
 using Newtonsoft.Json;
-using aNiWS8CurSvWZ7DRpaC;
+using ResponseBases;
 
 namespace Responses
 {

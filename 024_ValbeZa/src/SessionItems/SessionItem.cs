@@ -5,7 +5,7 @@ namespace SessionItems
 	/// <summary>
 	/// Adds no members. It has the same shape as Session, but the two are separate types.
 	/// </summary>
-	internal sealed class SessionItem : QKcYEtaY0nrIokrqrLc.v48MH0aJAUcOvlSgbqE
+	internal sealed class SessionItem : SessionBases.SessionBase
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SessionItem()

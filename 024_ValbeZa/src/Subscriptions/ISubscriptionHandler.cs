@@ -1,4 +1,4 @@
-using fBgCGK099PMNAHodUl;
+using SubscriptionTargets;
 
 namespace Subscriptions
 {

@@ -10,13 +10,13 @@ namespace TextExtensions
 		/// Returns exactly what ToMarkup returns, so changing either changes both.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static string ToPlainText(this y0ScClXwDkYgOEyCboA.fMTIp8X6y4nlBk5qASJ value)
+		public static string ToPlainText(this MembershipRoles.MembershipRole value)
 		{
 			return value.ToMarkup();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static string ToMarkup(this y0ScClXwDkYgOEyCboA.fMTIp8X6y4nlBk5qASJ value)
+		public static string ToMarkup(this MembershipRoles.MembershipRole value)
 		{
 			// Resolves the enum member's FieldInfo from the value's name, so the attribute on that
 			// member can be read.

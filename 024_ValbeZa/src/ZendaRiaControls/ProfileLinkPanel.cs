@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
-using HgCvFXtmtPwcKObBT6r;
+using ProfileServices;
 using rqeXF4BW6PXSlPZrVH;
 using XGEgf1vv2kUOQ2JakP4;
 

@@ -1,4 +1,4 @@
-using BZMwqtdNxugtLE6aKkd;
+using MemberEntries;
 using QPOkTOyRTiPoc1Ny1XZ;
 
 namespace ZendaRiaDataSources

@@ -7,7 +7,7 @@ namespace ZendaRiaPlugins
 	/// </summary>
 	internal interface IZendaRiaPlugin : IZendaRiaManager, IPlugin
 	{
-		DV2uBA1SeqKMjjcY4t.ServiceCollection Services
+		ServiceCollections.ServiceCollection Services
 		{
 			get;
 		}

@@ -1,4 +1,4 @@
-using BZMwqtdNxugtLE6aKkd;
+using MemberEntries;
 using Newtonsoft.Json;
 using Payloads.MemberLists;
 
@@ -7,7 +7,7 @@ namespace Payloads.MemberLists
     /// <summary>
     /// Paged list of members; paging fields come from the shared envelope base.
     /// </summary>
-    class MemberListResponse : AbrSQ53wunu7atGUKIs.Envelope<System.Collections.Generic.List<BZMwqtdNxugtLE6aKkd.MemberEntry>>
+    class MemberListResponse : AbrSQ53wunu7atGUKIs.Envelope<System.Collections.Generic.List<MemberEntries.MemberEntry>>
     {
     }
 }

@@ -11,7 +11,7 @@ namespace Payloads.Owners
         /// fits here.
         /// </summary>
         [JsonProperty("owner")]
-        public AXRWpjV656IjWBnTLdr.ResourceBase Owner { get; set; }
+        public ResourceBases.ResourceBase Owner { get; set; }
 
         [JsonProperty("created_at")]
         public DateTime CreatedAt { get; set; }

@@ -5,7 +5,7 @@ using Newtonsoft.Json;
 
 namespace Payloads.Questions
 {
-    class QuestionBody : U2SAD93vMWJHWh0Objx.umKo0T31teK25Pxqndi
+    class QuestionBody : PayloadBases.PayloadBase
     {
         /// <summary>
         /// Raw question text; no length or empty check is done here.

@@ -1,4 +1,4 @@
-using BUqVDeYtOHKtH8wjMrA;
+using TradeEntries;
 using Payloads.Reports;
 using Newtonsoft.Json;
 using System;

@@ -6,7 +6,7 @@ namespace ZendaRia.Nodes2
 	/// Wraps the object under a reply's "node" key; if the key is missing, Node stays
 	/// default(TNode).
 	/// </summary>
-	internal class NodeContainer<TNode> : eyQwpHDv3i6gBJrrPA4.NodeBase
+	internal class NodeContainer<TNode> : NodeBases.NodeBase
 	{
 		[JsonProperty("node")]
 		public TNode Node

@@ -4,8 +4,8 @@ namespace ZendaRia.Premium
 	/// <summary>
 	/// Receives premium tier changes on top of the ITierNotifier contract.
 	/// </summary>
-	internal interface IPremiumTierListener : AOVfvL4oyCjGrIoEmGw.ITierNotifier
+	internal interface IPremiumTierListener : TierNotifiers.ITierNotifier
 	{
-		void PremiumTierChanged(bVAayADZkKT5e456WCC.TierInfo tier);
+		void PremiumTierChanged(TierInfos.TierInfo tier);
 	}
 }

@@ -1,4 +1,4 @@
-using AcVTbRoVKDkNFlLPRZ1;
+using PhotoImages;
 using Newtonsoft.Json;
 using oCLbEqhTT0gjZpL6FjM;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using BO6FhHdrCCtiTMKm6ZC;
-using MQ7Ei5hPB28BEFWpMNu;
+using ApiResponses;
 using Signal = ValbeZa.ZendaRia.ZendaRiaServices.Models.Signals.ZendaRiaSharedSignal;
 
 namespace App.Signals.Lists

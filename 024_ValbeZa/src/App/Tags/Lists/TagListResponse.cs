@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using MCq5iTJOPbL0uZv3ay9;
-using MQ7Ei5hPB28BEFWpMNu;
+using ApiResponses;
 using ChatMessage = ChatMessages.ChatMessage;
 
 namespace App.Tags.Lists

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ValbeZa.ZendaRia.ZendaRiaServices.Models.Webinars;
-using bqOJ7OxJ8YFVGtPHKUQ;
+using WebinarParts;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using NlqG4jFYr7kwOCqFeoC;
