@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using ValbeZa.Plugins.Json;
 using Newtonsoft.Json;
-using ContentKind = VL61XHWrT2JmOyKaj2e.MessageType;
+using ContentKind = MessageTypes.MessageType;
 
 /// <summary>
 /// Message payload; "type" says how "content" is to be read, and the attachment lists carry numeric

@@ -5,7 +5,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using ValbeZa.Plugins.Json;
 using Conversations;
-using VL61XHWrT2JmOyKaj2e;
+using MessageTypes;
 namespace ChatMessages
 {
     /// <summary>
@@ -19,11 +19,11 @@ namespace ChatMessages
         public long Id { get; set; }
 
         [JsonProperty("owner")]
-        public Yi22nJYkiuLsmyhnXHb.QuestionOwner Owner { get; set; }
+        public QuestionOwners.QuestionOwner Owner { get; set; }
 
         [JsonConverter(typeof(StringCamelCaseEnumConverter))]
         [JsonProperty("type")]
-        public VL61XHWrT2JmOyKaj2e.MessageType Type { get; set; }
+        public MessageTypes.MessageType Type { get; set; }
 
         /// <summary>
         /// Content is typed as object, so its runtime shape depends on what the JSON holds and the
@@ -33,13 +33,13 @@ namespace ChatMessages
         public object Content { get; set; }
 
         [JsonProperty("photos")]
-        public List<HG49cXwkr1TwTcKQIvF.Photo> Photos { get; set; }
+        public List<ChatPhotos.Photo> Photos { get; set; }
 
         [JsonProperty("documents")]
-        public List<fRjdG8FsTi3PxGmRBA4.Document> Documents { get; set; }
+        public List<ChatDocuments.Document> Documents { get; set; }
 
         [JsonProperty("videos")]
-        public List<vcHKiEHjAIUYyhku6Gl.Video> Videos { get; set; }
+        public List<ChatVideos.Video> Videos { get; set; }
 
         /// <summary>
         /// A quoted reply is itself a full message, so the quote can nest to any depth.
@@ -70,7 +70,7 @@ namespace ChatMessages
             return null;
         }
 
-        public fNcM6AWGGkLiO2cdoXa.ChatAttachment GetAttachment()
+        public ChatAttachments.ChatAttachment GetAttachment()
         {
             return null;
         }

@@ -14,7 +14,7 @@ namespace ValbeZa.ZendaRia.ZendaRiaServices.Models
     }
 }
 
-namespace Yi22nJYkiuLsmyhnXHb
+namespace QuestionOwners
 {
     /// <summary>
     /// Who wrote a message or question, as the service sends it under "owner".
@@ -34,7 +34,7 @@ namespace Yi22nJYkiuLsmyhnXHb
     }
 }
 
-namespace VL61XHWrT2JmOyKaj2e
+namespace MessageTypes
 {
     /// <summary>
     /// What a chat message carries: its text, or the photos, documents or videos it lists.
@@ -48,7 +48,7 @@ namespace VL61XHWrT2JmOyKaj2e
     }
 }
 
-namespace HG49cXwkr1TwTcKQIvF
+namespace ChatPhotos
 {
     internal class Photo : ValbeZa.ZendaRia.ZendaRiaServices.Models.IZendaRiaModel
     {
@@ -60,23 +60,23 @@ namespace HG49cXwkr1TwTcKQIvF
     }
 }
 
-namespace fRjdG8FsTi3PxGmRBA4
+namespace ChatDocuments
 {
-    internal class Document : HG49cXwkr1TwTcKQIvF.Photo
+    internal class Document : ChatPhotos.Photo
     {
         [JsonProperty("name")]
         public string Name { get; set; }
     }
 }
 
-namespace vcHKiEHjAIUYyhku6Gl
+namespace ChatVideos
 {
-    internal class Video : HG49cXwkr1TwTcKQIvF.Photo
+    internal class Video : ChatPhotos.Photo
     {
     }
 }
 
-namespace fNcM6AWGGkLiO2cdoXa
+namespace ChatAttachments
 {
     /// <summary>
     /// A message's attachment (ChatMessage.GetAttachment).
@@ -86,7 +86,7 @@ namespace fNcM6AWGGkLiO2cdoXa
     }
 }
 
-namespace Tl3ohLrS4778nRIXVil
+namespace ConversationStatuses
 {
     internal enum ConversationStatus
     {
@@ -97,7 +97,7 @@ namespace Tl3ohLrS4778nRIXVil
     }
 }
 
-namespace dCC3KmrWgxl223vUe0h
+namespace ConversationTypes
 {
     internal enum ConversationType
     {
@@ -108,7 +108,7 @@ namespace dCC3KmrWgxl223vUe0h
     }
 }
 
-namespace xtIie7G9pS0CbwiBogV
+namespace ConversationPlaces
 {
     /// <summary>
     /// Where a conversation's event takes place.
@@ -118,7 +118,7 @@ namespace xtIie7G9pS0CbwiBogV
     }
 }
 
-namespace matAfNPFHDpXsjUDJB
+namespace MessageResults
 {
     /// <summary>
     /// The reply to a sent message.
@@ -142,7 +142,7 @@ namespace ZendaRiaManagers
     }
 }
 
-namespace dvFHsJA7bSEBMnQcCtX
+namespace QuestionAnswers
 {
     internal class QuestionAnswer
     {
@@ -150,19 +150,19 @@ namespace dvFHsJA7bSEBMnQcCtX
         public string Content { get; set; }
 
         [JsonProperty("owner")]
-        public Yi22nJYkiuLsmyhnXHb.QuestionOwner Owner { get; set; }
+        public QuestionOwners.QuestionOwner Owner { get; set; }
 
         [JsonProperty("created_at")]
         public DateTime CreatedAt { get; set; }
     }
 }
 
-namespace MJ7YYXAFvmDDu20fcDx
+namespace QuestionCancellations
 {
     internal class QuestionCancellation
     {
         [JsonProperty("owner")]
-        public Yi22nJYkiuLsmyhnXHb.QuestionOwner Owner { get; set; }
+        public QuestionOwners.QuestionOwner Owner { get; set; }
 
         [JsonProperty("created_at")]
         public DateTime CreatedAt { get; set; }
@@ -171,7 +171,7 @@ namespace MJ7YYXAFvmDDu20fcDx
 
 namespace gw0H1G26Py4r3XDrH9 { }
 namespace viSQWncvvH84nbv1cxx { }
-namespace rqeXF4BW6PXSlPZrVH { }
+namespace WorkspaceContexts { }
 namespace N9dGXUwHPoxYCi3Daal { }
 namespace UuKjyVwuDOKTdvpBgvu { }
 namespace bCXEAX6j7xcMZUTcZpP { }

@@ -12,8 +12,8 @@ namespace Conversations
     class Conversation : ValbeZa.ZendaRia.ZendaRiaServices.Models.IZendaRiaModel
     {
         private long _id;
-        private Tl3ohLrS4778nRIXVil.ConversationStatus _status;
-        private dCC3KmrWgxl223vUe0h.ConversationType _type;
+        private ConversationStatuses.ConversationStatus _status;
+        private ConversationTypes.ConversationType _type;
         private int _participants;
         /// <summary>
         /// Timestamps are nullable because the service may omit them; an absent key stays null
@@ -28,16 +28,16 @@ namespace Conversations
         private bool _imParticipant;
         private bool _canPublish;
         private string _videoConferenceUrl;
-        private xtIie7G9pS0CbwiBogV.ConversationPlace _place;
+        private ConversationPlaces.ConversationPlace _place;
 
         [JsonProperty("id")]
         public long Id { get { return this._id; } set { this._id = value; } }
 
         [JsonProperty("status")]
-        public Tl3ohLrS4778nRIXVil.ConversationStatus Status { get { return this._status; } set { this._status = value; } }
+        public ConversationStatuses.ConversationStatus Status { get { return this._status; } set { this._status = value; } }
 
         [JsonProperty("type")]
-        public dCC3KmrWgxl223vUe0h.ConversationType Type { get { return this._type; } set { this._type = value; } }
+        public ConversationTypes.ConversationType Type { get { return this._type; } set { this._type = value; } }
 
         /// <summary>
         /// How many participants are currently in the Webinar-Room
@@ -98,7 +98,7 @@ namespace Conversations
         /// Event location
         /// </summary>
         [JsonProperty("place")]
-        public xtIie7G9pS0CbwiBogV.ConversationPlace Place { get { return this._place; } set { this._place = value; } }
+        public ConversationPlaces.ConversationPlace Place { get { return this._place; } set { this._place = value; } }
 
         /// <summary>
         /// Always an empty string for this model.
@@ -112,7 +112,7 @@ namespace Conversations
         /// Always returns null rather than a task, so awaiting the result throws
         /// NullReferenceException.
         /// </summary>
-        public System.Threading.Tasks.Task<matAfNPFHDpXsjUDJB.MessageResult> SendMessageAsync(ZendaRiaManagers.pb8OiOwRvginSiOrve request)
+        public System.Threading.Tasks.Task<MessageResults.MessageResult> SendMessageAsync(ZendaRiaManagers.pb8OiOwRvginSiOrve request)
         {
             return null;
         }

@@ -256,7 +256,7 @@ namespace DocumentLoading
         /// <summary>
         /// Writes the loaded content into target; the caller owns the stream.
         /// </summary>
-        Task LoadDocumentAsync(qGPBSAxU3nY1L2Jv7Zg.ProviderInfo provider, Stream target);
+        Task LoadDocumentAsync(ProviderInfos.ProviderInfo provider, Stream target);
 
         Task LoadDocumentAsync(Uri uri, Stream target);
 

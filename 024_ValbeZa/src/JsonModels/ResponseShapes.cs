@@ -28,7 +28,7 @@ namespace ApiResponses
     }
 }
 
-namespace AbrSQ53wunu7atGUKIs
+namespace ResourceEnvelopes
 {
     internal class Envelope<T> : DataResponses.DataResponse<T> where T : class
     {
@@ -42,21 +42,21 @@ internal class ResourceBase<T> : DataResponses.DataResponse<List<T>> where T : c
 {
 }
 
-namespace k4PwUVIfXn39MxsSZUY
+namespace ResourceModels
 {
     internal class ResourceBase<T> : global::ResourceBase<T> where T : class
     {
     }
 }
 
-namespace gOtx9wC99AHjOO1XRSj
+namespace ResponseModels
 {
     internal class ResponseBase : Responses.PagedResponse
     {
     }
 }
 
-namespace M7OjbeilI4jcEdkoJYY
+namespace PostResponses
 {
     /// <summary>
     /// A post in a page of posts (PostList).
@@ -71,54 +71,54 @@ namespace M7OjbeilI4jcEdkoJYY
     }
 }
 
-namespace yrGScabKPI759NBJ3Nw
+namespace TagEntries
 {
-    internal class TagEntry : Yi22nJYkiuLsmyhnXHb.QuestionOwner, ValbeZa.ZendaRia.ZendaRiaServices.Models.IZendaRiaModel
+    internal class TagEntry : QuestionOwners.QuestionOwner, ValbeZa.ZendaRia.ZendaRiaServices.Models.IZendaRiaModel
     {
     }
 }
 
-namespace sKtaIkUVGsQVmtwsdty
+namespace OwnerInfos
 {
-    internal class hSArkGUk3u2As4ltCPv : Yi22nJYkiuLsmyhnXHb.QuestionOwner
+    internal class OwnerInfo : QuestionOwners.QuestionOwner
     {
     }
 }
 
-namespace YUDolPikrdHnJfmrdks
+namespace PostOwners
 {
-    internal class PostOwner : Yi22nJYkiuLsmyhnXHb.QuestionOwner
+    internal class PostOwner : QuestionOwners.QuestionOwner
     {
     }
 }
 
-namespace wyu7KADqru4eNBe0rpm
+namespace AccountInfos
 {
     /// <summary>
     /// Where a post is placed.
     /// </summary>
-    internal class AccountInfo : xtIie7G9pS0CbwiBogV.ConversationPlace
+    internal class AccountInfo : ConversationPlaces.ConversationPlace
     {
     }
 }
 
-namespace qGPBSAxU3nY1L2Jv7Zg
+namespace ProviderInfos
 {
-    internal class ProviderInfo : fRjdG8FsTi3PxGmRBA4.Document
+    internal class ProviderInfo : ChatDocuments.Document
     {
     }
 }
 
-namespace X1GJjmevqQAvtu9REqd
+namespace PostBlockBases
 {
-    internal abstract class iLBwyIe5MZiUsvmZu5B : ModelBase
+    internal abstract class PostBlockBase : ModelBase
     {
     }
 }
 
-namespace RkkOC3cFWIwRXLsrMyq
+namespace PostBlockTypes
 {
-    internal enum sNiZx9cApUberEwrjQH
+    internal enum PostBlockType
     {
         Text,
         Photo,
@@ -127,21 +127,21 @@ namespace RkkOC3cFWIwRXLsrMyq
     }
 }
 
-namespace iJbl1Ch9FkhEyM4fPPp
+namespace MessageBases
 {
     internal abstract class MessageBase : ModelBase
     {
     }
 }
 
-namespace drtM8jeveAKcXkXJY9h
+namespace StatisticsBases
 {
     internal abstract class StatisticsBase : ModelBase
     {
     }
 }
 
-namespace oCLbEqhTT0gjZpL6FjM
+namespace AccountShapes
 {
     internal class Account : ValbeZa.ZendaRia.ZendaRiaServices.Models.IZendaRiaModel
     {

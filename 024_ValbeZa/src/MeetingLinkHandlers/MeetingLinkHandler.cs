@@ -1,12 +1,12 @@
 using ValbeZa.Plugins;
-using Ax0CanGs4pVIHCgWHPST;
-using L6O3MPGsFjBGLqIRZ9mg;
-using eJ4BYAG5b2GIklj8tFO4;
+using TraderManagers;
+using StartupConfigs;
+using NotificationManagers;
 using Pjx6jPXNNG1I4mVbNE;
 using System;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using avDFxslwQfgWwuase5Xi;
+using VideoCallManagers;
 using ax8FhOs5NwdLB1VUgahd;
 using Nscp9lsOSgt0olxU5O98;
 using uMES2psnLIZiBtEPaSpT;

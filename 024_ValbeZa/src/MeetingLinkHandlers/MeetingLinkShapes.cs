@@ -13,7 +13,7 @@ using ValbeZa.Plugins;
 using ValbeZa.ZendaRia;
 using ZendaRiaClients;
 
-namespace Ax0CanGs4pVIHCgWHPST
+namespace TraderManagers
 {
     /// <summary>
     /// The community manager as the meeting links use it: it opens a meeting's call window in the main window and
@@ -94,7 +94,7 @@ namespace Ax0CanGs4pVIHCgWHPST
     }
 }
 
-namespace L6O3MPGsFjBGLqIRZ9mg
+namespace StartupConfigs
 {
     /// <summary>
     /// A start-up hook the handler calls before it builds its link patterns; nothing tells what more it did.
@@ -107,9 +107,9 @@ namespace L6O3MPGsFjBGLqIRZ9mg
     }
 }
 
-namespace eJ4BYAG5b2GIklj8tFO4
+namespace NotificationManagers
 {
-    using Ax0CanGs4pVIHCgWHPST;
+    using TraderManagers;
 
     internal static class NotificationManager
     {
@@ -124,9 +124,9 @@ namespace eJ4BYAG5b2GIklj8tFO4
     }
 }
 
-namespace avDFxslwQfgWwuase5Xi
+namespace VideoCallManagers
 {
-    using Ax0CanGs4pVIHCgWHPST;
+    using TraderManagers;
 
     internal static class VideoCallManager
     {

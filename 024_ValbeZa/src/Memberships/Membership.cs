@@ -7,7 +7,7 @@ namespace Memberships
 	/// Extends the owner type with this member's role, permissions and friendship flag for one
 	/// group or node.
 	/// </summary>
-	internal class Membership : sKtaIkUVGsQVmtwsdty.hSArkGUk3u2As4ltCPv
+	internal class Membership : OwnerInfos.OwnerInfo
 	{
 		/// <summary>
 		/// Role values are turned into text by StringExtensions.ToMarkup, so renaming an enum

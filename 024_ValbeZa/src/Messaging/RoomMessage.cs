@@ -7,7 +7,7 @@ namespace Messaging
     /// Adds the target user, room and a link to the members of MessageBase; the JSON names are
     /// camel case here, unlike the snake case used for trades.
     /// </summary>
-    internal class RoomMessage : iJbl1Ch9FkhEyM4fPPp.MessageBase
+    internal class RoomMessage : MessageBases.MessageBase
     {
         [JsonProperty("toUserId")]
         public long ToUserId { get; set; }

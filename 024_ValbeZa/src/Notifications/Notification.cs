@@ -150,7 +150,7 @@ namespace Notifications
 		}
 
 		[JsonProperty("owner")]
-		public sKtaIkUVGsQVmtwsdty.hSArkGUk3u2As4ltCPv Owner
+		public OwnerInfos.OwnerInfo Owner
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
@@ -267,7 +267,7 @@ namespace Notifications
 
 		private NotificationPlaces.NotificationPlace place;
 
-		private sKtaIkUVGsQVmtwsdty.hSArkGUk3u2As4ltCPv owner;
+		private OwnerInfos.OwnerInfo owner;
 
 		private DateTime updatedAt;
 

@@ -12,11 +12,11 @@ using ValbeZa.ZendaRia.Controls.Groups;
 
 using Nevron.UI.WinForm.Controls;
 
-using gRxmM8ccEVH4FHcRSuh;
-using KhL3sfETapqUaXhSDDM;
-using lD6IVOX1nT0hRuq8xdt;
-using rqeXF4BW6PXSlPZrVH;
-using zcV9ExG6h0eXFBn2IMw;
+using RecordLoaders;
+using GridRecords;
+using RowDataSources;
+using WorkspaceContexts;
+using RowModels;
 #endregion Using Directives
 
 namespace PagedGridPlugin

@@ -11,9 +11,9 @@ using RestSharp;
 using ValbeZa.Plugins.ZendaRia;
 using ValbeZa.ZendaRia;
 using ValbeZa.ZendaRia.Controls.Board;
-using zcV9ExG6h0eXFBn2IMw;
+using RowModels;
 
-namespace rqeXF4BW6PXSlPZrVH
+namespace WorkspaceContexts
 {
     /// <summary>
     /// What the yards grid works in: the community manager it lists the yards of.
@@ -45,10 +45,10 @@ namespace rqeXF4BW6PXSlPZrVH
     }
 }
 
-namespace gRxmM8ccEVH4FHcRSuh
+namespace RecordLoaders
 {
-    using KhL3sfETapqUaXhSDDM;
-    using rqeXF4BW6PXSlPZrVH;
+    using GridRecords;
+    using WorkspaceContexts;
 
     /// <summary>
     /// Loads the signed-in user's yards from the service. A refusal (nobody signed in, an error) is logged and
@@ -82,7 +82,7 @@ namespace gRxmM8ccEVH4FHcRSuh
     }
 }
 
-namespace KhL3sfETapqUaXhSDDM
+namespace GridRecords
 {
     /// <summary>
     /// The loaded yards, as the grid's rows.
@@ -92,7 +92,7 @@ namespace KhL3sfETapqUaXhSDDM
     }
 }
 
-namespace lD6IVOX1nT0hRuq8xdt
+namespace RowDataSources
 {
     /// <summary>
     /// The grid's binding source: its rows are the record it is given.
@@ -102,7 +102,7 @@ namespace lD6IVOX1nT0hRuq8xdt
     }
 }
 
-namespace zcV9ExG6h0eXFBn2IMw
+namespace RowModels
 {
     /// <summary>
     /// One yard (a group of the community) as a row.

@@ -5,7 +5,7 @@ namespace Permissions
     /// <summary>
     /// Adds the "permissions" set to the fields inherited from the base message.
     /// </summary>
-    class UserPermissions : iJbl1Ch9FkhEyM4fPPp.MessageBase
+    class UserPermissions : MessageBases.MessageBase
     {
         private PermissionSets.PermissionSet _permissions;
 

@@ -10,7 +10,7 @@ namespace PostBlocks
 	/// One block of a post body. Notification reuses it, so adding a field here also adds it to
 	/// every notification.
 	/// </summary>
-	internal class PostBlock : X1GJjmevqQAvtu9REqd.iLBwyIe5MZiUsvmZu5B
+	internal class PostBlock : PostBlockBases.PostBlockBase
 	{
 		/// <summary>
 		/// The converter on this attribute fixes the wire form of the enum. Renaming enum members
@@ -18,7 +18,7 @@ namespace PostBlocks
 		/// </summary>
 		[JsonProperty("type")]
 		[JsonConverter(typeof(StringCamelCaseEnumConverter))]
-		public RkkOC3cFWIwRXLsrMyq.sNiZx9cApUberEwrjQH Type
+		public PostBlockTypes.PostBlockType Type
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
@@ -126,7 +126,7 @@ namespace PostBlocks
 		{
 		}
 
-		private RkkOC3cFWIwRXLsrMyq.sNiZx9cApUberEwrjQH type;
+		private PostBlockTypes.PostBlockType type;
 
 		private object content;
 

@@ -32,7 +32,7 @@ namespace Posts
 		/// Uses the same owner type as Notification.Owner and the base of Membership.
 		/// </summary>
 		[JsonProperty("owner")]
-		public sKtaIkUVGsQVmtwsdty.hSArkGUk3u2As4ltCPv Owner
+		public OwnerInfos.OwnerInfo Owner
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
@@ -68,7 +68,7 @@ namespace Posts
 
 		private string content;
 
-		private sKtaIkUVGsQVmtwsdty.hSArkGUk3u2As4ltCPv owner;
+		private OwnerInfos.OwnerInfo owner;
 
 		private DateTime createdAt;
 	}

@@ -16,9 +16,9 @@ namespace QuestionModels
         private String _content;
         private ZendaRiaQuestionStatus _status;
         private DateTime _createdAt;
-        private Yi22nJYkiuLsmyhnXHb.QuestionOwner _owner;
-        private dvFHsJA7bSEBMnQcCtX.QuestionAnswer _answer;
-        private MJ7YYXAFvmDDu20fcDx.QuestionCancellation _cancel;
+        private QuestionOwners.QuestionOwner _owner;
+        private QuestionAnswers.QuestionAnswer _answer;
+        private QuestionCancellations.QuestionCancellation _cancel;
         /// <summary>
         /// Nullable so an absent or null "privacy" value deserializes without error.
         /// </summary>
@@ -57,19 +57,19 @@ namespace QuestionModels
         /// Who wrote the question
         /// </summary>
         [JsonProperty("owner")]
-        public Yi22nJYkiuLsmyhnXHb.QuestionOwner Owner { get { return this._owner; } set { this._owner = value; } }
+        public QuestionOwners.QuestionOwner Owner { get { return this._owner; } set { this._owner = value; } }
 
         /// <summary>
         /// Who answered the question
         /// </summary>
         [JsonProperty("answer")]
-        public dvFHsJA7bSEBMnQcCtX.QuestionAnswer Answer { get { return this._answer; } set { this._answer = value; } }
+        public QuestionAnswers.QuestionAnswer Answer { get { return this._answer; } set { this._answer = value; } }
 
         /// <summary>
         /// Who cancelled the question
         /// </summary>
         [JsonProperty("cancel")]
-        public MJ7YYXAFvmDDu20fcDx.QuestionCancellation Cancel { get { return this._cancel; } set { this._cancel = value; } }
+        public QuestionCancellations.QuestionCancellation Cancel { get { return this._cancel; } set { this._cancel = value; } }
 
         /// <summary>
         /// Privacy setting of the question

@@ -1,6 +1,6 @@
 using System.Data;
 using ValbeZa.Plugins.ZendaRia;
-using rqeXF4BW6PXSlPZrVH;
+using WorkspaceContexts;
 
 namespace SharedDataHandlers
 {

@@ -6,7 +6,7 @@ namespace Wrappers
     /// Generic envelope whose payload sits under the "data" key; T must be a reference type so a
     /// missing payload reads as null.
     /// </summary>
-    class DataWrapper<T> : gOtx9wC99AHjOO1XRSj.ResponseBase where T : class
+    class DataWrapper<T> : ResponseModels.ResponseBase where T : class
     {
         /// <summary>
         /// Das Model

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
 using ProfileServices;
-using rqeXF4BW6PXSlPZrVH;
+using WorkspaceContexts;
 using XGEgf1vv2kUOQ2JakP4;
 
 namespace ZendaRiaControls

@@ -39,7 +39,7 @@ namespace ZendaRiaPosts
 		public string EntryId { get; set; }
 
 		[JsonProperty("owner")]
-		public YUDolPikrdHnJfmrdks.PostOwner Owner { get; set; }
+		public PostOwners.PostOwner Owner { get; set; }
 
 		[JsonProperty("likes")]
 		public long Likes { get; set; }
@@ -51,7 +51,7 @@ namespace ZendaRiaPosts
 		public string Privacy { get; set; }
 
 		[JsonProperty("place")]
-		public wyu7KADqru4eNBe0rpm.AccountInfo Place { get; set; }
+		public AccountInfos.AccountInfo Place { get; set; }
 
 		[JsonProperty("im_like")]
 		public bool ImLike { get; set; }
@@ -66,7 +66,7 @@ namespace ZendaRiaPosts
 		public object[] Groups { get; set; }
 
 		[JsonProperty("documents")]
-		public qGPBSAxU3nY1L2Jv7Zg.ProviderInfo[] Documents { get; set; }
+		public ProviderInfos.ProviderInfo[] Documents { get; set; }
 
 		[JsonProperty("photos")]
 		public object[] Photos { get; set; }
@@ -88,7 +88,7 @@ namespace ZendaRiaPostLists
 	/// <summary>
 	/// Adds nothing to the base; the empty constructor is the one a deserializer can call.
 	/// </summary>
-	internal sealed class PostList : k4PwUVIfXn39MxsSZUY.ResourceBase<M7OjbeilI4jcEdkoJYY.PostResponse>
+	internal sealed class PostList : ResourceModels.ResourceBase<PostResponses.PostResponse>
 	{
 		public PostList()
 		{

@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Ax0CanGs4pVIHCgWHPST;
+using TraderManagers;
 using MeetingLinkHandlers;
 using ValbeZa.Plugins;
 using ValbeZa.Tests.ValbeZaExe;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using ValbeZa.Plugins.Json;
 using ValbeZa.Plugins.ZendaRia.Models;
 using Newtonsoft.Json;
-using PostType = VL61XHWrT2JmOyKaj2e.MessageType;
+using PostType = MessageTypes.MessageType;
 
 namespace App.Posts
 {

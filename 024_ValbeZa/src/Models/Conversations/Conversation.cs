@@ -3,15 +3,15 @@ using Models.Conversations;
 using Newtonsoft.Json;
 using System;
 using viSQWncvvH84nbv1cxx;
-using rqeXF4BW6PXSlPZrVH;
+using WorkspaceContexts;
 using N9dGXUwHPoxYCi3Daal;
 using UuKjyVwuDOKTdvpBgvu;
 using ValbeZa.ZendaRia.ZendaRiaServices.Models;
 using bCXEAX6j7xcMZUTcZpP;
 using ChatMessage = ChatMessages.ChatMessage;
-using ConversationStatus = Tl3ohLrS4778nRIXVil.ConversationStatus;
-using ConversationKind = dCC3KmrWgxl223vUe0h.ConversationType;
-using Place = xtIie7G9pS0CbwiBogV.ConversationPlace;
+using ConversationStatus = ConversationStatuses.ConversationStatus;
+using ConversationKind = ConversationTypes.ConversationType;
+using Place = ConversationPlaces.ConversationPlace;
 
 namespace Models.Conversations
 {

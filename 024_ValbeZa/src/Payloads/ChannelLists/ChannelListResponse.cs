@@ -6,7 +6,7 @@ namespace Payloads.ChannelLists
     /// <summary>
     /// Paged list of channels; paging fields come from the shared envelope base.
     /// </summary>
-    class ChannelListResponse : AbrSQ53wunu7atGUKIs.Envelope<System.Collections.Generic.List<ChannelEntries.ChannelEntry>>
+    class ChannelListResponse : ResourceEnvelopes.Envelope<System.Collections.Generic.List<ChannelEntries.ChannelEntry>>
     {
     }
 }

@@ -5,7 +5,7 @@ namespace Payloads.EventLists
     /// <summary>
     /// Paged list of events; paging fields come from the shared envelope base.
     /// </summary>
-    internal sealed class EventListResponse : AbrSQ53wunu7atGUKIs.Envelope<System.Collections.Generic.List<EventEntries.EventEntry>>
+    internal sealed class EventListResponse : ResourceEnvelopes.Envelope<System.Collections.Generic.List<EventEntries.EventEntry>>
     {
     }
 }

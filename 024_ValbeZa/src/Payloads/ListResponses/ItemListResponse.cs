@@ -6,7 +6,7 @@ namespace Payloads.ListResponses
     /// Paged list of user ratings; paging fields come from the shared envelope base, so this type
     /// adds nothing.
     /// </summary>
-    class ItemListResponse : AbrSQ53wunu7atGUKIs.Envelope<System.Collections.Generic.List<Models.Orders.UserRating>>
+    class ItemListResponse : ResourceEnvelopes.Envelope<System.Collections.Generic.List<Models.Orders.UserRating>>
     {
     }
 }

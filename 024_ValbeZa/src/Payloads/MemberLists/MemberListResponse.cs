@@ -7,7 +7,7 @@ namespace Payloads.MemberLists
     /// <summary>
     /// Paged list of members; paging fields come from the shared envelope base.
     /// </summary>
-    class MemberListResponse : AbrSQ53wunu7atGUKIs.Envelope<System.Collections.Generic.List<MemberEntries.MemberEntry>>
+    class MemberListResponse : ResourceEnvelopes.Envelope<System.Collections.Generic.List<MemberEntries.MemberEntry>>
     {
     }
 }

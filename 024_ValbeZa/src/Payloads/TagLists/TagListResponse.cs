@@ -1,13 +1,13 @@
 using Payloads.TagLists;
 using Newtonsoft.Json;
-using yrGScabKPI759NBJ3Nw;
+using TagEntries;
 
 namespace Payloads.TagLists
 {
     /// <summary>
     /// Paged list of tags; paging fields come from the shared envelope base.
     /// </summary>
-    class TagListResponse : AbrSQ53wunu7atGUKIs.Envelope<System.Collections.Generic.List<yrGScabKPI759NBJ3Nw.TagEntry>>
+    class TagListResponse : ResourceEnvelopes.Envelope<System.Collections.Generic.List<TagEntries.TagEntry>>
     {
     }
 }

@@ -93,7 +93,7 @@ namespace ValbeZa.ZendaRia
         public override IWorkspaceItem Restore(WorkspaceItemState state, IDictionary<int, IWorkspaceItem> states)
         {
             if (state is Controls.Groups.ZendaRiaYardsWorkspaceState yards)
-                return new PagedGridPlugin.PagedGridControl(new rqeXF4BW6PXSlPZrVH.WorkspaceContext(this), yards);
+                return new PagedGridPlugin.PagedGridControl(new WorkspaceContexts.WorkspaceContext(this), yards);
             if (state is Controls.Board.ZendaRiaBoardWorkspaceState board)
                 return Controls.Board.BoardFactory.CreateWorkspaceItemFromState(new BoardHost.ClientManager(this), board);
             return state is Controls.Chat.ZendaRiaChatsWorkspaceState chats ? this._chats = new Controls.Chat.CtlWebChats(this).Restore(chats) : null;

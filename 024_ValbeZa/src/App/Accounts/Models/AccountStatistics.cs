@@ -1,4 +1,4 @@
-using drtM8jeveAKcXkXJY9h;
+using StatisticsBases;
 using Newtonsoft.Json;
 
 namespace App.Accounts.Models

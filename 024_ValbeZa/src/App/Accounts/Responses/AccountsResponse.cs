@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using oCLbEqhTT0gjZpL6FjM;
+using AccountShapes;
 using rBcoeZShEncONQqlu5A;
 
 namespace App.Accounts.Responses

@@ -1,6 +1,6 @@
 using PhotoImages;
 using Newtonsoft.Json;
-using oCLbEqhTT0gjZpL6FjM;
+using AccountShapes;
 
 namespace App.Presenters.Models
 {
