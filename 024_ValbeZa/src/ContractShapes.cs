@@ -423,7 +423,7 @@ namespace ZendaRiaClients
     {
         public System.Windows.Forms.Control Control { get; set; }
 
-        public raldaNo.NorneTix.Client.ClientTypes.RealtimeSessionResult XZGHXlTrB6b4uGAJXc61 { get; set; }
+        public raldaNo.NorneTix.Client.ClientTypes.RealtimeSessionResult SessionResult { get; set; }
     }
 }
 

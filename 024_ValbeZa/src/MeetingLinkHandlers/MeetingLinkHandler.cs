@@ -69,12 +69,12 @@ namespace MeetingLinkHandlers
                 Client = new ZendaRiaClient()
             };
             // The delegate runs once the manager supplies an ICore; the awaited result becomes the
-            // client's Control before the client is handed to KtJOqXknQAv.
-            context.Client.Control = await context.Manager.sOmq8nT4QaZ(delegate (ICore core)
+            // client's Control before the client is handed to ShowCallWindow.
+            context.Client.Control = await context.Manager.BuildCallWindowAsync(delegate (ICore core)
             {
                 context.Run(core);
             });
-            context.Manager.KtJOqXknQAv(context.Client);
+            context.Manager.ShowCallWindow(context.Client);
         }
 
         private static async Task JoinFriendAsync(TraderManager manager, long friendId)
@@ -85,11 +85,11 @@ namespace MeetingLinkHandlers
                 Manager = manager,
                 Client = new ZendaRiaClient()
             };
-            context.Client.Control = await context.Manager.sOmq8nT4QaZ(delegate (ICore core)
+            context.Client.Control = await context.Manager.BuildCallWindowAsync(delegate (ICore core)
             {
                 context.Run(core);
             });
-            context.Manager.KtJOqXknQAv(context.Client);
+            context.Manager.ShowCallWindow(context.Client);
         }
 
         static MeetingLinkHandler()
@@ -138,10 +138,10 @@ namespace MeetingLinkHandlers
             internal async void Run(ICore core)
             {
                 UwsOW9TlAJLiBo.gG8JfQTlV9ATPs();
-                TraderManager.YaAOV2zvq8(core);
+                TraderManager.StartVideoEngine(core);
                 // Both join contexts open the "#pipCallWindow" target and differ only in the
                 // "call-in" or "meeting-in" argument.
-                this.Client.XZGHXlTrB6b4uGAJXc61 = await this.Manager.u2iV1uT3HQMH0(core, "call-in", "#pipCallWindow", this.MeetingId);
+                this.Client.SessionResult = await this.Manager.JoinSessionAsync(core, "call-in", "#pipCallWindow", this.MeetingId);
             }
         }
 
@@ -156,8 +156,8 @@ namespace MeetingLinkHandlers
             internal async void Run(ICore core)
             {
                 UwsOW9TlAJLiBo.gG8JfQTlV9ATPs();
-                TraderManager.YaAOV2zvq8(core);
-                this.Client.XZGHXlTrB6b4uGAJXc61 = await this.Manager.u2iV1uT3HQMH0(core, "meeting-in", "#pipCallWindow", this.FriendId);
+                TraderManager.StartVideoEngine(core);
+                this.Client.SessionResult = await this.Manager.JoinSessionAsync(core, "meeting-in", "#pipCallWindow", this.FriendId);
             }
         }
     }

@@ -35,7 +35,7 @@ namespace TraderManagers
         /// <summary>
         /// Starts the video engine once for the program.
         /// </summary>
-        public static void YaAOV2zvq8(ICore core)
+        public static void StartVideoEngine(ICore core)
         {
             if (engine != null)
                 return;
@@ -48,7 +48,7 @@ namespace TraderManagers
         /// <summary>
         /// Builds the call window on the main window's thread, starts the call in it and gives the window back.
         /// </summary>
-        public Task<Control> sOmq8nT4QaZ(Action<ICore> start)
+        public Task<Control> BuildCallWindowAsync(Action<ICore> start)
         {
             var core = this.Manager.Core;
             var done = new TaskCompletionSource<Control>();
@@ -66,7 +66,7 @@ namespace TraderManagers
         /// <summary>
         /// Shows the meeting's call window in the main window.
         /// </summary>
-        public void KtJOqXknQAv(ZendaRiaClient client)
+        public void ShowCallWindow(ZendaRiaClient client)
         {
             if (client.Control is IControl control)
                 this.Manager.Core.GuiManager?.HostManager?.AddControl(control, this.Manager.Name, this.Manager.Name);
@@ -76,7 +76,7 @@ namespace TraderManagers
         /// Joins the meeting's session (its room is the meeting's id) in the video engine with the signed-in user's
         /// token; the call window shows the outcome.
         /// </summary>
-        public async Task<RealtimeSessionResult> u2iV1uT3HQMH0(ICore core, string kind, string window, long roomId)
+        public async Task<RealtimeSessionResult> JoinSessionAsync(ICore core, string kind, string window, long roomId)
         {
             this.ShowStatus($"Joining {roomId} ({kind})...");
             var result = engine == null ? new RealtimeSessionResult { eResult = ResultEnum.Error }
@@ -135,7 +135,7 @@ namespace VideoCallManagers
         /// </summary>
         public static Task DownloadAndOpenVideoCall(ICore core, TraderManager manager, long friendId)
         {
-            return manager.u2iV1uT3HQMH0(core, "call-in", "#pipCallWindow", friendId);
+            return manager.JoinSessionAsync(core, "call-in", "#pipCallWindow", friendId);
         }
     }
 }
