@@ -363,8 +363,8 @@ namespace SocketConnections
                 {
                     client.EmitAsync("filters:set", new
                     {
-                        market = key.XrD9RxrHSG,
-                        ticker = key.mkMlfJ7eLe,
+                        market = key.Market,
+                        ticker = key.Ticker,
                     });
                 });
             });
@@ -492,24 +492,24 @@ namespace SocketConnections
             {
                 // Subscribers are told apart by XVuR1NFkgg, so adding the same one twice under a
                 // key keeps a single entry.
-                if (subscriptions.Any(l => l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe && l.Key.XrD9RxrHSG == key.XrD9RxrHSG) == false)
+                if (subscriptions.Any(l => l.Key.Ticker == key.Ticker && l.Key.Market == key.Market) == false)
                 {
                     subscriptions.Add(key, new List<Subscriber>());
                 }
 
-                if (subscriptions.Any(l => l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe && l.Key.XrD9RxrHSG == key.XrD9RxrHSG &&
+                if (subscriptions.Any(l => l.Key.Ticker == key.Ticker && l.Key.Market == key.Market &&
                     l.Value.Any(s => s.XVuR1NFkgg == subscriber.XVuR1NFkgg) == false))
                 {
                     subscriptions[key].Add(subscriber);
                 }
 
-                entry = subscriptions.FirstOrDefault(l => l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe && l.Key.XrD9RxrHSG == key.XrD9RxrHSG).Value.FirstOrDefault(s => s.XVuR1NFkgg == subscriber.XVuR1NFkgg);
+                entry = subscriptions.FirstOrDefault(l => l.Key.Ticker == key.Ticker && l.Key.Market == key.Market).Value.FirstOrDefault(s => s.XVuR1NFkgg == subscriber.XVuR1NFkgg);
                 entry.DohMbJpM7w = null;
                 entry.ysOhJ9UZsOv = true;
             }
             else
             {
-                entry = subscriptions.FirstOrDefault(l => l.Key.mkMlfJ7eLe.ToUpper() == subscriber.M5k3pugNHe.ToUpper() && l.Key.XrD9RxrHSG.ToUpper() == subscriber.bGb56b5yBp.ToUpper()).Value.FirstOrDefault(s => s.XVuR1NFkgg == subscriber.XVuR1NFkgg);
+                entry = subscriptions.FirstOrDefault(l => l.Key.Ticker.ToUpper() == subscriber.Ticker.ToUpper() && l.Key.Market.ToUpper() == subscriber.Market.ToUpper()).Value.FirstOrDefault(s => s.XVuR1NFkgg == subscriber.XVuR1NFkgg);
             }
 
             // The filter is sent only when asked to, when no pending value is set for the entry,
@@ -518,7 +518,7 @@ namespace SocketConnections
             if (send && string.IsNullOrEmpty(entry.DohMbJpM7w) && socket != null)
             {
                 SendApplicationAsync().ConfigureAwait(false);
-                socket.EmitAsync("filters:set", new { market = key.XrD9RxrHSG, ticker = key.mkMlfJ7eLe, cb = "SocketConnection.AddSubscription" });
+                socket.EmitAsync("filters:set", new { market = key.Market, ticker = key.Ticker, cb = "SocketConnection.AddSubscription" });
             }
         }
 
@@ -529,7 +529,7 @@ namespace SocketConnections
         {
             if (HasSubscribers(key, subscriber))
             {
-                var entry = subscriptions.FirstOrDefault(l => l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe && l.Key.XrD9RxrHSG == key.XrD9RxrHSG).Value.FirstOrDefault(s => s.XVuR1NFkgg == subscriber.XVuR1NFkgg);
+                var entry = subscriptions.FirstOrDefault(l => l.Key.Ticker == key.Ticker && l.Key.Market == key.Market).Value.FirstOrDefault(s => s.XVuR1NFkgg == subscriber.XVuR1NFkgg);
                 if (entry == null)
                     return;
                 entry.DohMbJpM7w = null;
@@ -538,7 +538,7 @@ namespace SocketConnections
                 // stays, marked as not streaming.
                 if (subscriber.yeohi4Jhl0())
                 {
-                    subscriptions.FirstOrDefault(l => l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe && l.Key.XrD9RxrHSG == key.XrD9RxrHSG).Value.Remove(entry);
+                    subscriptions.FirstOrDefault(l => l.Key.Ticker == key.Ticker && l.Key.Market == key.Market).Value.Remove(entry);
                     // Once the last subscriber for a key is removed, the key itself is dropped, so
                     // it is not re-sent after a reconnect.
                     if (subscriptions[key].Count == 0)
@@ -552,7 +552,7 @@ namespace SocketConnections
                         if (subscriptions[key].All(l => l.yV7pgayVY3F == false) && socket != null)
                         {
                             SendApplicationAsync().ConfigureAwait(false);
-                            socket.EmitAsync("filters:set", new { market = key.XrD9RxrHSG, ticker = key.mkMlfJ7eLe, cb = "SocketConnection.RemoveSubscription" });
+                            socket.EmitAsync("filters:set", new { market = key.Market, ticker = key.Ticker, cb = "SocketConnection.RemoveSubscription" });
                         }
                     }
                 }
@@ -592,15 +592,15 @@ namespace SocketConnections
             // Adding a subscriber to an existing key returns false.
             bool added = false;
 
-            if (subscriptions.Any(l => l.Key.mkMlfJ7eLe.ToUpper() == subscriber.M5k3pugNHe.ToUpper() && l.Key.XrD9RxrHSG.ToUpper() == subscriber.bGb56b5yBp.ToUpper()) == false)
+            if (subscriptions.Any(l => l.Key.Ticker.ToUpper() == subscriber.Ticker.ToUpper() && l.Key.Market.ToUpper() == subscriber.Market.ToUpper()) == false)
             {
                 added = true;
                 subscriptions.Add(key, new List<Subscriber>());
             }
 
-            if (subscriptions.FirstOrDefault(l => l.Key.mkMlfJ7eLe.ToUpper() == subscriber.M5k3pugNHe.ToUpper() && l.Key.XrD9RxrHSG.ToUpper() == subscriber.bGb56b5yBp.ToUpper()).Value.Any(l => l.XVuR1NFkgg == subscriber.XVuR1NFkgg) == false)
+            if (subscriptions.FirstOrDefault(l => l.Key.Ticker.ToUpper() == subscriber.Ticker.ToUpper() && l.Key.Market.ToUpper() == subscriber.Market.ToUpper()).Value.Any(l => l.XVuR1NFkgg == subscriber.XVuR1NFkgg) == false)
             {
-                subscriptions.FirstOrDefault(l => l.Key.mkMlfJ7eLe.ToUpper() == subscriber.M5k3pugNHe.ToUpper() && l.Key.XrD9RxrHSG.ToUpper() == subscriber.bGb56b5yBp.ToUpper()).Value.Add(subscriber);
+                subscriptions.FirstOrDefault(l => l.Key.Ticker.ToUpper() == subscriber.Ticker.ToUpper() && l.Key.Market.ToUpper() == subscriber.Market.ToUpper()).Value.Add(subscriber);
             }
             return added;
         }
@@ -610,7 +610,7 @@ namespace SocketConnections
         /// </summary>
         private bool HasSubscribers(EmitKey key, Subscriber subscriber)
         {
-            return subscriptions.Any(l => l.Key.mkMlfJ7eLe.ToUpper() == subscriber.M5k3pugNHe.ToUpper() && l.Key.XrD9RxrHSG.ToUpper() == subscriber.bGb56b5yBp.ToUpper());
+            return subscriptions.Any(l => l.Key.Ticker.ToUpper() == subscriber.Ticker.ToUpper() && l.Key.Market.ToUpper() == subscriber.Market.ToUpper());
         }
 
         /// <summary>
@@ -620,9 +620,9 @@ namespace SocketConnections
         /// </summary>
         private IList<Subscriber> FindSubscribers(EmitKey key, bool createEmpty)
         {
-            if (subscriptions.Any(l => l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe && l.Key.XrD9RxrHSG == key.XrD9RxrHSG))
+            if (subscriptions.Any(l => l.Key.Ticker == key.Ticker && l.Key.Market == key.Market))
             {
-                return subscriptions.FirstOrDefault(l => l.Key.XrD9RxrHSG == key.XrD9RxrHSG && l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe).Value;
+                return subscriptions.FirstOrDefault(l => l.Key.Market == key.Market && l.Key.Ticker == key.Ticker).Value;
             }
             // The empty list is not stored, so items added to it do not become subscriptions.
             if (createEmpty == true)
@@ -635,22 +635,22 @@ namespace SocketConnections
             if (key == null || string.IsNullOrEmpty(action) || socket == null)
                 return;
 
-            if (subscriptions.Any(l => l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe && l.Key.XrD9RxrHSG == key.XrD9RxrHSG))
+            if (subscriptions.Any(l => l.Key.Ticker == key.Ticker && l.Key.Market == key.Market))
             {
                 // Each distinct channel gets the action once, on an event named after the channel
                 // in lower case.
-                foreach (var channel in subscriptions.FirstOrDefault(l => l.Key.XrD9RxrHSG == key.XrD9RxrHSG && l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe).Value.Select(s => s.XVuR1NFkgg).Distinct())
+                foreach (var channel in subscriptions.FirstOrDefault(l => l.Key.Market == key.Market && l.Key.Ticker == key.Ticker).Value.Select(s => s.XVuR1NFkgg).Distinct())
                 {
-                    await socket.EmitAsync("symbol:" + channel.ToLower(), new { market = key.XrD9RxrHSG, ticker = key.mkMlfJ7eLe, action = action });
+                    await socket.EmitAsync("symbol:" + channel.ToLower(), new { market = key.Market, ticker = key.Ticker, action = action });
                 }
             }
             // After notifying, the key and its subscribers are forgotten and the server is told to
             // stop the filter.
-            foreach (var entry in subscriptions.Where(l => l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe && l.Key.XrD9RxrHSG == key.XrD9RxrHSG).ToList())
+            foreach (var entry in subscriptions.Where(l => l.Key.Ticker == key.Ticker && l.Key.Market == key.Market).ToList())
             {
                 subscriptions.Remove(entry.Key);
             }
-            await socket.EmitAsync("filters:unset", new { market = key.XrD9RxrHSG, ticker = key.mkMlfJ7eLe });
+            await socket.EmitAsync("filters:unset", new { market = key.Market, ticker = key.Ticker });
         }
 
         /// <summary>
@@ -659,12 +659,12 @@ namespace SocketConnections
         private async Task NotifySubscribersAsync(string action, EmitKey key)
         {
             if (key == null || string.IsNullOrEmpty(action) || socket == null ||
-                subscriptions.Any(l => l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe && l.Key.XrD9RxrHSG == key.XrD9RxrHSG) == false)
+                subscriptions.Any(l => l.Key.Ticker == key.Ticker && l.Key.Market == key.Market) == false)
                 return;
 
-            foreach (var channel in subscriptions.FirstOrDefault(l => l.Key.XrD9RxrHSG == key.XrD9RxrHSG && l.Key.mkMlfJ7eLe == key.mkMlfJ7eLe).Value.Select(s => s.XVuR1NFkgg).Distinct())
+            foreach (var channel in subscriptions.FirstOrDefault(l => l.Key.Market == key.Market && l.Key.Ticker == key.Ticker).Value.Select(s => s.XVuR1NFkgg).Distinct())
             {
-                await socket.EmitAsync("symbol:" + channel.ToLower(), new { market = key.XrD9RxrHSG, ticker = key.mkMlfJ7eLe, action = action }).ConfigureAwait(false);
+                await socket.EmitAsync("symbol:" + channel.ToLower(), new { market = key.Market, ticker = key.Ticker, action = action }).ConfigureAwait(false);
             }
         }
 
@@ -673,7 +673,7 @@ namespace SocketConnections
         /// </summary>
         private static async Task SendShutdownAsync(SocketIO client, string action, EmitKey key)
         {
-            await client.EmitAsync("symbol:shutdown:" + action.ToLower(), new { market = key.XrD9RxrHSG, ticker = key.mkMlfJ7eLe }).ConfigureAwait(false);
+            await client.EmitAsync("symbol:shutdown:" + action.ToLower(), new { market = key.Market, ticker = key.Ticker }).ConfigureAwait(false);
         }
 
         /// <summary>
