@@ -278,7 +278,7 @@ namespace TradeItems
 namespace TraderManagement
 {
     internal class TraderManager { }
-    internal class lY5oBaGsJh83O3NuXPrt { }
+    internal class TradeDocument { }
 }
 
 namespace DocumentObservers
@@ -569,9 +569,9 @@ namespace ChoopChatIpcComm
     internal class IpcParticipant { }
 }
 
-namespace oBaw3JYQkUAFjuODUm2
+namespace SinkOrders
 {
-    internal class trPQRwY85BE3qlxT5Aw { }
+    internal class SinkOrder { }
 }
 
 namespace SubscriptionTargets

@@ -18,7 +18,7 @@ namespace DatafeedTracking
         /// </summary>
         private readonly TraderManager _connectionManager;
 
-        private readonly List<lY5oBaGsJh83O3NuXPrt> _temporarilyBlockedTrades;
+        private readonly List<TradeDocument> _temporarilyBlockedTrades;
 
         /// <summary>
         /// Null means the presence of datafeeds has not been determined yet.
@@ -81,7 +81,7 @@ namespace DatafeedTracking
         {
         }
 
-        private void HandleDocument(lY5oBaGsJh83O3NuXPrt document)
+        private void HandleDocument(TradeDocument document)
         {
         }
 

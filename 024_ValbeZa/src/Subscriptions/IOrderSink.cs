@@ -1,4 +1,4 @@
-using oBaw3JYQkUAFjuODUm2;
+using SinkOrders;
 
 namespace Subscriptions
 {
@@ -8,7 +8,7 @@ namespace Subscriptions
         /// The timestamp arrives as a raw long; its unit is not fixed by this interface.
         /// </summary>
         void NotifyTimestamp(long timestamp);
-        void NotifyOrder(trPQRwY85BE3qlxT5Aw order);
-        void NotifyOrderUpdate(trPQRwY85BE3qlxT5Aw order);
+        void NotifyOrder(SinkOrder order);
+        void NotifyOrderUpdate(SinkOrder order);
     }
 }
