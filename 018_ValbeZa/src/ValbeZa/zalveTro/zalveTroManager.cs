@@ -10,7 +10,7 @@ using ValbeZa.Plugins.ZendaRia;
 using ValbeZa.zalveTro.Controls;
 using ValbeZa.zalveTro.DTOs.Auth;
 using ZalveTroClient;
-using ZendaRiaAuth2;
+using ZendaRiaLogin;
 
 namespace ValbeZa.zalveTro
 {

@@ -9,7 +9,7 @@ namespace ValbeZa.zalveTro
     
     public sealed class zalveTroShopSubscriptionsRequestor 
 	{
-		readonly ZendaRiaAuth2.ZendaRiaLoginManager loginManager; 
+		readonly ZendaRiaLogin.ZendaRiaLoginManager loginManager; 
 		readonly ZalveTroClient.ZalveTroApiClient apiClient; 
 		readonly FeatureAccess.FeatureRegistry featureRegistry;
         readonly ICore core;

@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using ZalveTroClient;
 
-namespace ZendaRiaAuth2
+namespace ZendaRiaLogin
 {
     /// <summary>
     /// Signs the user in to the shop service with e-mail and password and keeps the access token it
