@@ -1,11 +1,10 @@
-using DocumentObservers;
 using lBOk2SaoBqdAdJgCR0c;
 using r3X8QbalLFXQkFHwkPw;
 using riDoo6g3mKfl8Fkf7XH;
 using Sessions;
 using SessionItems;
 
-namespace Documents2
+namespace DocumentObservers
 {
     internal interface IDocumentObserver : IDocumentObserverBase
     {

@@ -200,7 +200,7 @@ namespace Placeholders
     }
 }
 
-namespace Profiles2
+namespace TraderProfiles
 {
     /// <summary>
     /// Profile reply that is both the signed-in trader's profile and a general profile, and also
@@ -303,12 +303,12 @@ namespace PhotoModels
             return null;
         }
 
-        public Uri GetThumbnailUrl(Plugin2.IZendaRiaServicesPlugin plugin, int size)
+        public Uri GetThumbnailUrl(ServicesPlugins.IZendaRiaServicesPlugin plugin, int size)
         {
             return null;
         }
 
-        public Uri GetResizedUrl(Plugin2.IZendaRiaServicesPlugin plugin, int width, int height)
+        public Uri GetResizedUrl(ServicesPlugins.IZendaRiaServicesPlugin plugin, int width, int height)
         {
             return null;
         }

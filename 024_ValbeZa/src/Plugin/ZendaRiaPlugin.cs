@@ -6,7 +6,7 @@ namespace Plugin
     using ValbeZa.Plugins;
     using ValbeZa.Plugins.ZendaRia;
     using Users;
-    using Profiles2;
+    using TraderProfiles;
     using Tokens;
     using Services;
     internal class ZendaRiaPlugin : IApiServices, IDisposable, IInitable
@@ -41,7 +41,7 @@ namespace Plugin
 
         public IUsersService CreateUsersService()
         {
-            return new Services2.UsersService(this);
+            return new ServiceClients.UsersService(this);
         }
 
 
@@ -53,7 +53,7 @@ namespace Plugin
 
         public TraderChallenges.ITraderChallengeService CreateTraderChallengeService()
         {
-            return new Services2.ChallengeService(this);
+            return new ServiceClients.ChallengeService(this);
         }
 
         /// <summary>

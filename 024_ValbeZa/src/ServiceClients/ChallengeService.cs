@@ -1,5 +1,5 @@
 using ChallengeModels;
-namespace Services2{
+namespace ServiceClients{
 using TraderChallenges;
 using System.Threading.Tasks;
 using Cancellation;

@@ -1,11 +1,11 @@
 using System;
 using System.Threading.Tasks;
-using Profiles2;
+using TraderProfiles;
 using RestGateway;
 using Services;
 using Users;
 
-namespace Services2
+namespace ServiceClients
 {
     /// <summary>
     /// The users' part of the service: the signed-in user's own profile.

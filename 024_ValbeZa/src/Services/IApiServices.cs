@@ -5,7 +5,7 @@ using TraderChallenges;
 using Authentication;
 using Photos;
 using Users;
-using Profiles2;
+using TraderProfiles;
 
 namespace Services;
 

@@ -2,7 +2,7 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.ZendaRia;
 using Services;
 
-namespace Plugin2;
+namespace ServicesPlugins;
 
 /// <summary>
 /// Combines the manager and plugin contracts so hosts can reach the API services.

@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using Profiles2;
+using TraderProfiles;
 using Cancellation;
 
 namespace Users;

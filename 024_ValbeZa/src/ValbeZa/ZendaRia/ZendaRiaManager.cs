@@ -11,7 +11,7 @@ using ValbeZa.Plugins.ZendaRia.Models;
 using ValbeZa.ZendaRia.ZendaRiaServices;
 using ValbeZa.ZendaRia.ZendaRiaServices.Impl;
 using Authentication;
-using Plugin2;
+using ServicesPlugins;
 using Services;
 using TraderChallenges;
 using ChallengeModels;

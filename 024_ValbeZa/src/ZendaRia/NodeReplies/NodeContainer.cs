@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
-namespace ZendaRia.Nodes2
+namespace ZendaRia.NodeReplies
 {
 	/// <summary>
 	/// Wraps the object under a reply's "node" key; if the key is missing, Node stays

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
-using Profiles2;
+using TraderProfiles;
 using RestSharp;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.ZendaRia;

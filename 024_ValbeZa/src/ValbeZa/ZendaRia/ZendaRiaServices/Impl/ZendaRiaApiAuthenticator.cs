@@ -6,7 +6,7 @@ using System.Diagnostics;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
 using ValbeZa.Plugins.ZendaRia;
-using Profiles2;
+using TraderProfiles;
 
 namespace ValbeZa.ZendaRia.ZendaRiaServices.Impl
 {
