@@ -11,7 +11,7 @@ using Positions;
 using OrderLegs;
 using App.CashTransfers;
 using EventsResponses;
-using MarketDataRequests2;
+using MarketDataRequests;
 using System.Runtime.CompilerServices;
 using ValbeZa.BrivaLio.DTOs;
 

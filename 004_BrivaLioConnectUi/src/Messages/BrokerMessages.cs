@@ -59,7 +59,7 @@ namespace EventsResponses
     }
 }
 
-namespace MarketDataRequests2
+namespace MarketDataRequests
 {
     internal sealed class MarketDataRequest
     {

@@ -6,7 +6,7 @@ using Fills;
 using LegRequests;
 using MarketStates;
 using Newtonsoft.Json;
-using OrderBase2;
+using OrderBases;
 using OrderLinks;
 using OrderRelations;
 using OrderSides;
@@ -292,7 +292,7 @@ namespace OptionTrading
 		}
 	}
 }
-namespace OrderBase2
+namespace OrderBases
 {
 	/// <summary>
 	/// The order identity fields shared by order messages. It derives from RequestBase, so its
