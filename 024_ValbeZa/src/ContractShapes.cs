@@ -432,9 +432,9 @@ namespace NotificationPlaces
     internal class NotificationPlace { }
 }
 
-namespace pacimTV0wfmAIyOeQQx
+namespace NotificationContentVersions
 {
-    internal class vCYtmOVeKW51ke9QlwQ { }
+    internal class NotificationContentVersion { }
 }
 
 namespace MeetingListings
@@ -983,7 +983,7 @@ namespace CoreSupport
 
         internal abstract NodeBase Self();
     }
-    internal class vmcljkuIKyk4Ke81DWlM { }
+    internal class SortedItem { }
 }
 
 namespace DocumentListeners

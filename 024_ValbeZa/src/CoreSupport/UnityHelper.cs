@@ -66,13 +66,13 @@ namespace CoreSupport
         {
             public static readonly ComparerHolder<T> Instance = new ComparerHolder<T>();
 
-            public static Comparison<vmcljkuIKyk4Ke81DWlM> SortOrder;
+            public static Comparison<SortedItem> SortOrder;
 
             /// <summary>
             /// Always returns 0, so every pair compares equal and a sort using it keeps no ordering
             /// guarantee.
             /// </summary>
-            internal int Compare(vmcljkuIKyk4Ke81DWlM x, vmcljkuIKyk4Ke81DWlM y)
+            internal int Compare(SortedItem x, SortedItem y)
             {
                 return 0;
             }

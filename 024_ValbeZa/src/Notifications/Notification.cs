@@ -32,7 +32,7 @@ namespace Notifications
 		/// The same type as Trash and Progress. The JSON keys alone tell the three apart.
 		/// </summary>
 		[JsonProperty("new")]
-		public pacimTV0wfmAIyOeQQx.vCYtmOVeKW51ke9QlwQ NewVersion
+		public NotificationContentVersions.NotificationContentVersion NewVersion
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
@@ -47,7 +47,7 @@ namespace Notifications
 		}
 
 		[JsonProperty("trash")]
-		public pacimTV0wfmAIyOeQQx.vCYtmOVeKW51ke9QlwQ Trash
+		public NotificationContentVersions.NotificationContentVersion Trash
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
@@ -62,7 +62,7 @@ namespace Notifications
 		}
 
 		[JsonProperty("progress")]
-		public pacimTV0wfmAIyOeQQx.vCYtmOVeKW51ke9QlwQ Progress
+		public NotificationContentVersions.NotificationContentVersion Progress
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
@@ -253,11 +253,11 @@ namespace Notifications
 
 		private string title;
 
-		private pacimTV0wfmAIyOeQQx.vCYtmOVeKW51ke9QlwQ newVersion;
+		private NotificationContentVersions.NotificationContentVersion newVersion;
 
-		private pacimTV0wfmAIyOeQQx.vCYtmOVeKW51ke9QlwQ trash;
+		private NotificationContentVersions.NotificationContentVersion trash;
 
-		private pacimTV0wfmAIyOeQQx.vCYtmOVeKW51ke9QlwQ progress;
+		private NotificationContentVersions.NotificationContentVersion progress;
 
 		private List<long> links;
 
