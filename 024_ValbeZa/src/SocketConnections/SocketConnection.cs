@@ -242,8 +242,8 @@ namespace SocketConnections
             {
                 foreach (var subscriber in entry.Value)
                 {
-                    subscriber.ysOhJ9UZsOv = false;
-                    subscriber.DohMbJpM7w = null;
+                    subscriber.IsStreaming = false;
+                    subscriber.PendingValue = null;
                 }
             }
 
@@ -504,8 +504,8 @@ namespace SocketConnections
                 }
 
                 entry = subscriptions.FirstOrDefault(l => l.Key.Ticker == key.Ticker && l.Key.Market == key.Market).Value.FirstOrDefault(s => s.XVuR1NFkgg == subscriber.XVuR1NFkgg);
-                entry.DohMbJpM7w = null;
-                entry.ysOhJ9UZsOv = true;
+                entry.PendingValue = null;
+                entry.IsStreaming = true;
             }
             else
             {
@@ -515,7 +515,7 @@ namespace SocketConnections
             // The filter is sent only when asked to, when no pending value is set for the entry,
             // and when a socket exists. Otherwise it goes out on the next connect via
             // ResendFilters.
-            if (send && string.IsNullOrEmpty(entry.DohMbJpM7w) && socket != null)
+            if (send && string.IsNullOrEmpty(entry.PendingValue) && socket != null)
             {
                 SendApplicationAsync().ConfigureAwait(false);
                 socket.EmitAsync("filters:set", new { market = key.Market, ticker = key.Ticker, cb = "SocketConnection.AddSubscription" });
@@ -532,8 +532,8 @@ namespace SocketConnections
                 var entry = subscriptions.FirstOrDefault(l => l.Key.Ticker == key.Ticker && l.Key.Market == key.Market).Value.FirstOrDefault(s => s.XVuR1NFkgg == subscriber.XVuR1NFkgg);
                 if (entry == null)
                     return;
-                entry.DohMbJpM7w = null;
-                entry.ysOhJ9UZsOv = false;
+                entry.PendingValue = null;
+                entry.IsStreaming = false;
                 // The entry leaves the list only when the subscriber reports so. Otherwise it
                 // stays, marked as not streaming.
                 if (subscriber.yeohi4Jhl0())
