@@ -1,6 +1,6 @@
 using ValbeZa.Plugins.Features;
 
-namespace rK56yZc08gkLhY8HcH5
+namespace FeaturePluginFive
 {
     internal sealed class FeatureFive : FeatureBase
     {
