@@ -53,7 +53,7 @@ namespace ValbeZa.Plugins.TimeFrames
         [DisplayName(@"Reversal Type")]
         public NtbVariableType ReversalType
         {
-            get { return (NtbVariableType)Reversal.Type; }
+            get { return Reversal.Type; }
             set { Reversal.Type = value; }
         }
 

@@ -50,7 +50,7 @@ namespace ValbeZa.Plugins.TimeFrames
         [DisplayName(@"Box Size Type")]
         public NtbVariableType BoxSizeType
         {
-            get { return (NtbVariableType)BoxSize.Type; }
+            get { return BoxSize.Type; }
             set { BoxSize.Type = value; }
         }
 
