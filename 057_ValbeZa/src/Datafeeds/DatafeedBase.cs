@@ -23,11 +23,11 @@ namespace Datafeeds
         private readonly StringBuilder received = new StringBuilder();
         private int attempt;
         /// <summary>The Level 1 quote handlers, raised by the Level 1 channel.</summary>
-        protected EventHandler<Level1QuoteEventArgs> ihsUEAbjLk;
+        protected EventHandler<Level1QuoteEventArgs> level1QuoteHandlers;
         /// <summary>The quotes of the symbols waiting for their daily bar, by symbol.</summary>
-        protected readonly ConcurrentDictionary<string, Level1Quote> Tt9vbQLnbQ = new ConcurrentDictionary<string, Level1Quote>();
+        protected readonly ConcurrentDictionary<string, Level1Quote> quotesAwaitingDailyBar = new ConcurrentDictionary<string, Level1Quote>();
         /// <summary>Where a quote completed with its daily bar goes.</summary>
-        protected IDayPriceUpdater yfS8mSQhY3;
+        protected IDayPriceUpdater dayPriceUpdater;
         private EventHandler statusChanged;
         private EventHandler<DatafeedConnectionStatusEventArgs> connectionStatusChanged;
         private EventHandler<FeedErrorEventArgs> errorOccurred;
@@ -40,7 +40,7 @@ namespace Datafeeds
 
         public int Port { get; set; }
 
-        public void SetDayPriceUpdater(IDayPriceUpdater a) => yfS8mSQhY3 = a;
+        public void SetDayPriceUpdater(IDayPriceUpdater a) => dayPriceUpdater = a;
 
         /// <summary>
         /// How many times the connect loop in Start tries before it gives up.

@@ -84,17 +84,17 @@ namespace Level1Feed
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
-				// Subscribers are stored in the base's ihsUEAbjLk delegate rather than a local
+				// Subscribers are stored in the base's level1QuoteHandlers delegate rather than a local
 				// field, so the base raises this event. Delegate.Combine accepts a null current
 				// value.
-				base.ihsUEAbjLk = (EventHandler<Level1QuoteEventArgs>)Delegate.Combine(base.ihsUEAbjLk, value);
+				base.level1QuoteHandlers = (EventHandler<Level1QuoteEventArgs>)Delegate.Combine(base.level1QuoteHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
 				// Delegate.Remove returns null once the last handler is gone, which leaves the
 				// event with no subscribers.
-				base.ihsUEAbjLk = (EventHandler<Level1QuoteEventArgs>)Delegate.Remove(base.ihsUEAbjLk, value);
+				base.level1QuoteHandlers = (EventHandler<Level1QuoteEventArgs>)Delegate.Remove(base.level1QuoteHandlers, value);
 			}
 		}
 
@@ -384,18 +384,18 @@ namespace Level1Feed
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddQuote(PersistentLevel1Quote quote, int index)
 		{
-			ihsUEAbjLk?.Invoke(this, new Level1QuoteEventArgs(quote));
+			level1QuoteHandlers?.Invoke(this, new Level1QuoteEventArgs(quote));
 		}
 
 		/// <summary>
-		/// Applies a daily bar to the quote cached in Tt9vbQLnbQ and hands that quote on to
-		/// yfS8mSQhY3 once. A bar for a symbol with no cached quote is logged and dropped.
+		/// Applies a daily bar to the quote cached in quotesAwaitingDailyBar and hands that quote on to
+		/// dayPriceUpdater once. A bar for a symbol with no cached quote is logged and dropped.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleDailyBar(DayOHLCV bar)
 		{
 			Level1Quote value = default(Level1Quote);
-			if (!base.Tt9vbQLnbQ.TryGetValue(bar.Instrument.Symbol, out value))
+			if (!base.quotesAwaitingDailyBar.TryGetValue(bar.Instrument.Symbol, out value))
 			{
 				Log.Debug(string.Concat(bar.Instrument.Symbol, " not found in LastPrice-List"));
 				return;
@@ -407,11 +407,11 @@ namespace Level1Feed
 			// Removing the entry after the update means a second bar for the same symbol finds
 			// nothing and only logs. The day price is passed only if this call is the one that
 			// removed the entry, so two concurrent bars cannot both forward it.
-			if (base.Tt9vbQLnbQ.TryRemove(value.Instrument.Symbol, out var removedQuote))
+			if (base.quotesAwaitingDailyBar.TryRemove(value.Instrument.Symbol, out var removedQuote))
 			{
 				// Only the calendar date is passed: a bar stamped 2024-03-05 16:30 is forwarded as
 				// 2024-03-05 00:00.
-				base.yfS8mSQhY3.UpdateDayPrice(removedQuote, date.Date);
+				base.dayPriceUpdater.UpdateDayPrice(removedQuote, date.Date);
 			}
 		}
 
