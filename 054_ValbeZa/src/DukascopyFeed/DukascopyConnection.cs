@@ -4,11 +4,11 @@ using System.Linq;
 using ValbeZa.Dukascopy;
 using ValbeZa.Plugins;
 using DatafeedEvents;
-using HGPKPodiMWpgnMsGCnc;
+using QuoteProtocol;
 
 namespace DukascopyFeed
 {
-	internal class DukascopyConnection : i055uldoml6peyZprle, IQuoteStreamer
+	internal class DukascopyConnection : QuoteStreamerBase, IQuoteStreamer
 	{
 		private TcpMessageClient messageClient;
 

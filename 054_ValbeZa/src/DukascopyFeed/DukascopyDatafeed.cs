@@ -5,7 +5,7 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using DatafeedEvents;
-using HGPKPodiMWpgnMsGCnc;
+using QuoteProtocol;
 using MarketData.Connectivity;
 using ValbeZa.Controls;
 using ValbeZa.Dukascopy;

@@ -1,6 +1,6 @@
 using ValbeZa.Plugins;
 
-namespace HGPKPodiMWpgnMsGCnc
+namespace QuoteProtocol
 {
     interface IQuoteStreamer
     {

@@ -5,20 +5,20 @@ using DukascopyFeed;
 using ValbeZa.Dukascopy;
 using ValbeZa.Plugins;
 
-namespace HGPKPodiMWpgnMsGCnc
+namespace QuoteProtocol
 {
 	/// <summary>
 	/// The base of the quote protocol handler: the datafeed it serves, the server connection, the aggregator of
 	/// the messages it doesn't handle itself and the feeder that turns ticks into the datafeed's quotes.
 	/// </summary>
-	internal abstract class i055uldoml6peyZprle
+	internal abstract class QuoteStreamerBase
 	{
 		protected readonly DukascopyDatafeed _datafeed;
 		protected TcpMessageClient _webSocketService;
 		protected readonly MessageAggregator _aggregator;
 		protected readonly TickFeeder _feeder;
 
-		protected i055uldoml6peyZprle(DukascopyDatafeed datafeed)
+		protected QuoteStreamerBase(DukascopyDatafeed datafeed)
 		{
 			_datafeed = datafeed;
 			_aggregator = new MessageAggregator(this);
@@ -37,11 +37,11 @@ namespace HGPKPodiMWpgnMsGCnc
 	/// </summary>
 	internal sealed class MessageAggregator
 	{
-		private readonly i055uldoml6peyZprle _owner;
+		private readonly QuoteStreamerBase _owner;
 		private readonly Dictionary<string, string> _lastByCode = new Dictionary<string, string>();
 		private readonly Dictionary<string, LimitConditions> _limits = new Dictionary<string, LimitConditions>();
 
-		public MessageAggregator(i055uldoml6peyZprle owner)
+		public MessageAggregator(QuoteStreamerBase owner)
 		{
 			_owner = owner;
 		}
