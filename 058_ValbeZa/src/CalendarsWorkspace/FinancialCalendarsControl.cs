@@ -34,7 +34,7 @@ namespace CalendarsWorkspace
         private Nevron.UI.WinForm.Controls.NButton btnSelectAll;
         private Nevron.UI.WinForm.Controls.NButton btnHideNavigation;
         private Nevron.UI.WinForm.Controls.NButton btnOpenAsIndicator;
-        private aTxSB1y5bbSps1V9yK.CalendarViewControl calendarView;
+        private CalendarNavigation.CalendarViewControl calendarView;
         private System.Windows.Forms.Panel pnlToolbar;
         private System.Windows.Forms.SplitContainer splitContainer;
         private System.Windows.Forms.Panel pnlCalendars;
@@ -338,7 +338,7 @@ namespace CalendarsWorkspace
             this.btnSelectAll = new Nevron.UI.WinForm.Controls.NButton();
             this.btnHideNavigation = new Nevron.UI.WinForm.Controls.NButton();
             this.btnOpenAsIndicator = new Nevron.UI.WinForm.Controls.NButton();
-            this.calendarView = new aTxSB1y5bbSps1V9yK.CalendarViewControl();
+            this.calendarView = new CalendarNavigation.CalendarViewControl();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.pnlCalendars = new System.Windows.Forms.Panel();
             this.pnlToolbar.SuspendLayout();

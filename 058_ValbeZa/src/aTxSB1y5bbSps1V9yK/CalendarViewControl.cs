@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ValbeZa.FinancialCalendars;
 
-namespace aTxSB1y5bbSps1V9yK
+namespace CalendarNavigation
 {
     /// <summary>
     /// The calendars' navigation: the list of calendar types; picking one shows its grid.
