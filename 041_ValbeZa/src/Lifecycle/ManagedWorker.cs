@@ -13,7 +13,7 @@ namespace Core.Lifecycle
     }
 }
 
-namespace hvXWF4RRtZ36JhvLBKd
+namespace RecoveryStates
 {
     /// <summary>The base of the order-recovery state: what a recovery found.</summary>
     internal abstract class RecoveryStateBase
@@ -21,7 +21,7 @@ namespace hvXWF4RRtZ36JhvLBKd
     }
 }
 
-namespace o2Ej7SQ3rtGXhKnE1y8
+namespace PositionListeners
 {
     /// <summary>Gets the datafeed's positions each time they change.</summary>
     internal abstract class DatafeedPositionListener

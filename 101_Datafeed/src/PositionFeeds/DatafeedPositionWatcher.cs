@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace PositionFeeds
 {
-	internal sealed class DatafeedPositionWatcher : o2Ej7SQ3rtGXhKnE1y8.DatafeedPositionListener
+	internal sealed class DatafeedPositionWatcher : PositionListeners.DatafeedPositionListener
 	{
 		public Action<List<DatafeedPosition>> PositionsCallback;
 

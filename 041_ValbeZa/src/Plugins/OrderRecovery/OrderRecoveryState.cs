@@ -8,7 +8,7 @@ namespace Plugins.OrderRecovery
     /// Sealed, so no further subclass can override the base behaviour.
     /// </summary>
     internal sealed class OrderRecoveryState
-        : hvXWF4RRtZ36JhvLBKd.RecoveryStateBase
+        : RecoveryStates.RecoveryStateBase
     {
         /// <summary>
         /// Readonly fixes only the list reference; entries can still be added or removed.
