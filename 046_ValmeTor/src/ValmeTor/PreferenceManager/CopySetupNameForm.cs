@@ -29,14 +29,14 @@ namespace ValmeTor.PreferenceManager
         /// Enter (13) closes the dialog with OK and Escape (27) closes it with Cancel, so the text
         /// box acts on them even though it has focus. Any other key is left to the text box.
         /// </summary>
-        private void CheckForENterAndEscape(object s, KeyPressEventArgs a)
+        private void CheckForENterAndEscape(object sender, KeyPressEventArgs e)
         {
-            if (a.KeyChar == (char)13)
+            if (e.KeyChar == (char)13)
             {
                 DialogResult = DialogResult.OK;
                 Close();
             }
-            if (a.KeyChar == (char)27)
+            if (e.KeyChar == (char)27)
             {
                 DialogResult = DialogResult.Cancel;
                 Close();

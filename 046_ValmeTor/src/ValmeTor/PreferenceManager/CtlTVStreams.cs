@@ -168,10 +168,10 @@ namespace ValmeTor.PreferenceManager
         /// <summary>
         /// Column order must match the list view: display name first, then URL.
         /// </summary>
-        private static ListViewItem ListViewItemFromNavigateUrl(NavigateUrl a)
+        private static ListViewItem ListViewItemFromNavigateUrl(NavigateUrl navigateUrl)
         {
-            var item = new ListViewItem(new[] { a.Name, a.Url });
-            item.Tag = a;
+            var item = new ListViewItem(new[] { navigateUrl.Name, navigateUrl.Url });
+            item.Tag = navigateUrl;
 
             return item;
         }
