@@ -16,12 +16,12 @@ namespace Datafeed.Level1Subscriptions
 
 		private int pendingCount;
 
-		internal Level1FeedHandler(IDatafeedLevel1 a)
+		internal Level1FeedHandler(IDatafeedLevel1 datafeed)
 		{
 			this.subscribedInstruments = new HashSet<Instrument>();
 			this.pendingInstruments = new Queue<Instrument>();
 			this.pendingCount = 0;
-			this.datafeed = a;
+			this.datafeed = datafeed;
 		}
 
 		public void ProcessPendingSubscriptions(int a)
@@ -36,18 +36,18 @@ namespace Datafeed.Level1Subscriptions
 			this.pendingCount = 0;
 		}
 
-		internal void Subscribe(Instrument a)
+		internal void Subscribe(Instrument instrument)
 		{
 			// Add returns false for an instrument already in the set, so a repeat call neither
 			// resubscribes nor queues it again.
-			if (!this.subscribedInstruments.Add(a))
+			if (!this.subscribedInstruments.Add(instrument))
 			{
 				return;
 			}
-			Log.debug("Subscribing: " + ((object)a)?.ToString());
-			if (this.datafeed.SubscribeSymbol(SymbolHelper.ToString(a)))
+			Log.debug("Subscribing: " + ((object)instrument)?.ToString());
+			if (this.datafeed.SubscribeSymbol(SymbolHelper.ToString(instrument)))
 			{
-				Log.debug("Subscribing: " + ((object)a)?.ToString() + " done");
+				Log.debug("Subscribing: " + ((object)instrument)?.ToString() + " done");
 				return;
 			}
 			// Only the first 20 failed subscriptions are queued; beyond that the instrument stays
@@ -55,18 +55,18 @@ namespace Datafeed.Level1Subscriptions
 			if (this.pendingCount < MaxPendingSubscriptions)
 			{
 				this.pendingCount++;
-				this.pendingInstruments.Enqueue(a);
-				Log.debug("Subscribing: " + ((object)a)?.ToString() + " need to wait for subscription");
+				this.pendingInstruments.Enqueue(instrument);
+				Log.debug("Subscribing: " + ((object)instrument)?.ToString() + " need to wait for subscription");
 			}
 		}
 
-		internal void Unsubscribe(Instrument a)
+		internal void Unsubscribe(Instrument instrument)
 		{
-			if (!this.subscribedInstruments.Remove(a))
+			if (!this.subscribedInstruments.Remove(instrument))
 			{
 				return;
 			}
-			Log.debug("Unsubscribing: " + ((object)a)?.ToString());
+			Log.debug("Unsubscribing: " + ((object)instrument)?.ToString());
 		}
 
 		public void Reset()
