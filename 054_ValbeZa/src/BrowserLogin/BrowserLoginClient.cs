@@ -47,9 +47,9 @@ public string Password { get; set; }
 			return core;
 		}
 
-public void SetCore(ICore a)
+public void SetCore(ICore value)
 		{
-			core = a;
+			core = value;
 		}
 
 public string GetUsername()
@@ -57,7 +57,7 @@ public string GetUsername()
 			return core.DataStorage.GetValue("DUKASCOPY_ALPARI_LOGIN", string.Empty);
 		}
 
-public void SetUsername(string a)
+public void SetUsername(string value)
 		{
 		}
 
@@ -107,18 +107,18 @@ public bool GetIsLoggedIn()
 		{
 			return isDataProviderRequested;
 		}
-public void SetIsLoggedIn(bool a)
+public void SetIsLoggedIn(bool value)
 		{
-			isDataProviderRequested = a;
+			isDataProviderRequested = value;
 		}
 public DateTime GetSessionStart()
 		{
 			return sessionStart;
 		}
 
-public void SetSessionStart(DateTime a)
+public void SetSessionStart(DateTime value)
 		{
-			sessionStart = a;
+			sessionStart = value;
 		}
 
 public DateTime GetSessionExpiry()
@@ -126,9 +126,9 @@ public DateTime GetSessionExpiry()
 			return sessionExpiry;
 		}
 
-public void SetSessionExpiry(DateTime a)
+public void SetSessionExpiry(DateTime value)
 		{
-			sessionExpiry = a;
+			sessionExpiry = value;
 		}
 
 public CancellationToken GetCancellationToken()
@@ -136,9 +136,9 @@ public CancellationToken GetCancellationToken()
 			return cancellationToken;
 		}
 
-public void SetCancellationToken(CancellationToken a)
+public void SetCancellationToken(CancellationToken value)
 		{
-			cancellationToken = a;
+			cancellationToken = value;
 		}
 
 
@@ -413,7 +413,7 @@ public void SetCancellationToken(CancellationToken a)
 		{
 		}
 
-		private void OnAddressChanged(object a, Uri b)
+		private void OnAddressChanged(object sender, Uri address)
 		{
 		}
 
@@ -572,9 +572,9 @@ public void SetCancellationToken(CancellationToken a)
 	/// <summary>
 	/// Sets the data provider cookies.
 	/// </summary>
-	private void SetDataProviderCookies(IEnumerable<CookieOptions> a)
+	private void SetDataProviderCookies(IEnumerable<CookieOptions> cookies)
 		{
-			foreach (CookieOptions item in a)
+			foreach (CookieOptions item in cookies)
 			{
 				// Empty values are skipped, and TryAdd keeps the first value seen for a name.
 				if (item.Value.Length > 0)
@@ -597,7 +597,7 @@ public void SetCancellationToken(CancellationToken a)
 			return new Uri($"{path}&from={arg}&to={arg2}&_={DateTimeHelper.GetCurrentUtcMilliseconds()}");
 		}
 
-	private string ReadRequest(WebRequest a)
+	private string ReadRequest(WebRequest request)
 		{
 			return null;
 		}
@@ -629,7 +629,7 @@ public void SetCancellationToken(CancellationToken a)
 		{
 		}
 
-	private void OnLoginFormClosed(object a, EventArgs b)
+	private void OnLoginFormClosed(object sender, EventArgs e)
 		{
 		}
 
@@ -651,9 +651,9 @@ namespace LoginModels
 			return accessToken;
 		}
 
-	public void SetAccessToken(string a)
+	public void SetAccessToken(string value)
 		{
-			accessToken = a;
+			accessToken = value;
 		}
 
 	public string GetSessionId()
@@ -661,9 +661,9 @@ namespace LoginModels
 			return sessionId;
 		}
 
-	public void SetSessionId(string a)
+	public void SetSessionId(string value)
 		{
-			sessionId = a;
+			sessionId = value;
 		}
 	}
 }

@@ -12,16 +12,16 @@ namespace DukascopyFeed
 	{
 		private TcpMessageClient messageClient;
 
-		public DukascopyConnection(DukascopyDatafeed a)
-			: base(a)
+		public DukascopyConnection(DukascopyDatafeed datafeed)
+			: base(datafeed)
 		{
 		}
 
-		public void Connect(TcpMessageClient a)
+		public void Connect(TcpMessageClient client)
 		{
-			messageClient = a;
-			_webSocketService = a;
-			a.MessageReceived += HandleMessage;
+			messageClient = client;
+			_webSocketService = client;
+			client.MessageReceived += HandleMessage;
 		}
 
 		public void Disconnect()
@@ -29,40 +29,40 @@ namespace DukascopyFeed
 			_webSocketService.Disconnect();
 		}
 
-		public void Subscribe(Instrument a)
+		public void Subscribe(Instrument instrument)
 		{
-			messageClient.Send("SUBSCRIBE " + InstrumentParser.GetInstrumentCode(a.Symbol));
+			messageClient.Send("SUBSCRIBE " + InstrumentParser.GetInstrumentCode(instrument.Symbol));
 		}
 
-		public void Unsubscribe(Instrument a)
+		public void Unsubscribe(Instrument instrument)
 		{
-			messageClient.Send("UNSUBSCRIBE " + InstrumentParser.GetInstrumentCode(a.Symbol));
+			messageClient.Send("UNSUBSCRIBE " + InstrumentParser.GetInstrumentCode(instrument.Symbol));
 		}
 
-		public void SubscribeLevel2(Instrument a)
+		public void SubscribeLevel2(Instrument instrument)
 		{
-			messageClient.Send("SUBSCRIBE_DEPTH " + InstrumentParser.GetInstrumentCode(a.Symbol));
+			messageClient.Send("SUBSCRIBE_DEPTH " + InstrumentParser.GetInstrumentCode(instrument.Symbol));
 		}
 
-		public void UnsubscribeLevel2(Instrument a)
+		public void UnsubscribeLevel2(Instrument instrument)
 		{
-			messageClient.Send("UNSUBSCRIBE_DEPTH " + InstrumentParser.GetInstrumentCode(a.Symbol));
+			messageClient.Send("UNSUBSCRIBE_DEPTH " + InstrumentParser.GetInstrumentCode(instrument.Symbol));
 		}
 
-		private void HandleMessage(string a)
+		private void HandleMessage(string message)
 		{
 			// Messages starting with "1702" are heartbeats; they refresh the client's last
 			// heartbeat time and are also passed to the aggregator and the feeder.
-			if (!a.StartsWith("1702", StringComparison.OrdinalIgnoreCase))
+			if (!message.StartsWith("1702", StringComparison.OrdinalIgnoreCase))
 			{
 				// A first space at index 3 or 4 marks a three- or four-character message code; all
 				// other messages go straight to the aggregator.
-				switch (a.IndexOf(' '))
+				switch (message.IndexOf(' '))
 				{
 				case 3:
 				case 4:
 				{
-					string[] array = a.Split(DataHelper.Space);
+					string[] array = message.Split(DataHelper.Space);
 					switch (array[0])
 					{
 					case "1450":
@@ -79,64 +79,64 @@ namespace DukascopyFeed
 					break;
 				}
 				}
-				_aggregator.ProcessMessage(a);
+				_aggregator.ProcessMessage(message);
 			}
 			else
 			{
 				messageClient.LastHeartBeatTicks = DateTime.UtcNow.Ticks;
-				_aggregator.ProcessMessage(a);
-				_feeder.ProcessHeartbeat(a);
+				_aggregator.ProcessMessage(message);
+				_feeder.ProcessHeartbeat(message);
 			}
 		}
 
-		private void LogMissingVolumes(string[] a)
+		private void LogMissingVolumes(string[] fields)
 		{
-			long num = long.Parse(a[1], NumberFormatInfo.InvariantInfo);
+			long num = long.Parse(fields[1], NumberFormatInfo.InvariantInfo);
 			// A volume field starting with a letter carries no number; this only writes a debug
 			// log entry.
-			if (char.IsLetter(a[3][0]))
+			if (char.IsLetter(fields[3][0]))
 			{
-				Log($"[{_datafeed.Name}] Found tick without bid volume of [{a[3]}][{a[4]}] at [{num}]", eLoggingLevel.Debug);
+				Log($"[{_datafeed.Name}] Found tick without bid volume of [{fields[3]}][{fields[4]}] at [{num}]", eLoggingLevel.Debug);
 			}
-			if (char.IsLetter(a[4][0]))
+			if (char.IsLetter(fields[4][0]))
 			{
-				Log($"[{_datafeed.Name}] Found tick without ask volume of [{a[3]}][{a[4]}] at [{num}]", eLoggingLevel.Debug);
+				Log($"[{_datafeed.Name}] Found tick without ask volume of [{fields[3]}][{fields[4]}] at [{num}]", eLoggingLevel.Debug);
 			}
 		}
 
-		private void HandleTick(string[] a)
+		private void HandleTick(string[] fields)
 		{
 			// The instrument is read from field 1 before the array may be shortened below: a tick with
 			// two more leading fields is cut back to the eight fields read below.
-			string instrumentName = InstrumentParser.GetInstrumentName(a[1]);
-			a = ((a.Length == 10) ? a.Skip(2).ToArray() : a);
+			string instrumentName = InstrumentParser.GetInstrumentName(fields[1]);
+			fields = ((fields.Length == 10) ? fields.Skip(2).ToArray() : fields);
 			// A field 3 starting with '-' marks a tick that is dropped.
-			if (a[3][0] != '-')
+			if (fields[3][0] != '-')
 			{
-				long time = long.Parse(a[2], NumberFormatInfo.InvariantInfo);
+				long time = long.Parse(fields[2], NumberFormatInfo.InvariantInfo);
 				// The ask counts as fresh only when field 3 has at least ten characters and the
 				// tenth is not '0'.
-				bool isAskFresh = a[3].Length >= 10 && a[3][9] != '0';
-				double bidVolume = InstrumentParser.ParseDouble(a[4]);
-				double bid = InstrumentParser.ParseDouble(a[5]);
-				double askVolume = InstrumentParser.ParseDouble(a[6]);
-				double ask = InstrumentParser.ParseDouble(a[7]);
+				bool isAskFresh = fields[3].Length >= 10 && fields[3][9] != '0';
+				double bidVolume = InstrumentParser.ParseDouble(fields[4]);
+				double bid = InstrumentParser.ParseDouble(fields[5]);
+				double askVolume = InstrumentParser.ParseDouble(fields[6]);
+				double ask = InstrumentParser.ParseDouble(fields[7]);
 				_feeder.ProcessTick(instrumentName, time, isAskFresh, ask, bid, bidVolume, askVolume);
 			}
 		}
 
-		private void HandleLimits(string[] a)
+		private void HandleLimits(string[] fields)
 		{
-			string instrumentName = InstrumentParser.GetInstrumentName(a[1]);
+			string instrumentName = InstrumentParser.GetInstrumentName(fields[1]);
 			string priceFeedName = string.Concat(_datafeed.Name, $"[{instrumentName}]");
-			long limitBuying = long.Parse(a[3], NumberFormatInfo.InvariantInfo);
-			long limitSelling = long.Parse(a[4], NumberFormatInfo.InvariantInfo);
+			long limitBuying = long.Parse(fields[3], NumberFormatInfo.InvariantInfo);
+			long limitSelling = long.Parse(fields[4], NumberFormatInfo.InvariantInfo);
 			_aggregator.SetLimitConditions(new LimitConditions(priceFeedName, instrumentName, limitBuying, limitSelling));
 		}
 
-		private void HandleServerTime(string[] a)
+		private void HandleServerTime(string[] fields)
 		{
-			if (long.TryParse(a[1], out var result))
+			if (long.TryParse(fields[1], out var result))
 			{
 				// The offset is local UTC ticks minus the server value; it is positive when the
 				// server value is behind the local clock, and a value that does not parse leaves

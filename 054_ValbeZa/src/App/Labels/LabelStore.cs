@@ -23,10 +23,10 @@ namespace App.Labels
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetPrimaryLabel(string a)
+		public void SetPrimaryLabel(string value)
 		{
 			// Stores null or empty as given, so GetPrimaryLabel may return either.
-			this.primaryLabel = a;
+			this.primaryLabel = value;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -38,9 +38,9 @@ namespace App.Labels
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetSecondaryLabel(string a)
+		public void SetSecondaryLabel(string value)
 		{
-			this.secondaryLabel = a;
+			this.secondaryLabel = value;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
