@@ -112,9 +112,9 @@ namespace ValbeZa.Controls
             edit.KeyDown += (a, b) => OnKeyDown(b);
         }
 
-        private void edit_TextChanged(object a, EventArgs b)
+        private void edit_TextChanged(object sender, EventArgs e)
         {
-            vpad_update(b);
+            vpad_update(e);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -127,7 +127,7 @@ namespace ValbeZa.Controls
             base.OnLoad(e);
         }
 
-        private void edit_SizeChanged(object a, EventArgs b)
+        private void edit_SizeChanged(object sender, EventArgs e)
         {
             edit.Width = Width;
             edit.Left = 0;
@@ -168,12 +168,12 @@ namespace ValbeZa.Controls
             base.OnResize(e);
         }
 
-        private void edit_PreviewKeyDown(object a, EventArgs b)
+        private void edit_PreviewKeyDown(object sender, EventArgs e)
         {
 
         }
 
-        void vpad_update(EventArgs a = null)
+        void vpad_update(EventArgs e = null)
         {
             try
             {

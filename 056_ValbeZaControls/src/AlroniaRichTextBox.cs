@@ -85,13 +85,13 @@ namespace ValbeZa.Controls
             }
         }
 
-        private bool HandleLinkMessage(ref Message a)
+        private bool HandleLinkMessage(ref Message m)
         {
-            switch (a.Msg)
+            switch (m.Msg)
             {
                 case 532:
                 {
-                    var enlink = GetLinkInfo(ref a);
+                    var enlink = GetLinkInfo(ref m);
                     var link = GetTextRange(enlink.chrg);
                     if (!string.IsNullOrEmpty(link))
                     {
@@ -111,7 +111,7 @@ namespace ValbeZa.Controls
                     // LParam packs screen X in the low word and Y in the high word; the short
                     // casts keep negative coordinates on multi-monitor layouts, e.g. 0xFFF60014
                     // gives X=20, Y=-10.
-                    var num2 = (int) a.LParam.ToInt64();
+                    var num2 = (int) m.LParam.ToInt64();
                     var pt = PointToClient(new Point((short) (num2 & ushort.MaxValue), (short) (num2 >> 16)));
                     var cursorPosition = GetCharIndexFromPosition(pt);
                     // The end index is exclusive, matching cpMax.
@@ -119,7 +119,7 @@ namespace ValbeZa.Controls
                     {
                         // Answering with zero and skipping the base call stops the context menu
                         // over the last known link.
-                        a.Result = new IntPtr(0);
+                        m.Result = new IntPtr(0);
                         return false;
                     }
 
@@ -130,9 +130,9 @@ namespace ValbeZa.Controls
             return true;
         }
 
-        private ENLINK GetLinkInfo(ref Message a)
+        private ENLINK GetLinkInfo(ref Message m)
         {
-            var lParam = a.LParam;
+            var lParam = m.LParam;
             // The notify structure is laid out differently per process bitness, so 64-bit reads
             // ENLINK64 and narrows it.
             if (IntPtr.Size == 4)
@@ -140,14 +140,14 @@ namespace ValbeZa.Controls
             return ConvertLink((ENLINK64) Marshal.PtrToStructure(lParam, typeof(ENLINK64)));
         }
 
-        private string GetTextRange(CHARRANGE a)
+        private string GetTextRange(CHARRANGE range)
         {
             // One extra character leaves room for the terminating null, e.g. range 10..15 gives a
             // 6-character buffer.
-            CharBuffer pointer = CharBuffer.Create(a.cpMax - a.cpMin + 1);
+            CharBuffer pointer = CharBuffer.Create(range.cpMax - range.cpMin + 1);
             var textRange = default(TEXTRANGEW);
-            textRange.chrg.cpMax = a.cpMax;
-            textRange.chrg.cpMin = a.cpMin;
+            textRange.chrg.cpMax = range.cpMax;
+            textRange.chrg.cpMin = range.cpMin;
             textRange.lpstrText = pointer.AllocateNative();
             // The native buffer is filled in place; ReadNative copies it back and frees it, so it
             // must be called exactly once per AllocateNative.
@@ -156,18 +156,18 @@ namespace ValbeZa.Controls
             return pointer.GetString();
         }
 
-        private ENLINK ConvertLink(ENLINK64 a)
+        private ENLINK ConvertLink(ENLINK64 link)
         {
             return new ENLINK
             {
-                nmhdr = a.nmhdr,
+                nmhdr = link.nmhdr,
                 chrg = {
-                    cpMin = (int) a.chrg.cpMin,
-                    cpMax = (int) a.chrg.cpMax
+                    cpMin = (int) link.chrg.cpMin,
+                    cpMax = (int) link.chrg.cpMax
                 },
-                msg = a.msg,
-                wParam = a.wParam,
-                lParam = a.lParam
+                msg = link.msg,
+                wParam = link.wParam,
+                lParam = link.lParam
             };
         }
 
@@ -179,9 +179,9 @@ namespace ValbeZa.Controls
 
             public abstract string GetString();
 
-            public abstract void ReadNative(IntPtr p0);
+            public abstract void ReadNative(IntPtr pointer);
 
-            public abstract void PutString(string p0);
+            public abstract void PutString(string text);
 
             public static CharBuffer Create(int size)
             {
@@ -197,10 +197,10 @@ namespace ValbeZa.Controls
         {
             private readonly byte[] buffer;
 
-            public UnicodeByteBuffer(int a)
+            public UnicodeByteBuffer(int size)
             {
                 // Two bytes per UTF-16 character.
-                buffer = new byte[a * 2];
+                buffer = new byte[size * 2];
             }
 
             public override IntPtr AllocateNative()
@@ -218,15 +218,15 @@ namespace ValbeZa.Controls
                 return end < 0 ? text : text.Substring(0, end);
             }
 
-            public override void ReadNative(IntPtr a)
+            public override void ReadNative(IntPtr pointer)
             {
-                Marshal.Copy(a, buffer, 0, buffer.Length);
-                Marshal.FreeCoTaskMem(a);
+                Marshal.Copy(pointer, buffer, 0, buffer.Length);
+                Marshal.FreeCoTaskMem(pointer);
             }
 
-            public override void PutString(string a)
+            public override void PutString(string text)
             {
-                byte[] bytes = Encoding.Unicode.GetBytes(a);
+                byte[] bytes = Encoding.Unicode.GetBytes(text);
                 int num = bytes.Length;
                 // Keeps at least four bytes free so the two-byte terminator always fits; the
                 // length is rounded down to an even count so no character is split.
@@ -246,9 +246,9 @@ namespace ValbeZa.Controls
         {
             private readonly char[] buffer;
 
-            public CharArrayBuffer(int a)
+            public CharArrayBuffer(int size)
             {
-                buffer = new char[a];
+                buffer = new char[size];
             }
 
             public override IntPtr AllocateNative()
@@ -266,19 +266,19 @@ namespace ValbeZa.Controls
                 return end < 0 ? text : text.Substring(0, end);
             }
 
-            public override void ReadNative(IntPtr a)
+            public override void ReadNative(IntPtr pointer)
             {
-                Marshal.Copy(a, buffer, 0, buffer.Length);
-                Marshal.FreeCoTaskMem(a);
+                Marshal.Copy(pointer, buffer, 0, buffer.Length);
+                Marshal.FreeCoTaskMem(pointer);
             }
 
-            public override void PutString(string a)
+            public override void PutString(string text)
             {
                 int num;
                 // Stops two chars short of the end, so at least one terminating null is always
                 // written.
-                for (num = 0; num < a.Length && 2 + num < buffer.Length; num++)
-                    buffer[num] = a[num];
+                for (num = 0; num < text.Length && 2 + num < buffer.Length; num++)
+                    buffer[num] = text[num];
                 if (num < buffer.Length) buffer[num] = '\0';
                 if (num + 1 < buffer.Length) buffer[num + 1] = '\0';
             }

@@ -270,17 +270,17 @@ namespace ValbeZa.Controls
         /// Sender and arguments are ignored; subscribers always receive this control and empty
         /// arguments.
         /// </summary>
-        private void OnApplyFilter(object a, System.EventArgs b)
+        private void OnApplyFilter(object sender, System.EventArgs e)
         {
             _applyFilter?.Invoke(this, System.EventArgs.Empty);
         }
 
-        private void OnButtonMouseMove(object a, MouseEventArgs b)
+        private void OnButtonMouseMove(object sender, MouseEventArgs e)
         {
             // Every control wired to this handler needs a non-null Tag and a parent, or the cast
             // and ToString throw.
-            toolTip.Show(((Control) a).Tag.ToString(),
-                (IWin32Window) ((Control) a).Parent, b.Location.X, b.Location.Y);
+            toolTip.Show(((Control) sender).Tag.ToString(),
+                (IWin32Window) ((Control) sender).Parent, e.Location.X, e.Location.Y);
         }
 
         [System.Diagnostics.DebuggerNonUserCode]

@@ -380,21 +380,21 @@ namespace ValbeZa.Controls
             m_nwDataGridView1.UpdateCellValue(0, index);
         }
 
-        private void CheckItem(CheckListBoxItem a)
+        private void CheckItem(CheckListBoxItem item)
         {
-            if (!_checkedItems.Contains(a))
-                _checkedItems.Add(a);
+            if (!_checkedItems.Contains(item))
+                _checkedItems.Add(item);
 
             // When the item is hidden by the search, FindIndex returns -1 and SetRowChecked
             // ignores it; the row picks up the flag when it is rebuilt.
-            SetRowChecked(_dgvClbi.FindIndex(q => q[2] == a), true);
+            SetRowChecked(_dgvClbi.FindIndex(q => q[2] == item), true);
         }
 
-        private void UncheckItem(CheckListBoxItem a)
+        private void UncheckItem(CheckListBoxItem item)
         {
-            _checkedItems.Remove(a);
+            _checkedItems.Remove(item);
 
-            SetRowChecked(_dgvClbi.FindIndex(q => q[2] == a), false);
+            SetRowChecked(_dgvClbi.FindIndex(q => q[2] == item), false);
         }
 
         private void AdjustTextBox()
@@ -423,14 +423,14 @@ namespace ValbeZa.Controls
             m_nwDataGridView1.RowCount = _dgvClbi.Count;
         }
 
-        private void SearchItem(string a)
+        private void SearchItem(string searchText)
         {
             // Rebuilds the rows from scratch in item order, reading each item's current Checked
             // flag, so row state follows the items.
             _dgvClbi.Clear();
 
             foreach (CheckListBoxItem i in Items)
-                if (string.IsNullOrEmpty(a) || (i.Text != null && i.Text.IndexOf(a, StringComparison.OrdinalIgnoreCase) >= 0))
+                if (string.IsNullOrEmpty(searchText) || (i.Text != null && i.Text.IndexOf(searchText, StringComparison.OrdinalIgnoreCase) >= 0))
                     _dgvClbi.Add(new object[3] { i.Checked, i.Text, i });
 
             m_nwDataGridView1.RowCount = _dgvClbi.Count;
@@ -478,13 +478,13 @@ namespace ValbeZa.Controls
             }
         }
 
-        private static Control FindParentForm(Control a)
+        private static Control FindParentForm(Control control)
         {
             // Walks up the parents; returns null when the control is not yet on a form.
-            while (null != a && !(a is Form))
-                a = a.Parent;
+            while (null != control && !(control is Form))
+                control = control.Parent;
 
-            return a;
+            return control;
         }
 
         private void AttachFormHandlers()

@@ -65,7 +65,7 @@ namespace ValbeZa.Controls
                 descriptionLabel.Text = _description;
         }
 
-        private void OnDownloadProgressChanged(object a, DownloadProgressChangedEventArgs b)
+        private void OnDownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
             // Progress events can still arrive after the host has started closing; they are
             // dropped so the bar is not touched during teardown.
@@ -78,7 +78,7 @@ namespace ValbeZa.Controls
                 // So we did a try / catch
                 try
                 {
-                    progressBar.Value = b.ProgressPercentage;
+                    progressBar.Value = e.ProgressPercentage;
                     progressBar.Invalidate();
                 }
                 catch(Exception ex)
@@ -90,11 +90,11 @@ namespace ValbeZa.Controls
             }, ControlAccessRule.WaitOnControlCreation);
         }
 
-        private void OnDownloadFileCompleted(object a, System.ComponentModel.AsyncCompletedEventArgs b)
+        private void OnDownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
             // A cancelled download must not set OK, since the cancel path has already set Cancel
             // on the form.
-            if (b.Cancelled)
+            if (e.Cancelled)
             {
                 // The client has released the file by now, so the partial file can be removed.
                 if (!string.IsNullOrEmpty(TempFilePath) && System.IO.File.Exists(TempFilePath))
@@ -109,7 +109,7 @@ namespace ValbeZa.Controls
             // Setting DialogResult closes a modal host form; without a form the result is simply
             // not reported.
             if (form != null)
-                form.DialogResult = b.Error == null ? DialogResult.OK : DialogResult.Abort;
+                form.DialogResult = e.Error == null ? DialogResult.OK : DialogResult.Abort;
         }
 
         /// <summary>
@@ -145,14 +145,14 @@ namespace ValbeZa.Controls
                 System.IO.File.Delete(TempFilePath);
         }
 
-        private void OnDownloaderLoad(object a, EventArgs b)
+        private void OnDownloaderLoad(object sender, EventArgs e)
         {
             progressBar.Value = 0;
 
             UpdateDescriptionLabel();
         }
 
-        private void OnClosingComponents(object a, ClosingEventArgs b)
+        private void OnClosingComponents(object sender, ClosingEventArgs e)
         {
             // Avoids possible crash when closing the parent form that contains this control
             _isClosed = true;
@@ -160,7 +160,7 @@ namespace ValbeZa.Controls
             CancelDownloadFile();
         }
 
-        private void OnCancelClick(object a, EventArgs b)
+        private void OnCancelClick(object sender, EventArgs e)
         {
             _isOriginExplicit = true;
             

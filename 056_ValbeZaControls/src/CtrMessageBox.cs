@@ -61,11 +61,11 @@ namespace ValbeZa.Controls
                 Height += missingHeight;
         }
 
-        private void SaveDoNotShowAgain(bool a)
+        private void SaveDoNotShowAgain(bool doNotShowAgain)
         {
             // Every toggle is written at once to the workspace user setting, as the string True or
             // False.
-            Core.File.SaveSettingForCurrentWorkspaceUser(Core.WorkspaceName, Constants.DoNotUserDialogWhenClosingFileNameWithExtension, a.ToString());
+            Core.File.SaveSettingForCurrentWorkspaceUser(Core.WorkspaceName, Constants.DoNotUserDialogWhenClosingFileNameWithExtension, doNotShowAgain.ToString());
         }
 
         protected override void OnLoad(EventArgs e)
@@ -77,9 +77,9 @@ namespace ValbeZa.Controls
             ActiveControl = buttonOk;
         }
 
-        private void OnDoNotShowAgainChanged(object a, EventArgs b)
+        private void OnDoNotShowAgainChanged(object sender, EventArgs e)
         {
-            SaveDoNotShowAgain(((CheckBox) a).Checked);
+            SaveDoNotShowAgain(((CheckBox) sender).Checked);
         }
 
         protected override void Dispose(bool disposing)

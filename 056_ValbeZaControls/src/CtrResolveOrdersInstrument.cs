@@ -178,7 +178,7 @@ namespace ValbeZa.Controls
             row.Cells[columnApply.Name].ReadOnly = !isReady;
         }
 
-        private void OnCancelOrdersClick(object a, System.EventArgs b)
+        private void OnCancelOrdersClick(object sender, System.EventArgs e)
         {
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
@@ -193,7 +193,7 @@ namespace ValbeZa.Controls
             }
         }
 
-        private void OnClosingComponents(object a, ClosingEventArgs b)
+        private void OnClosingComponents(object sender, ClosingEventArgs e)
         {
             // Closing the host cancels every shown item so none is left unresolved.
             MarkAllCancelled();
@@ -206,24 +206,24 @@ namespace ValbeZa.Controls
                 _items[row.Index].OutputIsCancelled = true;
         }
 
-        private void OnClearInstrumentSelectionClicked(object a, LinkLabelLinkClickedEventArgs b)
+        private void OnClearInstrumentSelectionClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             foreach (var instrumentAssignment in _items)
                 instrumentAssignment.OutputInstrument = instrumentAssignment.Instrument;
         }
 
-        private void OnEditingControlShowing(object a, DataGridViewEditingControlShowingEventArgs b)
+        private void OnEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             // The match is on the exact type name, so a derived editing control is not captured.
-            if (b.Control.GetType().Name == "DataGridViewComboBoxEditingControl")
+            if (e.Control.GetType().Name == "DataGridViewComboBoxEditingControl")
             {
-                _currentGridEditingControl = (DataGridViewComboBoxEditingControl) b.Control;
+                _currentGridEditingControl = (DataGridViewComboBoxEditingControl) e.Control;
             }
         }
 
-        private void OnCellValueChanged(object a, System.EventArgs b)
+        private void OnCellValueChanged(object sender, System.EventArgs e)
         {
-            var cellArgs = b as DataGridViewCellEventArgs;
+            var cellArgs = e as DataGridViewCellEventArgs;
             // Header cells give negative indexes and rows past the item list have no matching
             // item; both are ignored.
             if (cellArgs == null || cellArgs.RowIndex < 0 || cellArgs.RowIndex >= _items.Count)

@@ -161,7 +161,7 @@ namespace ValbeZa.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void EnableRowSelector(DataGridViewRow row, bool b)
+        private void EnableRowSelector(DataGridViewRow row, bool enable)
         {
             CoreWatcher.Watcher.trace("");
             if (row == null)
@@ -172,7 +172,7 @@ namespace ValbeZa.Controls
             if (comboBoxCell == null)
                 return;
 
-            comboBoxCell.ReadOnly = !b;
+            comboBoxCell.ReadOnly = !enable;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -166,7 +166,7 @@ namespace ValbeZa.Controls.Emulation
         {
         }
 
-        private bool PointInCircle(Point a)
+        private bool PointInCircle(Point point)
         {
             return true;
         }

@@ -186,7 +186,7 @@ namespace ValbeZa.Controls.Splitter
 		/// feedback panel exists. A vertical split gives a full-height bar as wide as the panel,
 		/// and a horizontal split gives a full-width bar 3 pixels high.
 		/// </summary>
-		private void PaintSplitterFeedback(PaintEventArgs a)
+		private void PaintSplitterFeedback(PaintEventArgs e)
 		{
 			if (hostedControl == null)
 				return;
@@ -202,7 +202,7 @@ namespace ValbeZa.Controls.Splitter
 					feedbackBounds.Width = dragFeedback.FeedbackPanel.Width;
 					feedbackBounds.Height = bounds.Height;
 					dragFeedback.Bounds = feedbackBounds;
-					a.Graphics.FillRectangle(SystemBrushes.ControlDark, feedbackBounds);
+					e.Graphics.FillRectangle(SystemBrushes.ControlDark, feedbackBounds);
 				}
 				else
 				{
@@ -211,7 +211,7 @@ namespace ValbeZa.Controls.Splitter
 					feedbackBounds.Width = bounds.Width;
 					feedbackBounds.Height = 3;
 					dragFeedback.Bounds = feedbackBounds;
-					a.Graphics.FillRectangle(SystemBrushes.ControlDark, feedbackBounds);
+					e.Graphics.FillRectangle(SystemBrushes.ControlDark, feedbackBounds);
 				}
 			}
 		}
@@ -272,9 +272,9 @@ namespace ValbeZa.Controls.Splitter
 		/// twice. The previous control is unhooked before the new one is hooked. Passing null only
 		/// detaches.
 		/// </summary>
-		internal void AttachControl(Control a)
+		internal void AttachControl(Control control)
 		{
-			if (hostedControl == a)
+			if (hostedControl == control)
 				return;
 			if (hostedControl != null)
 			{
@@ -287,7 +287,7 @@ namespace ValbeZa.Controls.Splitter
 				hostedControl.Dock = DockStyle.None;
 			}
 
-			hostedControl = a;
+			hostedControl = control;
 			if (hostedControl == null)
 				return;
 			// Anchor and Dock are cleared so that the container, not docking, decides where the
@@ -322,17 +322,17 @@ namespace ValbeZa.Controls.Splitter
 			// Keep the splitter distance within the size of the container
 			SplitterDistance = (int)Math.Max(0, Math.Min((double)(orientation == Orientation.Vertical ? Width : Height), savedRatio * (orientation == Orientation.Vertical ? Width : Height)));
 		}
-		private void OnControlMouseDown(object a, MouseEventArgs b)
+		private void OnControlMouseDown(object sender, MouseEventArgs e)
 		{
 			// Splitting starts only from Idle with the left button, and only when DragSize is
 			// exactly 1 by 1.
-			if (state == SplitterState.Idle && b.Button == MouseButtons.Left && DragSize.Width == 1 && DragSize.Height == 1)
+			if (state == SplitterState.Idle && e.Button == MouseButtons.Left && DragSize.Width == 1 && DragSize.Height == 1)
 			{
 				state = SplitterState.MouseDownNoFocus;
-				CaptureMouse(b);
+				CaptureMouse(e);
 			}
 		}
-		private void OnControlMouseMove(object a, MouseEventArgs b)
+		private void OnControlMouseMove(object sender, MouseEventArgs e)
 		{
 			if (state != SplitterState.SplittingDragging)
 			{
@@ -343,7 +343,7 @@ namespace ValbeZa.Controls.Splitter
 				// Works out the control's screen origin along the split axis from the cursor
 				// position minus the event offset. It is then converted to parent client
 				// coordinates and shifted by the control's own location.
-				Point point = (orientation != Orientation.Vertical) ? new Point(0, Cursor.Position.Y - b.Location.Y) : new Point(Cursor.Position.X - b.Location.X, 0);
+				Point point = (orientation != Orientation.Vertical) ? new Point(0, Cursor.Position.Y - e.Location.Y) : new Point(Cursor.Position.X - e.Location.X, 0);
 				Point point2 = ParentControl.PointToClient(point);
 				point.X += hostedControl.Location.X;
 				point.Y += hostedControl.Location.Y;
@@ -386,19 +386,19 @@ namespace ValbeZa.Controls.Splitter
 				}
 			}
 		}
-		private void OnControlMouseUp(object a, MouseEventArgs b)
+		private void OnControlMouseUp(object sender, MouseEventArgs e)
 		{
-			if (state == SplitterState.MouseDownNoFocus && b.Button == MouseButtons.Left)
+			if (state == SplitterState.MouseDownNoFocus && e.Button == MouseButtons.Left)
 			{
 				state = SplitterState.Idle;
 				hostedControl.Capture = false;
 			}
 		}
-		private void OnControlDoubleClick(object a, EventArgs b)
+		private void OnControlDoubleClick(object sender, EventArgs e)
 		{
 			state = SplitterState.Idle;
 		}
-		private void OnControlLeave(object a, EventArgs b)
+		private void OnControlLeave(object sender, EventArgs e)
 		{
 			if (state == SplitterState.MouseDownNoFocus)
 			{
@@ -410,12 +410,12 @@ namespace ValbeZa.Controls.Splitter
 		/// While any split is in progress, every key press is swallowed. Escape (0x1B) ends the
 		/// split.
 		/// </summary>
-		private void OnControlKeyPress(object a, KeyPressEventArgs b)
+		private void OnControlKeyPress(object sender, KeyPressEventArgs e)
 		{
 			if (state != SplitterState.Idle)
 			{
-				b.Handled = true;
-				if (b.KeyChar == '\u001b')
+				e.Handled = true;
+				if (e.KeyChar == '\u001b')
 				{
 					EndSplitting(false);
 				}
@@ -441,15 +441,15 @@ namespace ValbeZa.Controls.Splitter
 		/// A nonzero splitRatio is used here as a length, not a fraction. The width is min(ratio,
 		/// max(1, length - ratio)).
 		/// </summary>
-		private Rectangle GetSplitterArea(Rectangle a)
+		private Rectangle GetSplitterArea(Rectangle rect)
 		{
 			if (splitRatio != 0.0)
 			{
 				double num = splitRatio;
-				double value = Math.Max(1.0, (double)((orientation != Orientation.Vertical) ? a.Height : a.Width) - num);
-				return new Rectangle(a.X, a.Y, (int)Math.Min(value, num), a.Height);
+				double value = Math.Max(1.0, (double)((orientation != Orientation.Vertical) ? rect.Height : rect.Width) - num);
+				return new Rectangle(rect.X, rect.Y, (int)Math.Min(value, num), rect.Height);
 			}
-			return new Rectangle(a.X, a.Y, SplitterWidth, a.Height);
+			return new Rectangle(rect.X, rect.Y, SplitterWidth, rect.Height);
 		}
 		private void ResetSplitting()
 		{
@@ -540,7 +540,7 @@ namespace ValbeZa.Controls.Splitter
 		/// Capture is taken only in a mouse-down state. ParentControl must be non-null here, and in
 		/// the MouseDownNoFocus state so must hostedControl.
 		/// </summary>
-		private void CaptureMouse(MouseEventArgs a)
+		private void CaptureMouse(MouseEventArgs e)
 		{
 			if (state == SplitterState.MouseDownNoFocus || state == SplitterState.MouseDownFocus)
 			{
@@ -565,7 +565,7 @@ namespace ValbeZa.Controls.Splitter
 		/// Restores the hosted control to the container origin and always restores the cursor clip
 		/// saved when splitting began.
 		/// </summary>
-		private void CancelSplitting(bool a)
+		private void CancelSplitting(bool updateFeedback)
 		{
 			state = SplitterState.Idle;
 			StopSplitting();
@@ -575,7 +575,7 @@ namespace ValbeZa.Controls.Splitter
 				{
 					hostedControl.Location = new Point(bounds.X, bounds.Y);
 				}
-				if (a)
+				if (updateFeedback)
 				{
 					UpdateSplitterFeedback();
 				}
