@@ -40,29 +40,29 @@ namespace Datafeeds
 
         public int Port { get; set; }
 
-        public void SetDayPriceUpdater(IDayPriceUpdater a) => dayPriceUpdater = a;
+        public void SetDayPriceUpdater(IDayPriceUpdater updater) => dayPriceUpdater = updater;
 
         /// <summary>
         /// How many times the connect loop in Start tries before it gives up.
         /// </summary>
         public int GetConnectionAttempts() => connectionAttempts;
 
-        public void SetConnectionAttempts(int a) => connectionAttempts = a;
+        public void SetConnectionAttempts(int attempts) => connectionAttempts = attempts;
 
-        public void AddStatusChanged(EventHandler a) => statusChanged += a;
+        public void AddStatusChanged(EventHandler handler) => statusChanged += handler;
 
-        public void RemoveStatusChanged(EventHandler a) => statusChanged -= a;
+        public void RemoveStatusChanged(EventHandler handler) => statusChanged -= handler;
 
         public void AddConnectionStatusChanged(
-	        EventHandler<DatafeedConnectionStatusEventArgs> a) => connectionStatusChanged += a;
+	        EventHandler<DatafeedConnectionStatusEventArgs> handler) => connectionStatusChanged += handler;
 
         public void RemoveConnectionStatusChanged(
-	        EventHandler<DatafeedConnectionStatusEventArgs> a) => connectionStatusChanged -= a;
+	        EventHandler<DatafeedConnectionStatusEventArgs> handler) => connectionStatusChanged -= handler;
 
-        public void AddErrorOccurred(EventHandler<FeedErrorEventArgs> a) => errorOccurred += a;
+        public void AddErrorOccurred(EventHandler<FeedErrorEventArgs> handler) => errorOccurred += handler;
 
         public void RemoveErrorOccurred(
-	        EventHandler<FeedErrorEventArgs> a) => errorOccurred -= a;
+	        EventHandler<FeedErrorEventArgs> handler) => errorOccurred -= handler;
 
         protected bool IsRunning() => attempt++ < connectionAttempts && !this.stopSignal.WaitOne(0);
 
@@ -172,16 +172,16 @@ namespace Datafeeds
         /// <summary>
         /// Locks the builder because log lines can come from threads other than the connect loop.
         /// </summary>
-        protected void WriteLog(string a)
+        protected void WriteLog(string message)
         {
             lock (this.sessionLog)
                 this.sessionLog.AppendLine(
 #if UNRESOLVED_API // ConnectionName and the obfuscated gw8lpFht5sHczkMQrKZ.fXVCBoQFem stand nowhere (not decoded)
 	                string.Format("[{0:G}].[{1}]-[{2}]-[{3}]: {4}", DateTime.Now, ConnectionName.Value,
-	                              GetType().Name, gw8lpFht5sHczkMQrKZ.fXVCBoQFem(), a));
+	                              GetType().Name, gw8lpFht5sHczkMQrKZ.fXVCBoQFem(), message));
 #else
 	                string.Format("[{0:G}].[{1}]-[{2}]-[{3}]: {4}", DateTime.Now, Name,
-	                              GetType().Name, Thread.CurrentThread.ManagedThreadId, a));
+	                              GetType().Name, Thread.CurrentThread.ManagedThreadId, message));
 #endif
         }
 
@@ -191,27 +191,27 @@ namespace Datafeeds
         {
         }
 
-        protected virtual void LogMessage(string a)
+        protected virtual void LogMessage(string message)
         {
         }
 
-        protected void OnConnectionStatusChanged(DatafeedConnectionStatus a, DatafeedConnectionStatus b)
+        protected void OnConnectionStatusChanged(DatafeedConnectionStatus status, DatafeedConnectionStatus prevStatus)
         {
 	        if (connectionStatusChanged != null)
                 connectionStatusChanged((object)this,
-		            new DatafeedConnectionStatusEventArgs(a, b));
+		            new DatafeedConnectionStatusEventArgs(status, prevStatus));
         }
 
         /// <summary>
         /// With any error subscriber attached, the error goes only to the subscribers;
         /// Handler.LogError is used only when nobody listens.
         /// </summary>
-        protected void LogError(string a, Exception b = null)
+        protected void LogError(string message, Exception exception = null)
         {
 	        if (errorOccurred != null)
-                errorOccurred((object) this, new FeedErrorEventArgs(a, b));
+                errorOccurred((object) this, new FeedErrorEventArgs(message, exception));
             else
-                Handler.LogError(a, b);
+                Handler.LogError(message, exception);
         }
 
         protected virtual void OnStatusChanged(object sender, EventArgs e)

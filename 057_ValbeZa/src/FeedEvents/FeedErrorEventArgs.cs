@@ -9,7 +9,7 @@ namespace FeedEvents
 
         public string GetMessage() => message;
 
-        public void SetMessage( string a ) => message = a;
+        public void SetMessage( string value ) => message = value;
 
         public Exception GetError() => error;
 
@@ -20,11 +20,11 @@ namespace FeedEvents
         /// <summary>
         /// A null or empty message leaves the message field null.
         /// </summary>
-        public FeedErrorEventArgs( string a, Exception b = null )
+        public FeedErrorEventArgs( string errorMessage, Exception exception = null )
         {
-	        error = b;
-            if ( !string.IsNullOrEmpty( a ) )
-	            message = a;
+	        error = exception;
+            if ( !string.IsNullOrEmpty( errorMessage ) )
+	            message = errorMessage;
         }
     }
 }

@@ -35,9 +35,9 @@ namespace LineLogin
 		}
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetServerHost(string a)
+		public void SetServerHost(string value)
 		{
-			serverHost = a;
+			serverHost = value;
 		}
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -47,9 +47,9 @@ namespace LineLogin
 		}
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetSessionToken(string a)
+		public void SetSessionToken(string value)
 		{
-			sessionToken = a;
+			sessionToken = value;
 		}
 		public string UserId
 		{
@@ -85,9 +85,9 @@ namespace LineLogin
 		}
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetConnected(bool a)
+		public void SetConnected(bool value)
 		{
-			connected = a;
+			connected = value;
 		}
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -101,9 +101,9 @@ namespace LineLogin
 		/// </summary>
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SetAuthenticated(bool a)
+		private void SetAuthenticated(bool value)
 		{
-			authenticated = a;
+			authenticated = value;
 		}
 		/// <summary>
 		/// Supplies the split characters to the base class; they are set once in the static
@@ -124,7 +124,7 @@ namespace LineLogin
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void OnStatusChanged(object a, EventArgs b)
+		protected override void OnStatusChanged(object sender, EventArgs e)
 		{
 			SetConnected(true);
 			// The admin port takes the login and connects the client to the servers; "S,STATS,…"
@@ -135,12 +135,12 @@ namespace LineLogin
 				Send("S,SET PASSWORD," + password);
 			}
 			Send("S,CONNECT");
-			base.OnStatusChanged(a, b);
+			base.OnStatusChanged(sender, e);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void LogMessage(string a)
+		protected override void LogMessage(string message)
 		{
-			foreach (string line in a.Split(separators, StringSplitOptions.RemoveEmptyEntries))
+			foreach (string line in message.Split(separators, StringSplitOptions.RemoveEmptyEntries))
 				if (line.StartsWith("S,STATS,", StringComparison.Ordinal))
 					SetAuthenticated(true);
 		}

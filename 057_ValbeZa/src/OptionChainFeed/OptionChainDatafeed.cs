@@ -27,27 +27,27 @@ namespace OptionChainFeed
 
         public Func< IInstrument, string > GetSymbolSelector() => symbolSelector;
 
-        public void SetSymbolSelector( Func< IInstrument, string > a ) => symbolSelector = a;
+        public void SetSymbolSelector( Func< IInstrument, string > selector ) => symbolSelector = selector;
 
         public Func< string, InstrumentType, OptionUnderlying > GetUnderlyingResolver() =>
                 underlyingResolver;
 
         public void SetUnderlyingResolver(
-	            Func< string, InstrumentType, OptionUnderlying > a ) => underlyingResolver = a;
+	            Func< string, InstrumentType, OptionUnderlying > resolver ) => underlyingResolver = resolver;
 
-        public void AddLookupDataReceived( EventHandler< LookupDataEventArgs > a ) =>
-	            lookupDataReceived += a;
+        public void AddLookupDataReceived( EventHandler< LookupDataEventArgs > handler ) =>
+	            lookupDataReceived += handler;
 
-        public void RemoveLookupDataReceived( EventHandler< LookupDataEventArgs > a ) =>
-	            lookupDataReceived -= a;
+        public void RemoveLookupDataReceived( EventHandler< LookupDataEventArgs > handler ) =>
+	            lookupDataReceived -= handler;
 
         protected override char[] GetMessageDelimiters() => delimiters;
 
         protected override string Name => "IQ_CommandDispatcher";
 
         protected override void OnStatusChanged(
-                object a,
-                EventArgs b )
+                object sender,
+                EventArgs e )
         {
         }
 
@@ -63,14 +63,14 @@ namespace OptionChainFeed
         /// task finishes.
         /// </summary>
         public Task< GetOptionChainParamsResult > RequestOptionChainAsync(
-                IInstrument a,
-                CancellationToken b )
+                IInstrument instrument,
+                CancellationToken cancellationToken )
         {
             GetOptionChainParamsContext optionChainParamsContext =
-                    new GetOptionChainParamsContext( a );
+                    new GetOptionChainParamsContext( instrument );
             // Requests with equal hash codes share this key; the latest request replaces the
             // earlier entry.
-            int requestKey = a.GetHashCode();
+            int requestKey = instrument.GetHashCode();
             CancellationTokenRegistration cancellationTokenRegistration = new CancellationTokenRegistration();
             // The cleanup continuation is attached before registering so it always removes its own
             // entries and disposes the token registration, whether the task completes, faults or
@@ -79,19 +79,19 @@ namespace OptionChainFeed
             {
                 cancellationTokenRegistration.Dispose();
                 lock ( this.pendingInstruments )
-                    this.pendingInstruments.Remove( a.Title );
+                    this.pendingInstruments.Remove( instrument.Title );
                 lock ( this.pendingRequests )
                     ( (ICollection< KeyValuePair< int, GetOptionChainParamsContext > >) this.pendingRequests ).Remove(
                             new KeyValuePair< int, GetOptionChainParamsContext >( requestKey, optionChainParamsContext ) );
             } );
             lock ( this.pendingInstruments )
-                this.pendingInstruments.Add( a.Title );
+                this.pendingInstruments.Add( instrument.Title );
             lock ( this.pendingRequests )
                 this.pendingRequests[ requestKey ] = optionChainParamsContext;
             // Cancelling the caller's token moves the task to Canceled, which then runs the
             // cleanup above.
             cancellationTokenRegistration =
-                    b.Register( () => optionChainParamsContext.CompletionSource.TrySetCanceled() );
+                    cancellationToken.Register( () => optionChainParamsContext.CompletionSource.TrySetCanceled() );
             // The extra continuation rethrows the original exception or cancellation through
             // GetResult, so callers do not see an AggregateException.
             return optionChainParamsContext.CompletionSource.Task

@@ -12,57 +12,57 @@ namespace OptionSymbols
         public Func< IInstrument, bool, string > GetSymbolFormatter() =>
                 symbolFormatter;
 
-        public void SetSymbolFormatter( Func< IInstrument, bool, string > a ) =>
-                symbolFormatter = a;
+        public void SetSymbolFormatter( Func< IInstrument, bool, string > formatter ) =>
+                symbolFormatter = formatter;
 
         /// <summary>
         /// Only Option and FutureOption are resolved; every other type gets null, and future
         /// options currently resolve to null as well.
         /// </summary>
-        public OptionUnderlying ResolveUnderlying( string a, InstrumentType b ) =>
-                b == InstrumentType.Option
-		                ? this.ResolveOptionUnderlying( a )
-		                : ( b == InstrumentType.FutureOption ? this.ResolveFutureOptionUnderlying( a ) : null );
+        public OptionUnderlying ResolveUnderlying( string symbol, InstrumentType instrumentType ) =>
+                instrumentType == InstrumentType.Option
+		                ? this.ResolveOptionUnderlying( symbol )
+		                : ( instrumentType == InstrumentType.FutureOption ? this.ResolveFutureOptionUnderlying( symbol ) : null );
 
-        private OptionUnderlying ResolveOptionUnderlying( string a )
+        private OptionUnderlying ResolveOptionUnderlying( string symbol )
         {
 	        // Drops the last seven characters, so the input must be at least seven long or Remove
 	        // throws.
 	        OptionUnderlying optionUnderlying = OptionUnderlying.Create(
-	            a.Remove( a.Length - 7 ) );
+	            symbol.Remove( symbol.Length - 7 ) );
             return optionUnderlying;
         }
 
-        private OptionUnderlying ResolveFutureOptionUnderlying( string a ) => null;
+        private OptionUnderlying ResolveFutureOptionUnderlying( string symbol ) => null;
 
         /// <summary>
         /// Formats the strike with the invariant culture, so 12.5 always gives "12.5" and never
         /// "12,5".
         /// </summary>
-        public string BuildSymbol( IInstrument a, double b ) =>
-                b.ToString( CultureInfo.InvariantCulture );
+        public string BuildSymbol( IInstrument instrument, double strike ) =>
+                strike.ToString( CultureInfo.InvariantCulture );
 
         /// <summary>
         /// Root with spaces and underscores trimmed, then yyMMdd expiry, strike and month code. For
         /// root "SPY", a call expiring 2024-03-15 and strike 450 this gives "SPY240315450C".
         /// </summary>
-        public string BuildOptionSymbol( IOptionParameter a, IInstrument b, double c ) =>
-	            a.GetRootSymbolName( b ).Trim()
+        public string BuildOptionSymbol( IOptionParameter optionParameter, IInstrument instrument, double strike ) =>
+	            optionParameter.GetRootSymbolName( instrument ).Trim()
 			                        .Trim( '_' ) +
-	            a.Expiry.ToString( "yyMMdd" ) +
-	            this.BuildSymbol( b, c ) +
-	            GetMonthCode( a.Expiry.Month - 1, a.Type );
+	            optionParameter.Expiry.ToString( "yyMMdd" ) +
+	            this.BuildSymbol( instrument, strike ) +
+	            GetMonthCode( optionParameter.Expiry.Month - 1, optionParameter.Type );
 
-        private static char GetOptionTypeCode( OptionType a ) =>
-                a == OptionType.Call ? 'C' : 'P';
+        private static char GetOptionTypeCode( OptionType optionType ) =>
+                optionType == OptionType.Call ? 'C' : 'P';
 
         /// <summary>
         /// A to L mark calls and M to Z mark puts. Lower case is handled the same way, and anything
         /// else is Unknown.
         /// </summary>
-        private static OptionType ParseOptionType( char a )
+        private static OptionType ParseOptionType( char code )
         {
-            switch ( a )
+            switch ( code )
             {
                 case 'A':
                 case 'B':
@@ -92,13 +92,13 @@ namespace OptionSymbols
                 case 'Y':
                 case 'Z': return OptionType.Put;
 
-                default: return ParseLowerOptionType( a );
+                default: return ParseLowerOptionType( code );
             }
         }
 
-        private static OptionType ParseLowerOptionType( char a )
+        private static OptionType ParseLowerOptionType( char code )
         {
-            switch ( a )
+            switch ( code )
             {
                 case 'a':
                 case 'b':
@@ -136,25 +136,25 @@ namespace OptionSymbols
         /// Returns -1 for a character that is not a letter. Puts give 12 to 25 and are not reduced
         /// to a month here.
         /// </summary>
-        private static int GetMonthIndex( char a )
+        private static int GetMonthIndex( char code )
         {
-            if ( char.IsUpper( a ) )
-                return (int) a - 'A';
+            if ( char.IsUpper( code ) )
+                return (int) code - 'A';
 
-            return char.IsLower( a ) ? (int) a - 'a' : -1;
+            return char.IsLower( code ) ? (int) code - 'a' : -1;
         }
 
         /// <summary>
         /// Month index 0 to 11, with wrap via modulo. Calls map to A to L and anything else to M to
         /// X. For example, March (index 2) gives C for a call and O for a put.
         /// </summary>
-        private static char GetMonthCode( int a, OptionType b )
+        private static char GetMonthCode( int monthIndex, OptionType optionType )
         {
-            a = a % 12;
-            if ( b == OptionType.Call )
-                return (char) ('A' + a);
+            monthIndex = monthIndex % 12;
+            if ( optionType == OptionType.Call )
+                return (char) ('A' + monthIndex);
 
-            return (char) ('M' + a);
+            return (char) ('M' + monthIndex);
         }
     }
 }

@@ -12,10 +12,10 @@ namespace QuoteSnapshots
 
         public double GetStrike() => strike;
 
-        public void SetStrike(double a) => strike = a;
+        public void SetStrike(double value) => strike = value;
 
         public DateTime GetExpiry() => expiry;
 
-        public void SetExpiry(DateTime a) => expiry = a;
+        public void SetExpiry(DateTime value) => expiry = value;
     }
 }

@@ -105,10 +105,10 @@ namespace ServerConfig
 		/// TCP port range.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static int ParsePort(string a, ushort b)
+		private static int ParsePort(string text, ushort defaultPort)
 		{
 			ushort port;
-			return ushort.TryParse(a, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out port) && port > 0 ? port : b;
+			return ushort.TryParse(text, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out port) && port > 0 ? port : defaultPort;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static Version ReadInstalledVersion()

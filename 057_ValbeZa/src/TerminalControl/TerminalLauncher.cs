@@ -27,7 +27,7 @@ namespace TerminalControl
 		public string GetInstallDirectory() => default;
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetInstallDirectory(string a)
+		public void SetInstallDirectory(string value)
 		{
 		}
 		[SpecialName]
@@ -35,7 +35,7 @@ namespace TerminalControl
 		public string GetLaunchArguments() => default;
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetLaunchArguments(string a)
+		public void SetLaunchArguments(string value)
 		{
 		}
 		public string UserId
@@ -138,7 +138,7 @@ namespace TerminalControl
 		{
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private bool IsTargetProcess(Process a)
+		private bool IsTargetProcess(Process process)
 		{
 			return true;
 		}

@@ -100,11 +100,11 @@ namespace ValbeZa.IQ
 		{
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnValueChanged(object a, EventArgs b)
+		private void OnValueChanged(object sender, EventArgs e)
 		{
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnCheckedChanged(object a, EventArgs b)
+		private void OnCheckedChanged(object sender, EventArgs e)
 		{
 			// The client connects by itself only with a saved login, and it is closed on disconnect only
 			// when the program starts it.
