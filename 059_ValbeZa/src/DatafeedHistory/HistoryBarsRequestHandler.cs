@@ -31,11 +31,11 @@ internal class HistoryBarsRequestHandler
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public HistoryBarsRequestHandler(int a, DatafeedHistoryRequest b, DatafeedHistoryBarsCallback c)
+	public HistoryBarsRequestHandler(int id, DatafeedHistoryRequest request, DatafeedHistoryBarsCallback barsCallback)
 	{
 		// No null checks here, so a missing request or callback is stored as given.
-		requestId = a;
-		Request = b;
-		callback = c;
+		requestId = id;
+		Request = request;
+		callback = barsCallback;
 	}
 }
