@@ -54,11 +54,9 @@ namespace ValbeZa.ExtDfPattern
 
         internal override bool Matches(IMessage message)
         {
-            bool flag = message is T;
-            if (flag)
+            if (message is T)
             {
-                bool flag2 = this.additionalCondition == null;
-                if (flag2)
+                if (this.additionalCondition == null)
                 {
                     return true;
                 }
