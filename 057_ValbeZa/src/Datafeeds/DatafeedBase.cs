@@ -97,7 +97,7 @@ namespace Datafeeds
                     receive.Completed += OnSocketOperationCompleted;
                     if (!this.logger.ReceiveAsync(receive))
                         ThreadPool.QueueUserWorkItem(_ => OnSocketOperationCompleted(this.logger, receive));
-                    this.OnStatusChanged((object) this, EventArgs.Empty);
+                    this.OnStatusChanged(this, EventArgs.Empty);
                     this.sessionLog.Clear();
                     // A successful connect leaves the loop after raising StatusChanged and
                     // clearing the session log.
@@ -198,7 +198,7 @@ namespace Datafeeds
         protected void OnConnectionStatusChanged(DatafeedConnectionStatus status, DatafeedConnectionStatus prevStatus)
         {
 	        if (connectionStatusChanged != null)
-                connectionStatusChanged((object)this,
+                connectionStatusChanged(this,
 		            new DatafeedConnectionStatusEventArgs(status, prevStatus));
         }
 
@@ -209,7 +209,7 @@ namespace Datafeeds
         protected void LogError(string message, Exception exception = null)
         {
 	        if (errorOccurred != null)
-                errorOccurred((object) this, new FeedErrorEventArgs(message, exception));
+                errorOccurred(this, new FeedErrorEventArgs(message, exception));
             else
                 Handler.LogError(message, exception);
         }
