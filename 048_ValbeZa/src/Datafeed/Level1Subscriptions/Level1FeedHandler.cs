@@ -44,10 +44,10 @@ namespace Datafeed.Level1Subscriptions
 			{
 				return;
 			}
-			Log.debug("Subscribing: " + ((object)instrument)?.ToString());
+			Log.debug("Subscribing: " + instrument?.ToString());
 			if (this.datafeed.SubscribeSymbol(SymbolHelper.ToString(instrument)))
 			{
-				Log.debug("Subscribing: " + ((object)instrument)?.ToString() + " done");
+				Log.debug("Subscribing: " + instrument?.ToString() + " done");
 				return;
 			}
 			// Only the first 20 failed subscriptions are queued; beyond that the instrument stays
@@ -56,7 +56,7 @@ namespace Datafeed.Level1Subscriptions
 			{
 				this.pendingCount++;
 				this.pendingInstruments.Enqueue(instrument);
-				Log.debug("Subscribing: " + ((object)instrument)?.ToString() + " need to wait for subscription");
+				Log.debug("Subscribing: " + instrument?.ToString() + " need to wait for subscription");
 			}
 		}
 
@@ -66,7 +66,7 @@ namespace Datafeed.Level1Subscriptions
 			{
 				return;
 			}
-			Log.debug("Unsubscribing: " + ((object)instrument)?.ToString());
+			Log.debug("Unsubscribing: " + instrument?.ToString());
 		}
 
 		public void Reset()
