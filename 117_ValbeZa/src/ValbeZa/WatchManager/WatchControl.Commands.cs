@@ -38,11 +38,11 @@ namespace ValbeZa.WatchManager
         /// </summary>
         static WatchControl()
         {
-            LightGreenStyle = new ColorPalette { BackColor = Color.LightGreen, ForeColor = Color.Black, BorderColor = pL3dncEPOM(Color.LightGreen), HighlightColor = Color.Black };
-            LightPinkStyle = new ColorPalette { BackColor = Color.LightPink, ForeColor = Color.Black, BorderColor = pL3dncEPOM(Color.LightPink), HighlightColor = Color.Black };
-            PowderBlueStyle = new ColorPalette { BackColor = Color.PowderBlue, ForeColor = Color.Black, BorderColor = pL3dncEPOM(Color.PowderBlue), HighlightColor = Color.Black };
-            DarkCyanStyle = new ColorPalette { BackColor = Color.DarkCyan, ForeColor = Color.Black, BorderColor = pL3dncEPOM(Color.DarkCyan), HighlightColor = Color.Black };
-            DeepPinkStyle = new ColorPalette { BackColor = Color.DeepPink, ForeColor = Color.Black, BorderColor = pL3dncEPOM(Color.DeepPink), HighlightColor = Color.Black };
+            LightGreenStyle = new ColorPalette { BackColor = Color.LightGreen, ForeColor = Color.Black, BorderColor = GetBorderColor(Color.LightGreen), HighlightColor = Color.Black };
+            LightPinkStyle = new ColorPalette { BackColor = Color.LightPink, ForeColor = Color.Black, BorderColor = GetBorderColor(Color.LightPink), HighlightColor = Color.Black };
+            PowderBlueStyle = new ColorPalette { BackColor = Color.PowderBlue, ForeColor = Color.Black, BorderColor = GetBorderColor(Color.PowderBlue), HighlightColor = Color.Black };
+            DarkCyanStyle = new ColorPalette { BackColor = Color.DarkCyan, ForeColor = Color.Black, BorderColor = GetBorderColor(Color.DarkCyan), HighlightColor = Color.Black };
+            DeepPinkStyle = new ColorPalette { BackColor = Color.DeepPink, ForeColor = Color.Black, BorderColor = GetBorderColor(Color.DeepPink), HighlightColor = Color.Black };
         }
 
         #endregion Constructors

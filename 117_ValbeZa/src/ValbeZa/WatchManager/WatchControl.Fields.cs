@@ -131,7 +131,7 @@ namespace ValbeZa.WatchManager
             row.Values[(int)WatchField.ChangePercent] = (last - row.ReferencePrice) / row.ReferencePrice * 100;
         }
 
-        private static Color pL3dncEPOM(Color backColor)
+        private static Color GetBorderColor(Color backColor)
         {
             return ControlPaint.Dark(backColor);
         }
