@@ -33,7 +33,7 @@ namespace ValbeZa.WatchManager
         private readonly List<IInstrumentHolder> instrumentHolders = new List<IInstrumentHolder>();
         private readonly Level1SubscribeDelegate level1Subscriber;
         private WatchComponentWorkspaceSaveSubItems saveSubItems = WatchComponentWorkspaceSaveSubItems.All;
-        private WatchComponentType DIgssKr0Kp;
+        private WatchComponentType watchType;
         private IWatchControlController controller;
         private string filterText = string.Empty;
 

@@ -387,12 +387,12 @@ namespace ValbeZa.WatchManager
 		{
 		    get
 		    {
-		        return DIgssKr0Kp;
+		        return watchType;
 		    }
 
 		    set
 		    {
-		        DIgssKr0Kp = value;
+		        watchType = value;
 		    }
 		}
 
