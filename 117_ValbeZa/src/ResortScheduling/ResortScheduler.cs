@@ -69,7 +69,7 @@ namespace ResortScheduling
                     pendingResorts.Remove(item);
                     // Transparent clears the highlight; the sort index and priority are those of
                     // the latest schedule call for this cell.
-                    watchControl.Update(item.XE8nLWa97j, item.CZJntak2eg, Color.Transparent, false, state.GetSortIndex(), state.GetPriority());
+                    watchControl.Update(item.Row, item.ColumnIndex, Color.Transparent, false, state.GetSortIndex(), state.GetPriority());
                 }
             }
         }

@@ -116,7 +116,7 @@ namespace Styling
         /// <summary>
         /// The cell's row: the value the style was made with.
         /// </summary>
-        internal Object XE8nLWa97j
+        internal Object Row
         {
             get { return _payload; }
         }
@@ -124,7 +124,7 @@ namespace Styling
         /// <summary>
         /// The cell's column index: the parameter the style was made with.
         /// </summary>
-        internal Object CZJntak2eg
+        internal Object ColumnIndex
         {
             get { return _tag; }
         }
