@@ -41,22 +41,22 @@ namespace ValmeTor.Silver.LocationPoint
 		/// entries in, since it sorts by name; keep them unique and zero-padded when adding a
 		/// timeframe.
 		/// </summary>
-		[Category("Classes")] [DisplayName("01) 1m"    )] [Description("")] [Editor(typeof(FGydqrrCZIJvnFB1oSB), typeof(UITypeEditor))] public LPTabPageItem Page_1M    { get { return Page_1M_   ; } set { Page_1M_    = value; } }
-		[Category("Classes")] [DisplayName("02) 1w"    )] [Description("")] [Editor(typeof(FGydqrrCZIJvnFB1oSB), typeof(UITypeEditor))] public LPTabPageItem Page_1W    { get { return Page_1W_   ; } set { Page_1W_    = value; } }
-		[Category("Classes")] [DisplayName("03) 1d"    )] [Description("")] [Editor(typeof(FGydqrrCZIJvnFB1oSB), typeof(UITypeEditor))] public LPTabPageItem Page_1D    { get { return Page_1D_   ; } set { Page_1D_    = value; } }
-		[Category("Classes")] [DisplayName("04) 4h"	   )] [Description("")] [Editor(typeof(FGydqrrCZIJvnFB1oSB), typeof(UITypeEditor))] public LPTabPageItem Page_4H    { get { return Page_4H_   ; } set { Page_4H_    = value; } }
-		[Category("Classes")] [DisplayName("05) 1h"	   )] [Description("")] [Editor(typeof(FGydqrrCZIJvnFB1oSB), typeof(UITypeEditor))] public LPTabPageItem Page_1H    { get { return Page_1H_   ; } set { Page_1H_    = value; } }
-		[Category("Classes")] [DisplayName("06) 30min" )] [Description("")] [Editor(typeof(FGydqrrCZIJvnFB1oSB), typeof(UITypeEditor))] public LPTabPageItem Page_30min { get { return Page_30min_; } set { Page_30min_ = value; } }
-		[Category("Classes")] [DisplayName("07) 15min" )] [Description("")] [Editor(typeof(FGydqrrCZIJvnFB1oSB), typeof(UITypeEditor))] public LPTabPageItem Page_15min { get { return Page_15min_; } set { Page_15min_ = value; } }
-		[Category("Classes")] [DisplayName("08) 5min"  )] [Description("")] [Editor(typeof(FGydqrrCZIJvnFB1oSB), typeof(UITypeEditor))] public LPTabPageItem Page_5min  { get { return Page_5min_ ; } set { Page_5min_  = value; } }
-		[Category("Classes")] [DisplayName("09) 1min"  )] [Description("")] [Editor(typeof(FGydqrrCZIJvnFB1oSB), typeof(UITypeEditor))] public LPTabPageItem Page_1min  { get { return Page_1min_ ; } set { Page_1min_  = value; } }
+		[Category("Classes")] [DisplayName("01) 1m"    )] [Description("")] [Editor(typeof(LocationPointPageEditor), typeof(UITypeEditor))] public LPTabPageItem Page_1M    { get { return Page_1M_   ; } set { Page_1M_    = value; } }
+		[Category("Classes")] [DisplayName("02) 1w"    )] [Description("")] [Editor(typeof(LocationPointPageEditor), typeof(UITypeEditor))] public LPTabPageItem Page_1W    { get { return Page_1W_   ; } set { Page_1W_    = value; } }
+		[Category("Classes")] [DisplayName("03) 1d"    )] [Description("")] [Editor(typeof(LocationPointPageEditor), typeof(UITypeEditor))] public LPTabPageItem Page_1D    { get { return Page_1D_   ; } set { Page_1D_    = value; } }
+		[Category("Classes")] [DisplayName("04) 4h"	   )] [Description("")] [Editor(typeof(LocationPointPageEditor), typeof(UITypeEditor))] public LPTabPageItem Page_4H    { get { return Page_4H_   ; } set { Page_4H_    = value; } }
+		[Category("Classes")] [DisplayName("05) 1h"	   )] [Description("")] [Editor(typeof(LocationPointPageEditor), typeof(UITypeEditor))] public LPTabPageItem Page_1H    { get { return Page_1H_   ; } set { Page_1H_    = value; } }
+		[Category("Classes")] [DisplayName("06) 30min" )] [Description("")] [Editor(typeof(LocationPointPageEditor), typeof(UITypeEditor))] public LPTabPageItem Page_30min { get { return Page_30min_; } set { Page_30min_ = value; } }
+		[Category("Classes")] [DisplayName("07) 15min" )] [Description("")] [Editor(typeof(LocationPointPageEditor), typeof(UITypeEditor))] public LPTabPageItem Page_15min { get { return Page_15min_; } set { Page_15min_ = value; } }
+		[Category("Classes")] [DisplayName("08) 5min"  )] [Description("")] [Editor(typeof(LocationPointPageEditor), typeof(UITypeEditor))] public LPTabPageItem Page_5min  { get { return Page_5min_ ; } set { Page_5min_  = value; } }
+		[Category("Classes")] [DisplayName("09) 1min"  )] [Description("")] [Editor(typeof(LocationPointPageEditor), typeof(UITypeEditor))] public LPTabPageItem Page_1min  { get { return Page_1min_ ; } set { Page_1min_  = value; } }
 
 		/// <summary>
 		/// PluginId ties this saved state to the strategy guid, the same id the provider compares
 		/// before building a pad from it.
 		/// </summary>
-		[Category("General")] [DisplayName("01) Fibonacci Retracement"     )] [Description("")] [Editor(typeof(sXEY8pC0yYuVK1Yyfs7), typeof(UITypeEditor))] public decimal Numeric_FR     { get { return Numeric_FR_    ; } set { Numeric_FR_     = value; } }
-		[Category("General")] [DisplayName("02) Target Risk Ratio"         )] [Description("")] [Editor(typeof(sXEY8pC0yYuVK1Yyfs7), typeof(UITypeEditor))] public decimal Numeric_Target { get { return Numeric_Target_; } set { Numeric_Target_ = value; } }
+		[Category("General")] [DisplayName("01) Fibonacci Retracement"     )] [Description("")] [Editor(typeof(LocationPointNumberEditor), typeof(UITypeEditor))] public decimal Numeric_FR     { get { return Numeric_FR_    ; } set { Numeric_FR_     = value; } }
+		[Category("General")] [DisplayName("02) Target Risk Ratio"         )] [Description("")] [Editor(typeof(LocationPointNumberEditor), typeof(UITypeEditor))] public decimal Numeric_Target { get { return Numeric_Target_; } set { Numeric_Target_ = value; } }
 
 		public LocationPointChartPadWorkspaceItem()
 		{

@@ -10,7 +10,7 @@ namespace ValmeTor.Silver.LocationPoint
     /// The editor of a LocationPoint time-frame page (its type name is the one the pad state's attributes give): a dialog
     /// with the page's settings in a property grid; a page not set yet is made.
     /// </summary>
-    public sealed class FGydqrrCZIJvnFB1oSB : UITypeEditor
+    public sealed class LocationPointPageEditor : UITypeEditor
     {
         public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
         {
@@ -37,7 +37,7 @@ namespace ValmeTor.Silver.LocationPoint
     /// The editor of the LocationPoint pad's numbers (its type name is the one the pad state's attributes give): a
     /// numeric box dropped down under the value.
     /// </summary>
-    public sealed class sXEY8pC0yYuVK1Yyfs7 : UITypeEditor
+    public sealed class LocationPointNumberEditor : UITypeEditor
     {
         public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
         {
