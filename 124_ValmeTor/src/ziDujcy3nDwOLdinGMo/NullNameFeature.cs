@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using ValbeZa.Plugins.Features;
 
-namespace ziDujcy3nDwOLdinGMo
+namespace NamelessFeatures
 {
 	internal sealed class NullNameFeature : FeatureBase
 	{
