@@ -24,8 +24,8 @@ public class TagTickAppearanceTriangle : TagTickAppearance
         var point = Direction switch
         {
             TriangleDirection.Down => new Point(x1 + 1, x1),
-            TriangleDirection.Up => new Point(x1 + 1, (int)Convert.ToDouble(-x1)),
-            TriangleDirection.Left => new Point((int)Convert.ToDouble(-(x1 + 1)), 0),
+            TriangleDirection.Up => new Point(x1 + 1, -x1),
+            TriangleDirection.Left => new Point(-(x1 + 1), 0),
             _ => new Point(x1 + 1, 0)
         };
         // Apex sits 4 px from the anchor; base corners are 3.5 px away on each axis, e.g. up with
