@@ -90,14 +90,14 @@ public sealed class ImpositionObjectsGroup
         }
     }
 
-    public void UpdateLeftBound(int left = 2147483647)
+    public void UpdateLeftBound(int left = int.MaxValue)
     {
         if (Expanded)
         {
             _leftBound = Count == 1 ? Objects[0].Left : Objects.Min(o => o.Left);
             // An explicit left narrower than the members' minimum wins; int.MaxValue means "none
             // given".
-            _leftBound = left < _leftBound && left != 2147483647 ? left : _leftBound;
+            _leftBound = left < _leftBound && left != int.MaxValue ? left : _leftBound;
             // Expanded groups reserve one rectangle width per member plus a 4 px gap, collapsed
             // ones a single width.
             LeftX = _leftBound - (Config.MaxImpositionRectWidth * Count) - 4;
