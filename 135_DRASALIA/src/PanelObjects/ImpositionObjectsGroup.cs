@@ -40,53 +40,53 @@ public sealed class ImpositionObjectsGroup
     {
         var id = bar.Top + bar.Id;
         // Count is at least 1 for registered groups, so this divides safely.
-        var num = (bar.Bottom + height) / Count / 2.0;
-        var num2 = 0.0;
+        var slot = (bar.Bottom + height) / Count / 2.0;
+        var anchorY = 0.0;
 #if UNRESOLVED_API // the objects' bar-indexed chart points and the series' bar count are another generation's
         if (bar.ChartPoints.Count == 0)
 #endif
         {
-            num2 = bar.Y;
+            anchorY = bar.Y;
         }
 #if UNRESOLVED_API
         else
         {
             // Uses the first chart point when it sits on the newest bar, otherwise the last
             // point's price.
-            num2 =
+            anchorY =
                 pnl.CoordsCalc.CalcYByValue(bar.ChartPoints[0].Line == ChartSerie.BarsPeriodAdded - 1
                     ? bar.ChartPoints[0].Price
                     : bar.ChartPoints.Last().Price);
         }
 #endif
 
-        var num3 = num2 + ((id - (num * Count)) * num);
+        var y = anchorY + ((id - (slot * Count)) * slot);
         // Loops until no clash remains; it can only end if the upward steps eventually clear every
         // span.
         while (true)
         {
-            var flag2 = false;
+            var clashes = false;
             foreach (var obj in Objects.Where((IChartImpositionObject o) => o != bar))
             {
                 // Tests the top, bottom and middle of the candidate label against each other
                 // object.
-                if ((num3 > obj.Top && num3 < obj.Bottom) ||
-                    ((num3 + num) > obj.Top && (num3 + num) < obj.Bottom) ||
-                    ((num3 + (num / 2.0)) > obj.Top && (num3 + (num / 2.0)) < obj.Bottom))
+                if ((y > obj.Top && y < obj.Bottom) ||
+                    ((y + slot) > obj.Top && (y + slot) < obj.Bottom) ||
+                    ((y + (slot / 2.0)) > obj.Top && (y + (slot / 2.0)) < obj.Bottom))
                 {
-                    flag2 = true;
-                    num3 -= height + 2.0;
+                    clashes = true;
+                    y -= height + 2.0;
 
                     break;
                 }
             }
 
-            if (flag2)
+            if (clashes)
             {
                 continue;
             }
 
-            return num3;
+            return y;
         }
     }
 
