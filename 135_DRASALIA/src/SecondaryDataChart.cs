@@ -101,12 +101,12 @@ namespace DRASALIA
 			double data = this.calculatePrice(high, low, cd.CloseValue);
 
 			double open = high;
-			double num1 = Math.Max(high, low);
+			double barHigh = Math.Max(high, low);
 
 			double close = cd.CloseValue;
-			double num2 = Math.Min(low, close);
+			double barLow = Math.Min(low, close);
 
-			return new SecondaryTickBar(Convert.ToDecimal(open), Convert.ToDecimal(num1), Convert.ToDecimal(num2), Convert.ToDecimal(close), cd.DT)
+			return new SecondaryTickBar(Convert.ToDecimal(open), Convert.ToDecimal(barHigh), Convert.ToDecimal(barLow), Convert.ToDecimal(close), cd.DT)
 			{
 				Data = data
 			};
