@@ -693,7 +693,7 @@ namespace DRASALIA
             var screenPoints = _points == null ? (IEnumerable<Point>)new List<Point>() : _tagProperties.PointsGetter.Invoke(_points);
             var areas = screenPoints.Select(p => new HitArea(new Point(p.X - 5, p.Y - 5), new Rectangle(p.X - 5, p.Y - 5, 10, 10))).ToList();
             
-            var flag = false;
+            var hit = false;
             if (panel != null)
             {
                 if (g_mouse == null || !g_mouse.SpecialAction)
@@ -702,11 +702,11 @@ namespace DRASALIA
                     if (mop == MouseOperation.MouseOver && MarketChart.Parent.Capture)
                         return false;
 
-                    flag = areas.Any(t => t.Contains(x, y));
+                    hit = areas.Any(t => t.Contains(x, y));
                 }
 
-                UpdateMouseCapture(panel.MarketChart, flag);
-                if (flag)
+                UpdateMouseCapture(panel.MarketChart, hit);
+                if (hit)
                 {
                     Leave(panel, true);
                     UpdateActiveLine(panel, true);
@@ -715,7 +715,7 @@ namespace DRASALIA
                     UpdateActiveLine(panel, DrawingChangingState != EDrawingModificationType.None);
             }
 
-            return flag;
+            return hit;
         }
 
         private void UpdateActiveLine(ChartPanel panel, bool force)

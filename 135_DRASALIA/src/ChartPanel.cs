@@ -846,22 +846,22 @@ namespace DRASALIA {
         }
         public Point GetNextPoint(DockPosition dockPosition, ChartDockObject current) {
             int spacing;
-            int num = 0;
+            int offsetY = 0;
             spacing = GetSpacing();
             // The first request for a position stores a fresh ChartDockObject. Later requests
             // start below the stored object plus spacing.
             if (current == null)
                 lastObjects[dockPosition] = current = new ChartDockObject();
             else
-                num += current.Height + spacing;
+                offsetY += current.Height + spacing;
             // The heights of all objects docked at this position are added, measured from their
             // labels in the chart font. The result is the y-offset for the next object.
             foreach (IChartPanelObject o in panel.Objects) {
                 if (o.DockPosition() == dockPosition) {
-                    num += TextRenderer.MeasureText(o.Label(), Fonts.ChartFont).Height;
+                    offsetY += TextRenderer.MeasureText(o.Label(), Fonts.ChartFont).Height;
                 }
             }
-            return new Point(0, num);
+            return new Point(0, offsetY);
         }
         int GetLeftOffset() {
             return 0;

@@ -75,12 +75,12 @@ public sealed class ImpositionObjectsAdjuster
         g.FillRectangle(fillBrush, toggleBtnRect);
         g.DrawRectangle(outlinePen, toggleBtnRect);
         // Centre line of the button, raised 7 px above its middle.
-        var num = (double)toggleBtnRect.Top + ((double)toggleBtnRect.Height / 2.0) - 7;
-        g.DrawLine(outlinePen, toggleBtnRect.Left + 4, (float)num, toggleBtnRect.Left + 10, (float)num);
+        var lineY = (double)toggleBtnRect.Top + ((double)toggleBtnRect.Height / 2.0) - 7;
+        g.DrawLine(outlinePen, toggleBtnRect.Left + 4, (float)lineY, toggleBtnRect.Left + 10, (float)lineY);
         // A plus sign marks a collapsed group; null or true leaves a minus.
         if (isGroupExpanded == false)
         {
-            g.DrawLine(outlinePen, toggleBtnRect.Left + 7, (float)num - 3f, toggleBtnRect.Left + 7, (float)num + 3f);
+            g.DrawLine(outlinePen, toggleBtnRect.Left + 7, (float)lineY - 3f, toggleBtnRect.Left + 7, (float)lineY + 3f);
         }
 
         objectsGroupRect.ModPen = outlinePen;
@@ -100,14 +100,14 @@ public sealed class ImpositionObjectsAdjuster
             impositionObjectsGroupRect.Y + impositionObjectsGroupRect.Height - 1);
         // White button fill unless dark colours are allowed and the chart uses the Dark or Night
         // scheme.
-        var flag = Config.DarkColorsAllowed  && (_chart?.DisplayColorScheme == ColorScheme.Dark ||
+        var darkButton = Config.DarkColorsAllowed  && (_chart?.DisplayColorScheme == ColorScheme.Dark ||
                                                _chart?.DisplayColorScheme == ColorScheme.Night);
         // The 17 px toggle button sits directly left of the frame, top-aligned.
         var toggleBtnRect = new Rectangle((int)Math.Round(objectsGroupRect.X1 - 17.0),
             (int)Math.Round((double)objectsGroupRect.Y1), 17, Config.ImpositionRectHeight);
         // The button is hidden when the frame is no wider than ImpositionRectHeight - 6.
         var isToggleBtnVisible = impositionObjectsGroupRect.Width > Config.ImpositionRectHeight - 6;
-        PaintImpositionGroupToggleBtn(g, new SolidBrush(flag ? Color.Black : Color.White), new Pen(Color.Black),
+        PaintImpositionGroupToggleBtn(g, new SolidBrush(darkButton ? Color.Black : Color.White), new Pen(Color.Black),
             toggleBtnRect, objectsGroupRect, isToggleBtnVisible, null);
     }
 }

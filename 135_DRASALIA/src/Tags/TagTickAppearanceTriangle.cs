@@ -20,7 +20,7 @@ public class TagTickAppearanceTriangle : TagTickAppearance
     public override void Paint(Graphics g, bool up, bool isPartial, int x1, int y1, int x2, int y2, int zero)
     {
         // Sign applied to every offset below, so a falling tick mirrors the triangle vertically.
-        var num = up ? 1 : -1;
+        var sign = up ? 1 : -1;
         var point = Direction switch
         {
             TriangleDirection.Down => new Point(x1 + 1, x1),
@@ -30,9 +30,9 @@ public class TagTickAppearanceTriangle : TagTickAppearance
         };
         // Apex sits 4 px from the anchor; base corners are 3.5 px away on each axis, e.g. up with
         // anchor (10,0) gives (10,-4), (6,4), (14,4) after rounding.
-        var point2 = new Point(point.X, point.Y - Convert.ToInt32(num * 4));
-        var point3 = new Point(point.X - Convert.ToInt32((double)num * 3.5), point.Y + Convert.ToInt32((double)num * 3.5));
-        var point4 = new Point(point.X + Convert.ToInt32((double)num * 3.5), point.Y + Convert.ToInt32((double)num * 3.5));
+        var point2 = new Point(point.X, point.Y - Convert.ToInt32(sign * 4));
+        var point3 = new Point(point.X - Convert.ToInt32((double)sign * 3.5), point.Y + Convert.ToInt32((double)sign * 3.5));
+        var point4 = new Point(point.X + Convert.ToInt32((double)sign * 3.5), point.Y + Convert.ToInt32((double)sign * 3.5));
         g.FillPolygon(Fill, [point2, point3, point4]);
         var x = point.X;
         var y = point2.Y + 3;
@@ -58,7 +58,7 @@ public class TagTickAppearanceTriangle : TagTickAppearance
                 // ticks at the same Level reuse that first position.
                 if (!Up_Up.ContainsKey(Level))
                 {
-                    Up_Up.Add(Level, new Level(x2, y2 + Convert.ToInt32(num * 4)));
+                    Up_Up.Add(Level, new Level(x2, y2 + Convert.ToInt32(sign * 4)));
                 }
 
                 // Indexing throws KeyNotFoundException unless Up_Down already holds an entry for
@@ -70,7 +70,7 @@ public class TagTickAppearanceTriangle : TagTickAppearance
             {
                 if (!Down_Up.ContainsKey(Level))
                 {
-                    Down_Up.Add(Level, new Level(x2, y2 + Convert.ToInt32(num * 4)));
+                    Down_Up.Add(Level, new Level(x2, y2 + Convert.ToInt32(sign * 4)));
                 }
 
                 // Down_Down must likewise already hold an entry for this Level.
