@@ -44,7 +44,7 @@ namespace ValbeZa.ChartManager
     /// one of 135's chart objects in the panel of the given index (0: the price panel), handed back as 098's
     /// drawing object (DrawObjectBase) that the chart keeps by id. A drawing added under the tag of one its owner
     /// already has takes that one's place. A drawing stands above the bars and the indicators' plots, and above the
-    /// drawings added before it; one shown on top (showOnTop) above all the others (CtlChart.4.cs, z-order).
+    /// drawings added before it; one shown on top (showOnTop) above all the others (CtlChart.BarsAndCoordinates.cs, z-order).
     /// </summary>
     public sealed partial class CtlChart
     {

@@ -7,8 +7,8 @@ namespace ValbeZa.ChartManager
 {
     /// <summary>
     /// The chart's quick trader (135's ChartQuickTrader): on the price panel when the chart's template shows it, its
-    /// clicks placing orders of the chart's instrument (CtlChart.2.cs SubmitOrder), its levels the chart's order book.
-    /// IChart.QuickTrader hands out CtlChart.5.cs's QuickTraderAdapter over it.
+    /// clicks placing orders of the chart's instrument (CtlChart.PictureAndOrders.cs SubmitOrder), its levels the chart's order book.
+    /// IChart.QuickTrader hands out CtlChart.DisposeAndQuickTraderAdapter.cs's QuickTraderAdapter over it.
     /// </summary>
     public sealed partial class CtlChart
     {

@@ -19,7 +19,7 @@ namespace ValbeZa.ChartManager
     /// mean, the visible price range, option warnings and trade sharing. The first-commit parts hold no
     /// member for them, so they throw NotSupportedException. (The fonts, candle border and back colour
     /// are CtlChart.cs's public SetChartFont, SetCandleUpBorder and SetBackColor, the trading panel's
-    /// collapsed status and trade snapshots CtlChart.4.cs's TradingPanelCollapsedStatus and
+    /// collapsed status and trade snapshots CtlChart.BarsAndCoordinates.cs's TradingPanelCollapsedStatus and
     /// UpdateSnapshot, all emptied in the first commit.)
     /// </summary>
     public sealed partial class CtlChart
