@@ -43,7 +43,7 @@ namespace DRASALIA
 		/// <summary>
 		/// The series' bars in order, as they are held (the chart tool tip walks them for a tick bar).
 		/// </summary>
-		public System.Collections.ArrayList Io3DQhF35Xg => data;
+		public System.Collections.ArrayList Bars => data;
 
 		public DateTime[] DateTimesPath => data.Cast<TickBar>().Select(b => b.DT).ToArray();
 

@@ -101,7 +101,7 @@ namespace ChartToolTips
 		/// </summary>
 		private static TickBar FindTickBar(DataChart dataChart, DateTime time)
 		{
-			foreach (object obj in dataChart.Io3DQhF35Xg)
+			foreach (object obj in dataChart.Bars)
 			{
 				TickBar data = (TickBar)obj;
 				bool flag = data is TickBar && data.Date == time;
