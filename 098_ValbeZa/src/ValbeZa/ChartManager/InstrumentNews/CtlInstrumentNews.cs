@@ -97,13 +97,13 @@ namespace ValbeZa.ChartManager.InstrumentNews
 
             // The same chart value goes to Enable, SetInstrumentByEa and GetUriByEa, so all three
             // calls must use it.
-            var str1 = NevronHelper.x9Z360sRFGO(chart, "ea");
-            NevronHelper.x1s4VC0AqXa(this.browser, "Enable", new[] { str1 });
-            NevronHelper.x1s4VC0AqXa(this.browser, "SetInstrumentByEa", new object[] { str1, instrument });
+            var str1 = NevronHelper.GetMemberValue(chart, "ea");
+            NevronHelper.InvokeMethod(this.browser, "Enable", new[] { str1 });
+            NevronHelper.InvokeMethod(this.browser, "SetInstrumentByEa", new object[] { str1, instrument });
 
             // Awaiting on the UI thread brings the continuation back to it, so the browser is
             // touched on its own thread.
-            var url = await (Task<Uri>)NevronHelper.x1s4VC0AqXa(this.browser, "GetUriByEa", new[] { str1 });
+            var url = await (Task<Uri>)NevronHelper.InvokeMethod(this.browser, "GetUriByEa", new[] { str1 });
             type.GetMethod("d", new[] { type, url.GetType() }).Invoke(null, new object[] { this.browser, url });
         }
     }

@@ -18,7 +18,7 @@ namespace ValbeZa.ChartManager.InstrumentNews
         /// <summary>
         /// The value of the target's field or property of that name.
         /// </summary>
-        public static object x9Z360sRFGO(object target, string name)
+        public static object GetMemberValue(object target, string name)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             var type = target.GetType();
@@ -29,7 +29,7 @@ namespace ValbeZa.ChartManager.InstrumentNews
         /// <summary>
         /// Calls the target's method of that name with the arguments and gives back its result.
         /// </summary>
-        public static object x1s4VC0AqXa(object target, string name, object[] args)
+        public static object InvokeMethod(object target, string name, object[] args)
         {
             return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
         }
