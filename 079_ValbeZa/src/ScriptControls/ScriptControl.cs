@@ -29,7 +29,7 @@ namespace YJtLSidaWsPNwrWfJuO
         /// Shows a message box and hands its answer to the callback: through the core's message-box service,
         /// not waiting when modeless, else as a plain message box with the caption.
         /// </summary>
-        public static void QsJLRfDN6m(string text, MsgBoxType type, string caption, Action<DialogResult> callback, MessageBoxIcon icon, bool modeless)
+        public static void ShowMessageBox(string text, MsgBoxType type, string caption, Action<DialogResult> callback, MessageBoxIcon icon, bool modeless)
         {
             IMsgBoxService msgBox = CoreInstanse.Current?.GuiManager?.HostManager?.MsgBox;
             if (modeless && msgBox != null)

@@ -76,7 +76,7 @@ namespace TwsProcess
             string disclaimer = Resources.broker_disclaimer_ib;
             // Either answer ends the process, so the disclaimer acts as a final notice rather than
             // a choice.
-            ScriptControl.QsJLRfDN6m(disclaimer, MsgBoxType.Yesno, Resources.IBDatafeed_ErrorMessage, delegate (DialogResult x)
+            ScriptControl.ShowMessageBox(disclaimer, MsgBoxType.Yesno, Resources.IBDatafeed_ErrorMessage, delegate (DialogResult x)
             {
                 bool flag = x == DialogResult.Yes;
                 if (flag)
