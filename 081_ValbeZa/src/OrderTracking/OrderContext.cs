@@ -1,6 +1,5 @@
 using ValbeZa.Plugins;
 
-using Xby84Ym0XAggY8jX05T;
 namespace OrderTracking
 {
 	/// <summary>

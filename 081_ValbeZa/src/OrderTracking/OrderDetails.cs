@@ -1,4 +1,4 @@
-namespace Xby84Ym0XAggY8jX05T
+namespace OrderTracking
 {
 	/// <summary>
 	/// The details an order context keeps beside its order.
