@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using ValbeZa.Plugins;
 
-using wT5G3RmrTbQ8vDufeGi;
 namespace TradeLists
 {
 	internal sealed class TradeList : List<TradeRecord>

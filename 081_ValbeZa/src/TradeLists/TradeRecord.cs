@@ -1,4 +1,4 @@
-namespace wT5G3RmrTbQ8vDufeGi
+namespace TradeLists
 {
 	/// <summary>
 	/// One entry of a trade list.
