@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace gUPmRw2ImtH8bCWlC9H
+namespace TradingCells
 {
 	/// <summary>
 	/// The text cell the trading text column shares as its template.

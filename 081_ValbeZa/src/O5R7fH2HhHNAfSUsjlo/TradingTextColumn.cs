@@ -29,7 +29,7 @@ namespace O5R7fH2HhHNAfSUsjlo
 			}
 		}
 
-		private static readonly gUPmRw2ImtH8bCWlC9H.TradingTextCell sharedCell;
+		private static readonly TradingCells.TradingTextCell sharedCell;
 
 		public override DataGridViewCell CellTemplate
 		{
@@ -54,7 +54,7 @@ namespace O5R7fH2HhHNAfSUsjlo
 		{
 			// Runs once per app domain before the first use of the type, so every column instance
 			// shares this one cell object.
-			sharedCell = new gUPmRw2ImtH8bCWlC9H.TradingTextCell();
+			sharedCell = new TradingCells.TradingTextCell();
 		}
 
 		private bool includeCommission;
