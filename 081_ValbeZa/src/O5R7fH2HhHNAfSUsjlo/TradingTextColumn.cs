@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-namespace O5R7fH2HhHNAfSUsjlo
+namespace TradingColumns
 {
 	/// <summary>
 	/// Grid column that shows traded values as text cells.
