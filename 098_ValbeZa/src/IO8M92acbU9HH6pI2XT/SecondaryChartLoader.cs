@@ -26,7 +26,7 @@ using GuiLib = ValbeZa.UserControls.GuiLib;
 #endif
 using System.Xml.Serialization;
 
-namespace IO8M92acbU9HH6pI2XT;
+namespace SecondaryCharts;
 
 /// <summary>
 /// Loads one extra data series into a chart. The owning chart, the line appearance and the

@@ -24,7 +24,7 @@ namespace ValbeZa.ChartManager
         {
             public Pair<IInstrument, ITimeFrame> Key;
             public Color Color;
-            public IO8M92acbU9HH6pI2XT.SecondaryChartLoader Loader;
+            public SecondaryCharts.SecondaryChartLoader Loader;
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace ValbeZa.ChartManager
             _secondarySeries.Add(serie);
             // The serie's loader keeps its bars and puts them against the chart's (SecondaryChartLoader).
             var request = new DatafeedHistoryRequest(_historyRequest) { Instrument = instrument };
-            serie.Loader = new IO8M92acbU9HH6pI2XT.SecondaryChartLoader(this, request, null);
+            serie.Loader = new SecondaryCharts.SecondaryChartLoader(this, request, null);
             if (dataSource != null)
                 serie.Loader.AttachBarStore(dataSource.Store);
             else
@@ -71,7 +71,7 @@ namespace ValbeZa.ChartManager
         /// <summary>
         /// Shows the serie of the loader once its bars have come, if it is still on the chart.
         /// </summary>
-        internal void ShowSecondaryChart(IO8M92acbU9HH6pI2XT.SecondaryChartLoader loader)
+        internal void ShowSecondaryChart(SecondaryCharts.SecondaryChartLoader loader)
         {
             var serie = _secondarySeries.FirstOrDefault(s => s.Loader == loader);
             if (serie != null && _bars != null)
