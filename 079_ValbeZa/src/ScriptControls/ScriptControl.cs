@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ValbeZa.Plugins;
 
-namespace YJtLSidaWsPNwrWfJuO
+namespace ScriptControls
 {
     internal enum MsgBoxType
     {

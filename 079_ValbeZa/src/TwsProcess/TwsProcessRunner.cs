@@ -14,7 +14,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Windows.Forms;
-using YJtLSidaWsPNwrWfJuO;
+using ScriptControls;
 using ValbeZa.IBDatafeed;
 using InteractiveBrokersDatafeed;
 
