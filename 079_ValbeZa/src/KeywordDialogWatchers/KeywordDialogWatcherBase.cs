@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValbeZa.Helper.Gui;
-using tUrrIIoIgWopHcXuOD;
+using WindowNavigation;
 
 namespace KeywordDialogWatchers
 {

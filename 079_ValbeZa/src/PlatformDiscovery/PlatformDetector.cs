@@ -7,7 +7,7 @@ namespace PlatformDiscovery
     using InteractiveBrokersDatafeed;
     using System.Diagnostics;
     using System.Xml;
-    using tUrrIIoIgWopHcXuOD;
+    using WindowNavigation;
 
     #endregion
 

@@ -1,6 +1,6 @@
 using KeywordDialogWatchers;
 using System;
-using tUrrIIoIgWopHcXuOD;
+using WindowNavigation;
 
 namespace UiDialogs
 {

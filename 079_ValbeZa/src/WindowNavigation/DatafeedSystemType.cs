@@ -1,4 +1,4 @@
-namespace tUrrIIoIgWopHcXuOD
+namespace WindowNavigation
 {
     /// <summary>
     /// The system a watched window belongs to: the operating system's own windows, or the broker's

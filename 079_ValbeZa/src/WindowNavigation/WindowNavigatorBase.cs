@@ -5,7 +5,6 @@ namespace WindowNavigation
     using System;
     using System.Diagnostics;
     using ValbeZa.Helper.Gui;
-    using tUrrIIoIgWopHcXuOD;
 
     #endregion
 
