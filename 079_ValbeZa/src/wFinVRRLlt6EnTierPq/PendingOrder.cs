@@ -1,6 +1,6 @@
 using ValbeZa.Plugins;
 
-namespace wFinVRRLlt6EnTierPq
+namespace PendingOrders
 {
 	/// <summary>
 	/// Pairs a platform order with a pending flag; neither can change after construction.
