@@ -1,6 +1,6 @@
 using ValbeZa.Plugins.Features;
 
-namespace DMGhZKmIJ4YIxkYB1a
+namespace StreamFeatures
 {
     internal sealed class StreamsFeature : FeatureBase
     {
