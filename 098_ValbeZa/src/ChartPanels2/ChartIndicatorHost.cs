@@ -1,4 +1,4 @@
-namespace ChartPanels2
+namespace ChartIndicatorHosts
 {
     /// <summary>
     /// An indicator as a chart panel holds it: the source whose plot an indicator alert watches (its AlertSource).

@@ -10,7 +10,7 @@ using ValbeZa.ChartManager.DrawingWorkspace;
 using ValbeZa.Controls;
 using ValbeZa.Helper;
 using ValbeZa.Plugins;
-using ChartPanels2;
+using ChartIndicatorHosts;
 using DataSeries;
 using DRASALIA;
 using static DRASALIA.ChartElliottWave;

@@ -8,7 +8,7 @@ using ValbeZa.Plugins;
 using ValbeZa.Plugins.Datafeeds;
 using ValbeZa.Plugins.Features;
 using ValbeZa.Plugins.Utils;
-using ChartPanels2;
+using ChartIndicatorHosts;
 using Hosting;
 using DRASALIA;
 using DRASALIA.Tags;

@@ -132,7 +132,7 @@ namespace ValbeZa.ChartManager
         bool isClosing;
         List<ValbeZa.API.StrategyBase> strategies;
         ChartTradingPadController.ChartTradingPadController2 tradingPadController;
-        ChartPanels2.ChartIndicatorHost chartZoneManager;
+        ChartIndicatorHosts.ChartIndicatorHost chartZoneManager;
 
         private List<double> priceSamples;
         bool showVolume;

@@ -28,7 +28,7 @@ namespace ValbeZa.ChartManager
 		private double currentPrice;
 		private int plotIndex;
 		private string indicatorId;
-		private ChartPanels2.ChartIndicatorHost alertSource;
+		private ChartIndicatorHosts.ChartIndicatorHost alertSource;
 		[XmlAttribute]
 		public int Id
 		{
@@ -138,7 +138,7 @@ namespace ValbeZa.ChartManager
 			set;
 		}
 		[XmlIgnore]
-		internal ChartPanels2.ChartIndicatorHost AlertSource
+		internal ChartIndicatorHosts.ChartIndicatorHost AlertSource
 		{
 			get
 			{
