@@ -55,7 +55,7 @@ namespace ValbeZa.Custom
 			get
 			{
 				// 0 is the middle reference level this average reports to the chart.
-				return (double)0;
+				return 0;
 			}
 		}
 
