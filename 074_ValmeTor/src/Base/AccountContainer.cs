@@ -26,20 +26,17 @@ namespace ValmeTor.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetBuyingPowerOnTradeDirection(TradeDirection tradeDirection)
         {
-            double num = 0.0;
-            return num;
+            return 0.0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetInvestedAmountOnPositionType(PositionType positionType)
         {
-            double num = 0.0;
-            return num;
+            return 0.0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetTradesCountOnPositionType(PositionType positionType)
         {
-            double num = 0.0;
-            return num;
+            return 0.0;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<string> GetAccountNames(bool connectedOnly)
@@ -51,8 +48,7 @@ namespace ValmeTor.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                double result = 0;
-                return result;
+                return 0;
             }
         }
         public double BuyingPower
@@ -60,8 +56,7 @@ namespace ValmeTor.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                double result = 0;
-                return result;
+                return 0;
             }
         }
         public double BuyingPower2Invest
@@ -69,8 +64,7 @@ namespace ValmeTor.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                double result = 0;
-                return result;
+                return 0;
             }
         }
     }
