@@ -4,7 +4,7 @@ namespace ValbeZa.ChartManager.InstrumentNews
     using System.Reflection;
 
     /// <summary>
-    /// The reflection helper through which the news pad reaches its browser, under the member names the obfuscator
+    /// The reflection helper through which the news pad reaches its browser. Its t() keeps the member name the obfuscator
     /// left. The browser type that t() hands back is hidden and stands nowhere in this build; it is not decoded, so
     /// t() has no type to give and the pad's browser call fails at run time (the pad shows its news list).
     /// </summary>
