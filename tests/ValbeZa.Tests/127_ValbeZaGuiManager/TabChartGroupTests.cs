@@ -85,7 +85,7 @@ namespace ValbeZa.Tests.GuiManager
         }
 
         /// <summary>
-        /// The tab chart group is an instrument holder (TabChartGroup.2.cs): set to an instrument, its
+        /// The tab chart group is an instrument holder (TabChartGroup.InstrumentHolder.cs): set to an instrument, its
         /// selected tab shows it, in the time frame given; an instrument another tab shows is left
         /// there; closing the group tells the holder's connector.
         /// </summary>
