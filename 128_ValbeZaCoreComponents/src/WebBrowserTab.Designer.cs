@@ -64,7 +64,7 @@ namespace ValbeZa.CoreComponents
       this.BtnGoBack.DefaultBackgroundColorType = Nevron.UI.WinForm.Controls.ElementColorType.Default;
       this.BtnGoBack.Dock = System.Windows.Forms.DockStyle.Fill;
       this.BtnGoBack.DockArrangeDirection = Nevron.UI.ArrangeDirection.LeftRight;
-      this.BtnGoBack.Image = global::ValbeZa.CommonResources.AlroniaTjADbKABJUMe8j9xlQ.bPk6lYZEyxT5I1D4pxa;
+      this.BtnGoBack.Image = global::ValbeZa.CommonResources.WebTabImages.GoBackAndForward;
       this.BtnGoBack.Location = new System.Drawing.Point(3, 3);
       this.BtnGoBack.Name = "BtnGoBack";
       this.BtnGoBack.Size = new System.Drawing.Size(32, 27);
@@ -81,7 +81,7 @@ namespace ValbeZa.CoreComponents
       this.BtnGoForward.DefaultBackgroundColorType = Nevron.UI.WinForm.Controls.ElementColorType.Default;
       this.BtnGoForward.Dock = System.Windows.Forms.DockStyle.Fill;
       this.BtnGoForward.DockArrangeDirection = Nevron.UI.ArrangeDirection.LeftRight;
-      this.BtnGoForward.Image = global::ValbeZa.CommonResources.AlroniaTjADbKABJUMe8j9xlQ.bPk6lYZEyxT5I1D4pxa;
+      this.BtnGoForward.Image = global::ValbeZa.CommonResources.WebTabImages.GoBackAndForward;
       this.BtnGoForward.Location = new System.Drawing.Point(41, 3);
       this.BtnGoForward.Name = "BtnGoForward";
       this.BtnGoForward.Size = new System.Drawing.Size(32, 27);
@@ -108,7 +108,7 @@ namespace ValbeZa.CoreComponents
       this.BtnRefresh.Cursor = System.Windows.Forms.Cursors.Default;
       this.BtnRefresh.DefaultBackgroundColorType = Nevron.UI.WinForm.Controls.ElementColorType.Default;
       this.BtnRefresh.DockArrangeDirection = Nevron.UI.ArrangeDirection.LeftRight;
-      this.BtnRefresh.Image = global::ValbeZa.CommonResources.AlroniaTjADbKABJUMe8j9xlQ.WPllYcieadaDLxQITCs;
+      this.BtnRefresh.Image = global::ValbeZa.CommonResources.WebTabImages.Refresh;
       this.BtnRefresh.Location = new System.Drawing.Point(79, 3);
       this.BtnRefresh.Name = "BtnRefresh";
       this.BtnRefresh.Size = new System.Drawing.Size(32, 27);
@@ -125,7 +125,7 @@ namespace ValbeZa.CoreComponents
       this.BtnFavoriten.DefaultBackgroundColorType = Nevron.UI.WinForm.Controls.ElementColorType.Default;
       this.BtnFavoriten.Dock = System.Windows.Forms.DockStyle.Fill;
       this.BtnFavoriten.DockArrangeDirection = Nevron.UI.ArrangeDirection.LeftRight;
-      this.BtnFavoriten.Image = global::ValbeZa.CommonResources.AlroniaTjADbKABJUMe8j9xlQ.jPVHy1plNO;
+      this.BtnFavoriten.Image = global::ValbeZa.CommonResources.WebTabImages.AddFavorite;
       this.BtnFavoriten.Location = new System.Drawing.Point(653, 3);
       this.BtnFavoriten.Name = "BtnFavoriten";
       this.BtnFavoriten.Size = new System.Drawing.Size(32, 27);
@@ -142,7 +142,7 @@ namespace ValbeZa.CoreComponents
       this.BtnViewFavorites.DefaultBackgroundColorType = Nevron.UI.WinForm.Controls.ElementColorType.Default;
       this.BtnViewFavorites.Dock = System.Windows.Forms.DockStyle.Fill;
       this.BtnViewFavorites.DockArrangeDirection = Nevron.UI.ArrangeDirection.LeftRight;
-      this.BtnViewFavorites.Image = global::ValbeZa.CommonResources.AlroniaTjADbKABJUMe8j9xlQ.PyjIlXCBmb;
+      this.BtnViewFavorites.Image = global::ValbeZa.CommonResources.WebTabImages.ViewFavorites;
       this.BtnViewFavorites.Location = new System.Drawing.Point(691, 3);
       this.BtnViewFavorites.Name = "BtnViewFavorites";
       this.BtnViewFavorites.Size = new System.Drawing.Size(32, 27);
