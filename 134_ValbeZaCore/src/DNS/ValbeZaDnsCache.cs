@@ -34,7 +34,7 @@ namespace ValbeZa.Core.DNS
         /// <summary>
         /// The addresses IPv4 first, in their order.
         /// </summary>
-        private static IEnumerable<IPAddress> ifo6uEVI5(IPAddress[] addresses)
+        private static IEnumerable<IPAddress> IPv4First(IPAddress[] addresses)
         {
             return (addresses ?? new IPAddress[0]).OrderBy(a => a.AddressFamily == AddressFamily.InterNetwork ? 0 : 1);
         }

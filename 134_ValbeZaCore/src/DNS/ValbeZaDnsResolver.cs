@@ -61,24 +61,24 @@ namespace ValbeZa.Core.DNS
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool TryResolveUrl(string a, out string b) {
+        private bool TryResolveUrl(string url, out string resolvedUrl) {
             // On every failure path the out value is the unchanged input, so callers can use it
             // even when false comes back.
-            if (a == null) { b = a; return false; }
+            if (url == null) { resolvedUrl = url; return false; }
 
             string host;
             try {
                 // Rohstring defensiv vor-kuratieren
-                var uriStr = a.Trim().TrimStart(new[] { '/', '\\' }).Replace(" ", "%20");
+                var uriStr = url.Trim().TrimStart(new[] { '/', '\\' }).Replace(" ", "%20");
                 host = new UriBuilder(uriStr).Host;
             } catch {
-                b = a; return false;
+                resolvedUrl = url; return false;
             }
 
             // wenn es bereits eine IP ist, bitte so lassen
             IPAddress ip;
             // Input that already names an IP is returned as is and reported as not replaced.
-            if (IPAddress.TryParse(host, out ip)) { b = a; return false; }
+            if (IPAddress.TryParse(host, out ip)) { resolvedUrl = url; return false; }
 
             // A missing cache and an empty cache result both take the direct-lookup path below.
             var entries = _cache?[host];
@@ -87,32 +87,32 @@ namespace ValbeZa.Core.DNS
                 try {
                     // This is a blocking lookup on the caller's thread. Any failure, including an
                     // unknown host, is swallowed and the input is handed back unchanged.
-                    var e = Dns.GetHostEntry(host);
-                    if (e != null && e.AddressList != null && e.AddressList.Length > 0) {
-                        var v = ifo6uEVI5(e.AddressList)
+                    var hostEntry = Dns.GetHostEntry(host);
+                    if (hostEntry != null && hostEntry.AddressList != null && hostEntry.AddressList.Length > 0) {
+                        var addresses = IPv4First(hostEntry.AddressList)
                                 .Where(IP =>
                                     IP.AddressFamily == AddressFamily.InterNetwork ||
                                     IP.AddressFamily == AddressFamily.InterNetworkV6)
                                 .Select(IP => IP.ToString())
                                 .ToArray();
-                        if (v.Length > 0) {
+                        if (addresses.Length > 0) {
                             // The direct path always takes the first usable address, unlike the
                             // spread over the cached pool.
-                            var o = v[0];
-                            var u = new UriBuilder(a) { Host = o };
-                            b = u.Uri.ToString().TrimEnd('/');
+                            var o = addresses[0];
+                            var u = new UriBuilder(url) { Host = o };
+                            resolvedUrl = u.Uri.ToString().TrimEnd('/');
                             return true;
                         }
                     }
                 } catch { }
-                b = a; return false;
+                resolvedUrl = url; return false;
             }
 
             // Entries without a HostEntry are skipped, and only IPv4 and IPv6 addresses survive.
             // Duplicates are dropped ignoring case, so an address listed by several entries is not
             // weighted more heavily.
             var pool = entries.Where(h => h.HostEntry != null)
-                              .SelectMany(h => ifo6uEVI5(h.HostEntry.AddressList))
+                              .SelectMany(h => IPv4First(h.HostEntry.AddressList))
                               .Where(IP =>
                                   IP.AddressFamily == AddressFamily.InterNetwork ||
                                   IP.AddressFamily == AddressFamily.InterNetworkV6)
@@ -120,20 +120,20 @@ namespace ValbeZa.Core.DNS
                               .Distinct(StringComparer.OrdinalIgnoreCase) // <- robuster gg. Dubletten
                               .ToArray();
 
-            if (pool.Length == 0) { b = a; return false; }
+            if (pool.Length == 0) { resolvedUrl = url; return false; }
 
             // bessere Streuung
             var idx = (int)(DateTime.UtcNow.Ticks % pool.Length);
             var replHost = pool[idx];
 
-            var builder = new UriBuilder(a) { Host = replHost };
-            b = builder.Uri.ToString().TrimEnd('/');
+            var builder = new UriBuilder(url) { Host = replHost };
+            resolvedUrl = builder.Uri.ToString().TrimEnd('/');
             return true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool IsHostMapped(string a) {
-            return _staticFallbacks != null && _staticFallbacks.Any(m => m.StartsWith(a + "=", StringComparison.OrdinalIgnoreCase));
+        private bool IsHostMapped(string host) {
+            return _staticFallbacks != null && _staticFallbacks.Any(m => m.StartsWith(host + "=", StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>
@@ -185,14 +185,14 @@ namespace ValbeZa.Core.DNS
         #region DNS mappings
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string GetMappedAddress(string a)
+        private string GetMappedAddress(string url)
         {
             Uri uri;
-            if (!Uri.TryCreate(a, UriKind.Absolute, out uri) || !IsHostMapped(uri.Host))
+            if (!Uri.TryCreate(url, UriKind.Absolute, out uri) || !IsHostMapped(uri.Host))
                 return null;
 
             var address = _staticFallbacks.First(m => m.StartsWith(uri.Host + "=", StringComparison.OrdinalIgnoreCase)).Substring(uri.Host.Length + 1);
-            return new UriBuilder(a) { Host = address }.Uri.ToString().TrimEnd('/');
+            return new UriBuilder(url) { Host = address }.Uri.ToString().TrimEnd('/');
         }
 
 
@@ -201,10 +201,10 @@ namespace ValbeZa.Core.DNS
         #region methods
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool IsLocalAddress(string a)
+        private static bool IsLocalAddress(string url)
         {
             Uri uri;
-            if (!Uri.TryCreate(a, UriKind.Absolute, out uri))
+            if (!Uri.TryCreate(url, UriKind.Absolute, out uri))
                 return false;
 
             IPAddress ip;
