@@ -90,7 +90,7 @@ namespace ValbeZa.CoreComponents.AlroniaSpace
             }
         }
         
-        private void OnBackClick(object a, EventArgs b)
+        private void OnBackClick(object sender, EventArgs e)
         {
             try
             {
@@ -107,7 +107,7 @@ namespace ValbeZa.CoreComponents.AlroniaSpace
             }
         }
 
-        private void OnForwardClick(object a, EventArgs b)
+        private void OnForwardClick(object sender, EventArgs e)
         {
             try
             {
