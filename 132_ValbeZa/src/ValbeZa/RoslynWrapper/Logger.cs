@@ -54,10 +54,10 @@ namespace ValbeZa.RoslynWrapper
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void DebugLog(object a)
+        internal void DebugLog(object message)
         {
-            Trace.WriteLine(a);
-            string result = a.ToString();
+            Trace.WriteLine(message);
+            string result = message.ToString();
             this._lines.Add(result);
             if (this._logToConsole)
             {
