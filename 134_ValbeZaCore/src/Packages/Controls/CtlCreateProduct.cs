@@ -59,7 +59,7 @@ namespace ValbeZa.Core.Packages.Controls
         /// OK: the main service checks that the name is new, then the product is requested from support by e-mail;
         /// the dialog closes once the request has been sent.
         /// </summary>
-        private void SpeichernToolStripMenuItemClick(object a, EventArgs b)
+        private void SpeichernToolStripMenuItemClick(object sender, EventArgs e)
         {
             var name = txtProductName.Text.Trim();
             var session = _core.TelteNor;
@@ -93,21 +93,21 @@ namespace ValbeZa.Core.Packages.Controls
 
         #region >> ÖffnenToolStripMenuItemClick <<
 
-        private void OeffnenToolStripMenuItemClick(object a, EventArgs b)
+        private void OeffnenToolStripMenuItemClick(object sender, EventArgs e)
         {
         }
 
         #endregion
 
         #region >> ShowStatus <<
-        private void ShowStatus(string a)
+        private void ShowStatus(string message)
         {
-            _core.GuiManager.HostManager.MsgBox.ShowMessage(FindForm(), a, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            _core.GuiManager.HostManager.MsgBox.ShowMessage(FindForm(), message, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 #endregion		
 
 		#region >> yldImportPackages_OpenItem <<
-        private void YldImportPackages_OpenItem(object a, EventArgs b)
+        private void YldImportPackages_OpenItem(object sender, EventArgs e)
         {
         }
 

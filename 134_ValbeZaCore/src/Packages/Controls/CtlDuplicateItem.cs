@@ -88,7 +88,7 @@ namespace ValbeZa.Core.Packages.Controls
         /// Skip and Ignore both close with Cancel, so callers must read Result, not the form's
         /// DialogResult, to tell them apart.
         /// </summary>
-        private void SkipClicked(object a, EventArgs b)
+        private void SkipClicked(object sender, EventArgs e)
         {
             _result = DuplicateDialogResult.Skip;
 
@@ -96,7 +96,7 @@ namespace ValbeZa.Core.Packages.Controls
                 FindForm().DialogResult = DialogResult.Cancel;
         }
 
-        private void IgnoreClicked(object a, EventArgs b)
+        private void IgnoreClicked(object sender, EventArgs e)
         {
             _result = DuplicateDialogResult.Ignore;
 
@@ -107,7 +107,7 @@ namespace ValbeZa.Core.Packages.Controls
         /// <summary>
         /// Replace is the only choice that closes the form with OK.
         /// </summary>
-        private void ReplaceClicked(object a, EventArgs b)
+        private void ReplaceClicked(object sender, EventArgs e)
         {
             _result = DuplicateDialogResult.Replace;
 

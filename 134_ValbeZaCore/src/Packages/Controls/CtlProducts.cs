@@ -84,17 +84,17 @@ namespace ValbeZa.Core.Packages.Controls
 
         #endregion
         #region >> BtnCreateProduct_Click <<
-        private void BtnCreateProduct_Click(object a, EventArgs b)
+        private void BtnCreateProduct_Click(object sender, EventArgs e)
         {
             using (var window = _core.GuiManager.CreateWindow(new CtlCreateProduct(_core), Properties.Resources.Str_CtlCreateProduct_Title, new CreateWindowSettings(), FindForm()))
                 if (window.ShowModal() == true)
-                    BtnGetProducts_Click(a, b);
+                    BtnGetProducts_Click(sender, e);
         }
 
         #endregion
 
         #region >> BtnGetProducts_Click <<
-        private void BtnGetProducts_Click(object a, EventArgs b)
+        private void BtnGetProducts_Click(object sender, EventArgs e)
         {
             var progress = _core.GuiManager.CreateProgressService(FindForm());
             progress.Name = Properties.Resources.Str_CtlProducts_Title;
@@ -120,7 +120,7 @@ namespace ValbeZa.Core.Packages.Controls
         /// <summary>
         /// The main service has no operation that deletes a product: the product is taken off the list shown.
         /// </summary>
-        private void BtnDeleteProduct_Click(object a, EventArgs b)
+        private void BtnDeleteProduct_Click(object sender, EventArgs e)
         {
             if (GetSelectedProduct() != null)
                 dgvProducts.Rows.Remove(dgvProducts.SelectedRows[0]);
@@ -128,7 +128,7 @@ namespace ValbeZa.Core.Packages.Controls
 
         #endregion
         #region >> DgvProducts_SelectionChanged <<
-        private void DgvProducts_SelectionChanged(object a, EventArgs b)
+        private void DgvProducts_SelectionChanged(object sender, EventArgs e)
         {
             _selectedProduct = GetSelectedProduct();
             btnDeleteProduct.Enabled = _selectedProduct != null;

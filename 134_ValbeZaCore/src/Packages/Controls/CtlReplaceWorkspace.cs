@@ -51,7 +51,7 @@ namespace ValbeZa.Core.Packages.Controls
             _core.AdjustToCondition(AdjustTo);
         }
 
-        private void RadioButton_Append_Clicked(object a, EventArgs b)
+        private void RadioButton_Append_Clicked(object sender, EventArgs e)
         {
             _core.AdjustToCondition(AdjustTo);
         }

@@ -91,7 +91,7 @@ namespace ValbeZa.Core.Packages.Controls
         /// Toggling Enabled twice restores the prior state; if the check throws, the control stays
         /// toggled.
         /// </summary>
-        private async void CheckNowClicked(object a, EventArgs b)
+        private async void CheckNowClicked(object sender, EventArgs e)
         {
             Enabled = !Enabled;
 
@@ -156,19 +156,19 @@ namespace ValbeZa.Core.Packages.Controls
             }
         }
 
-        private void ImportCommandExecuted(object a, CommandEventArgs b) =>
+        private void ImportCommandExecuted(object sender, CommandEventArgs e) =>
             HandleUpdate(true);
 
-        void OpenDownloadCommandExecuted(object a, EventArgs b) => HandleUpdate(false);
+        void OpenDownloadCommandExecuted(object sender, EventArgs e) => HandleUpdate(false);
 
-        void GridCellContentClick(object a, DataGridViewCellEventArgs b)
+        void GridCellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // Header clicks have RowIndex -1 and are ignored along with clicks outside the
             // download column.
-            if (b.RowIndex < 0 || b.ColumnIndex != colDownload.Index)
+            if (e.RowIndex < 0 || e.ColumnIndex != colDownload.Index)
                 return;
 
-            var link = gridPackages.Rows[b.RowIndex].Cells[colDownload.Index];
+            var link = gridPackages.Rows[e.RowIndex].Cells[colDownload.Index];
 
             if (link.Value == null || link.Value.ToString() == "No updates available")
                 return;

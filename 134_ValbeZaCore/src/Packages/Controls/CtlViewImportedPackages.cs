@@ -153,11 +153,11 @@ namespace ValbeZa.Core.Packages.Controls
         /// <summary>
         /// A package's name opens the report of the files its import wrote.
         /// </summary>
-        private void DgvImportedPackages_CellContentClick(object a, DataGridViewCellEventArgs b)
+        private void DgvImportedPackages_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (b.RowIndex < 0 || b.ColumnIndex != textBoxColumn1.Index)
+            if (e.RowIndex < 0 || e.ColumnIndex != textBoxColumn1.Index)
                 return;
-            var package = dgvImportedPackages.Rows[b.RowIndex].Tag as Package;
+            var package = dgvImportedPackages.Rows[e.RowIndex].Tag as Package;
             if (package != null)
                 ShowDialog(new CtlViewImportedFiles(_packageManager.Core, package), Properties.Resources.Str_CtlShowImportedFilesWnd_Title);
         }
@@ -185,7 +185,7 @@ namespace ValbeZa.Core.Packages.Controls
 
         #region >> UcDoubleBuffer_MouseDown <<
 
-        private void UcDoubleBuffer_MouseDown(object a, MouseEventArgs b)
+        private void UcDoubleBuffer_MouseDown(object sender, MouseEventArgs e)
         {
 		}
         #endregion
@@ -211,7 +211,7 @@ namespace ValbeZa.Core.Packages.Controls
 
         #region >> ContextMenu_Opening <<
 
-        private void ContextMenu_Opening(object a, CancelEventArgs b)
+        private void ContextMenu_Opening(object sender, CancelEventArgs e)
         {
             DgvImportedPackages_SelectionChanged();
         }
@@ -295,9 +295,9 @@ namespace ValbeZa.Core.Packages.Controls
         /// <summary>
         /// Keyboard shortcuts for the package grid are handled here on key release.
         /// </summary>
-        private void TlpImportedPackages_KeyUp(object a, KeyEventArgs b)
+        private void TlpImportedPackages_KeyUp(object sender, KeyEventArgs e)
         {
-            if (b.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete)
                 BtnDeletePackage_Click();
         }
 
