@@ -553,7 +553,7 @@ namespace ValbeZa.GuiManager.FormTitleRender
         {
             // WParam 1 and 2 are SIZE_MINIMIZED and SIZE_MAXIMIZED; only other size codes count as
             // a change.
-            return true && (int)message.WParam != 1 && (int)message.WParam != 2;
+            return (int)message.WParam != 1 && (int)message.WParam != 2;
         }
 
 
