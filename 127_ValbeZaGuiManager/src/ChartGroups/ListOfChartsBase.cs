@@ -514,9 +514,9 @@ namespace ValbeZa.GuiManager.ChartGroups
             HistoryLoaded?.Invoke(this, e);
         }
 
-        private void OnChartRequestChanged(IChart c, DatafeedHistoryRequest r)
+        private void OnChartRequestChanged(IChart chart, DatafeedHistoryRequest request)
         {
-            ChartRequestChanged?.Invoke(this, new EventArgs<IChart, DatafeedHistoryRequest>(c, r));
+            ChartRequestChanged?.Invoke(this, new EventArgs<IChart, DatafeedHistoryRequest>(chart, request));
         }
 
         /// <summary>
