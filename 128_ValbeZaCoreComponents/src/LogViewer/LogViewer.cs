@@ -100,7 +100,7 @@ namespace ValbeZa.CoreComponents.LogViewer
             this.logViewerManager.LogViewerClosed(this.Logmode);
         }
 
-        private void DateRangeFilter_RangeChanged(DateTime a, DateTime b)
+        private void DateRangeFilter_RangeChanged(DateTime from, DateTime to)
         {
             this.ApplyFilter();
         }
