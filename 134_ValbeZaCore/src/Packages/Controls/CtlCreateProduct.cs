@@ -153,9 +153,9 @@ namespace ValbeZa.Core.Packages.Controls
 
         #endregion
         #region >> import_ShowError <<
-        private void Import_ShowError(Exception a)
+        private void Import_ShowError(Exception exception)
         {
-            ShowStatus(a.Message);
+            ShowStatus(exception.Message);
         }
 
         #endregion		

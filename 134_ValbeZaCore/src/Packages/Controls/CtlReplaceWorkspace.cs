@@ -46,7 +46,7 @@ namespace ValbeZa.Core.Packages.Controls
         /// All three radio buttons pass the same text box to the core, so the handlers differ only
         /// in which button fires them.
         /// </summary>
-        private void RadioButton_Abort_Clicked(object a, System.EventArgs b)
+        private void RadioButton_Abort_Clicked(object sender, System.EventArgs e)
         {
             _core.AdjustToCondition(AdjustTo);
         }
@@ -56,7 +56,7 @@ namespace ValbeZa.Core.Packages.Controls
             _core.AdjustToCondition(AdjustTo);
         }
 
-        private void RadioButton_Open_Clicked(object a, System.EventArgs b)
+        private void RadioButton_Open_Clicked(object sender, System.EventArgs e)
         {
             _core.AdjustToCondition(AdjustTo);
         }

@@ -35,23 +35,23 @@ namespace ValbeZa.Core.Packages.Controls
 		#endregion
 		
 		#region >> PopulatePackagingReport <<
-	    private void PopulatePackagingReport(ICore a, Package b)
+	    private void PopulatePackagingReport(ICore core, Package package)
 	    {
-	        foreach (var item in b.StorageItemStates)
+	        foreach (var item in package.StorageItemStates)
 	        {
 	            var imported = item as ImporterPackageItem;
-	            dgvImportedFiles.Rows.Add(item.Id, imported == null ? null : FirstCharUpper(imported.Action));
+	            dgvImportedFiles.Rows.Add(item.Id, imported == null ? null : ActionText(imported.Action));
 	        }
         }
 
 		#endregion
-        #region >> FirstCharUpper <<
+        #region >> ActionText <<
 	    /// <summary>
 	    /// Turns a file action value into display text for the action column.
 	    /// </summary>
-	    private static string FirstCharUpper(ImporterPackageItem.FileAction a)
+	    private static string ActionText(ImporterPackageItem.FileAction action)
 	    {
-	        switch (a)
+	        switch (action)
 	        {
 	            case ImporterPackageItem.FileAction.Created:
 	                return Properties.Resources.Str_CtlViewImportedFiles_Action2String_Created;
