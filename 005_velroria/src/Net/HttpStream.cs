@@ -121,7 +121,7 @@ namespace velroria.Net
 		{
 			_username = Connection.Username;
 			_password = Connection.Password;
-			string querystring = "http://" + _server + "/stream/apstream.jsx?username=" + _username + "&password=" + _password + "&version=2" + "&symbols=" + _symbols;
+			string querystring = "http://" + _server + "/stream/apstream.jsx?username=" + Uri.EscapeDataString(_username ?? "") + "&password=" + Uri.EscapeDataString(_password ?? "") + "&version=2" + "&symbols=" + Uri.EscapeDataString(_symbols ?? "");
 
 			_state = new HttpState((HttpWebRequest)WebRequest.Create(querystring));
 

@@ -56,6 +56,40 @@ namespace ValbeZa.Tests.Ddf
         }
 
         [Fact]
+        public void HttpStreamSendsAPasswordWithAnAmpersandWhole()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            var mode = DdfConnection.Mode;
+            var client = new Client();
+            try
+            {
+                DdfConnection.Mode = ConnectionMode.HTTPStream;
+                DdfConnection.Server = "127.0.0.1:" + port;
+                DdfConnection.Port = 0;
+                DdfConnection.Username = "trader";
+                DdfConnection.Password = "se&cret";
+                client.Symbols = "AAPL";
+                var context = listener.GetContextAsync();
+                Assert.True(context.Wait(15000), "the HTTP stream asked nothing");
+                Assert.Equal("se&cret", context.Result.Request.QueryString["password"]);
+                Assert.Equal("AAPL", context.Result.Request.QueryString["symbols"]);
+                context.Result.Response.Close();
+            }
+            finally
+            {
+                DdfConnection.Close();
+                DdfConnection.Mode = mode;
+                listener.Close();
+            }
+        }
+
+        [Fact]
         public void LatestMinutesAreParsedFromTheHistoryAnswerAndALoginErrorIsThrown()
         {
             using (var server = new DdfServer.DdfServer(Csv, "trader", "secret"))
