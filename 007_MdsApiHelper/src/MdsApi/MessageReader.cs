@@ -18,9 +18,9 @@ namespace MdsApi
         ///otherwise - false</returns>
         public static bool GetMessage(byte[] buff, int count, ref IMessage message)
         {
-            // With fewer than 2 bytes the method returns true with message left unchanged, meaning
+            // With fewer than 2 bytes the method returns true with a null message, meaning
             // "wait for more data", not success.
-            if (count < 2) return true;
+            if (count < 2) { message = null; return true; }
 
             // if IMessage instance could not be parsed, null will be returned 
             message = null;
