@@ -54,6 +54,8 @@ namespace ValbeZa.ScriptConverter
         public static List<string> GetSourceUserDirFiles()
         {
             string path = GetSourceUserDir();
+            if (!Directory.Exists(path))
+                return new List<string>();
             List<string> list = Directory.GetDirectories(path).ToList();
             list.AddRange(Directory.GetFiles(path));
             return list;

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
 using Xunit;
 
 namespace ValbeZa.Tests.ScriptConverter
@@ -41,5 +45,65 @@ namespace ValbeZa.Tests.ScriptConverter
                     Directory.Delete(Path.GetDirectoryName(templates), true);
             }
         }
+
+        [Fact]
+        public void OpensItsWindowWhenTheUsersSourceFolderDoesNotExistYet()
+        {
+            // A first run: the home holds no AlroniaGeneric folder.
+            var home = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            using (var process = Start("", "HOME", home))
+            {
+                var shown = false;
+                for (var until = DateTime.Now.AddSeconds(30); !shown && DateTime.Now < until; Thread.Sleep(200))
+                    shown = WindowNames().Contains("Script Converter");
+                process.Kill();
+                Assert.True(shown, "the main window did not open");
+            }
+        }
+
+        private static Process Start(string arguments, string variable, string value)
+        {
+            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValbeZa.ScriptConverter.exe") + "\" " + arguments) { UseShellExecute = false };
+            info.EnvironmentVariables[variable] = value;
+            return Process.Start(info);
+        }
+
+        /// <summary>
+        /// The names of the display's windows.
+        /// </summary>
+        private static List<string> WindowNames()
+        {
+            var names = new List<string>();
+            var display = XOpenDisplay(null);
+            var windows = new Stack<IntPtr>();
+            windows.Push(XDefaultRootWindow(display));
+            while (windows.Count > 0)
+            {
+                var window = windows.Pop();
+                if (XFetchName(display, window, out var name) != 0 && name != IntPtr.Zero)
+                    names.Add(Marshal.PtrToStringAnsi(name));
+                if (XQueryTree(display, window, out _, out _, out var children, out var count) == 0)
+                    continue;
+                for (var i = 0; i < count; i++)
+                    windows.Push(Marshal.ReadIntPtr(children, i * IntPtr.Size));
+            }
+            XCloseDisplay(display);
+            return names;
+        }
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(string name);
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XDefaultRootWindow(IntPtr display);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XCloseDisplay(IntPtr display);
     }
 }
