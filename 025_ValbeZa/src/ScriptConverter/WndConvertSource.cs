@@ -205,10 +205,7 @@ namespace ValbeZa.ScriptConverter
                 {
                     Logger?.Error(conEx, nameof(SourceCodeConverter));
                     if (!LogShowing)
-                    {
-                        ShowLog();
-                        return;
-                    }
+                        Invoke(new Action(ShowLog));
                 }
                 Invoke(new Action(() =>
                 {

@@ -61,6 +61,21 @@ namespace ValbeZa.Tests.ScriptConverter
             }
         }
 
+        [Fact]
+        public void FailedConversionEndsAsAFinishedOneDoes()
+        {
+            // The listed source is gone, so the conversion fails with the log panel hidden.
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            File.WriteAllText(Path.Combine(dir, "sources.txt"), Path.Combine(dir, "src", "Missing.cs") + Environment.NewLine);
+            using (var process = Start("\"" + Path.Combine(dir, "out") + "\" \"" + Path.Combine(dir, "src") + "\" \"" + Path.Combine(dir, "sources.txt") + "\"", "TMPDIR", dir))
+            {
+                var ended = process.WaitForExit(30000);
+                if (!ended)
+                    process.Kill();
+                Assert.True(ended, "the window stayed open after the failed conversion");
+            }
+        }
+
         private static Process Start(string arguments, string variable, string value)
         {
             var info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValbeZa.ScriptConverter.exe") + "\" " + arguments) { UseShellExecute = false };
