@@ -141,7 +141,7 @@ namespace MeetingLinkHandlers
                 TraderManager.StartVideoEngine(core);
                 // Both join contexts open the "#pipCallWindow" target and differ only in the
                 // "call-in" or "meeting-in" argument.
-                this.Client.SessionResult = await this.Manager.JoinSessionAsync(core, "call-in", "#pipCallWindow", this.MeetingId);
+                this.Client.SessionResult = await this.Manager.JoinSessionAsync(core, "meeting-in", "#pipCallWindow", this.MeetingId);
             }
         }
 
@@ -157,7 +157,7 @@ namespace MeetingLinkHandlers
             {
                 UwsOW9TlAJLiBo.gG8JfQTlV9ATPs();
                 TraderManager.StartVideoEngine(core);
-                this.Client.SessionResult = await this.Manager.JoinSessionAsync(core, "meeting-in", "#pipCallWindow", this.FriendId);
+                this.Client.SessionResult = await this.Manager.JoinSessionAsync(core, "call-in", "#pipCallWindow", this.FriendId);
             }
         }
     }

@@ -65,5 +65,50 @@ namespace ValbeZa.Tests.ZendaRia
             Assert.True(meetingCancelled);
             Assert.Equal("The meeting 42 could not be joined (Error).", shown);
         }
+
+        /// <summary>
+        /// A video-call link joins its session as a call, a meeting link as a meeting.
+        /// </summary>
+        [Fact]
+        public void VideoCallAndMeetingLinksJoinInTheirOwnModes()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-zendaria-" + Guid.NewGuid().ToString("N"));
+            Exception error = null;
+            using (var server = new ZendaRiaServer.ZendaRiaServer())
+            {
+                var thread = new Thread(() =>
+                {
+                    try
+                    {
+                        StartTests.Start(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s", "-p", "ZendaRia=" + server.Address }, window =>
+                        {
+                            var manager = new TraderManager((global::ValbeZa.ZendaRia.ZendaRiaManager)global::ValbeZa.Plugins.Core.Instance.ZendaRiaManager);
+                            MeetingLinkHandler.OnLinkClicked(manager, new LinkClickedCancelEventArgs(new Uri("https://zendaria.com/video-call/7")));
+                            MeetingLinkHandler.OnLinkClicked(manager, new LinkClickedCancelEventArgs(new Uri("https://zendaria.com/meeting/42")));
+                            for (var until = DateTime.Now.AddSeconds(30); DateTime.Now < until && window.Controls.Find("pipCallWindow", true).Count(c => c.Controls[0].Text.Contains("could not")) < 2;)
+                            {
+                                Application.DoEvents();
+                                Thread.Sleep(20);
+                            }
+                        });
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the start did not finish");
+            }
+
+            Assert.Null(error);
+            using (var log = new StreamReader(new FileStream(Path.Combine(root, "User", "Logs", "ValbeZa.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                var text = log.ReadToEnd();
+                Assert.Contains("Joining 7 (call-in)...", text);
+                Assert.Contains("Joining 42 (meeting-in)...", text);
+            }
+        }
     }
 }
