@@ -13,6 +13,7 @@ namespace ValbeZa.Plugins
     [KnownType(typeof(CacheExpiryTimestamp))]
     [KnownType(typeof(CacheExpiryInfinite))]
     [KnownType(typeof(CacheExpiryInDays))]
+    [KnownType(typeof(CacheExpiryInTimeSpan))]
     [KnownType(typeof(CacheExpiryNotBefore))]
     public abstract class CacheExpiry
     {
