@@ -33,7 +33,7 @@ namespace ValbeZa.Plugins.Utils
 		public TimePeriod(TimeSpan startTime, TimeSpan endTime)
 		{
 			// The constructor accepts only start <= end. A cross-day window can only come from the
-			// property setters or the XML attributes.
+			// property setters (as Convert and ApplyDiff use) or the XML attributes.
 			if (startTime > endTime)
 				throw new ArgumentException("startTime is after endTime");
 
@@ -118,14 +118,15 @@ namespace ValbeZa.Plugins.Utils
 
 			if (StartTime > EndTime && startTs <= endTs)
 			{
-				// The conversion flipped the start-end times around so that the new
-				// EndTime is actually just a bit later than the StartTime. We normalize this
-				// to get a CrossDay time instead which has the same represetnation
-				ret = new TimePeriod(endTs, startTs);
+				// The conversion moved a CrossDay window off midnight: in the new zone it
+				// starts and ends on one day.
+				ret = new TimePeriod(startTs, endTs);
 			}
 			else
 			{
-				ret = new TimePeriod(startTs, endTs);
+				// Set through the properties, as the result may run across midnight, which
+				// the constructor refuses.
+				ret = new TimePeriod { StartTime = startTs, EndTime = endTs };
 			}
 			return ret;
 		}
@@ -134,7 +135,7 @@ namespace ValbeZa.Plugins.Utils
 		{
 			TimeSpan startTs = ApplyDiff2TimeSpan(StartTime, startDiff);
 			TimeSpan endTs = ApplyDiff2TimeSpan(EndTime, endDiff);
-			TimePeriod ret = new TimePeriod(startTs, endTs);
+			TimePeriod ret = new TimePeriod { StartTime = startTs, EndTime = endTs };
 			return ret;
 		}
 
