@@ -36,10 +36,9 @@ namespace ValbeZa.Plugins
             // month is shorter.
             var rollDate = new DateTime(year, month, Math.Min(day, DateTime.DaysInMonth(year, month)));
 
-            // Steps by prevExpiryDiff until the date falls on ExpiryDay. && binds tighter than ||,
-            // so the weekday test applies even when prevExpiryDiff is 0; in that case a date off the
-            // expiry weekday never changes and the loop does not end.
-            while (prevExpiryDiff != 0 && rollDate.Year != year || (int)rollDate.DayOfWeek != ExpiryDay)
+            // Steps by prevExpiryDiff until the date falls on ExpiryDay; a zero step leaves the
+            // date as it is.
+            while (prevExpiryDiff != 0 && (rollDate.Year != year || (int)rollDate.DayOfWeek != ExpiryDay))
             {
                 rollDate = rollDate.AddDays(prevExpiryDiff);
             }

@@ -515,10 +515,9 @@ namespace ValbeZa.Plugins
                 // month is shorter (a day such as 31 in a 30-day month would throw).
                 var rollDate = new DateTime(year, month + 1, Math.Min(day, DateTime.DaysInMonth(year, month + 1)));
 
-                // Steps by prevExpiryDiff until the date falls on Calendar.ExpiryDay. && binds
-                // tighter than ||, so the weekday test applies even when prevExpiryDiff is 0; in
-                // that case a date off the expiry weekday never changes and the loop does not end.
-                while (prevExpiryDiff != 0 && rollDate.Year != year || (int)rollDate.DayOfWeek != Calendar.ExpiryDay)
+                // Steps by prevExpiryDiff until the date falls on Calendar.ExpiryDay; a zero step
+                // leaves the date as it is.
+                while (prevExpiryDiff != 0 && (rollDate.Year != year || (int)rollDate.DayOfWeek != Calendar.ExpiryDay))
                 {
                     rollDate = rollDate.AddDays(prevExpiryDiff);
                 }
