@@ -41,9 +41,8 @@ namespace ValbeZa.HistoryManager.TimeFrames
             if (TryParsePeriodicity(tf.Periodicity.ToString(), out _) == false)
                 return false;
 
-            // Asks the frame's own descriptor; this descriptor's IsIntraday is always false, so a
-            // frame handled by it never passes.
-            if (tf.BarTypeDescriptor.IsIntraday(tf) == false)
+            // The source time frame must be intraday; the line-break frame itself never is.
+            if (TimeFrame.ToRegular(tf).IsIntraDay == false)
                 return false;
 
             // @LB: If ITimeFrame is used as key in some time point dependent dict, 
