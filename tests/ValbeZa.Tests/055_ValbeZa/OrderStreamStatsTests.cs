@@ -6,6 +6,7 @@ using ValbeZa.API;
 using ValbeZa.Helper;
 using ValbeZa.OrderStream;
 using ValbeZa.OrderStream.BarBuilder;
+using ValbeZa.OrderStream.Control;
 using ValbeZa.OrderStream.Indicators;
 using ValbeZa.Plugins;
 using Xunit;
@@ -91,6 +92,29 @@ namespace ValbeZa.Tests.OrderStream
                 Assert.Equal(Color.Gray.ToArgb(), bitmap.GetPixel(83, 60).ToArgb());
                 Assert.Equal(Color.Gray.ToArgb(), bitmap.GetPixel(83, 120).ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(83, 40).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void LineStatsPaintEachPriceLevelOneLevelHigh()
+        {
+            // A price's y is (101 - price) * 100 and a level is 0.5 high (2 ticks of 0.25), so each level
+            // is 50 pixels high: the level 100.0 of the first bar (x 10) is painted from y 100 to 150.
+            var chart = new Mock<IChart>();
+            chart.Setup(c => c.BarWidth).Returns(60);
+            chart.Setup(c => c.CanvasRight).Returns(400);
+            chart.Setup(c => c.CanvasBottom).Returns(300);
+            chart.Setup(c => c.GetYByValue(It.IsAny<double>(), 0)).Returns((double v, int p) => (int)Math.Round((101 - v) * 100));
+            chart.Setup(c => c.GetXByBarIndex(It.IsAny<int>())).Returns((int i) => 40 + 70 * i);
+            var stats = Run<OrderStreamLineStats>("OSPAINT", chart);
+            stats.Statistics.Params.Insert(0, new StatisticLevelParams(StatLevel.DeltaShift, true, Color.Gray, "DeltaShift") { Location = LocationType.Price });
+            using (var bitmap = new Bitmap(400, 300))
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.Black);
+                stats.OnPaint(g, new Rectangle(0, 0, 400, 300), 99, 101, true);
+                Assert.NotEqual(Color.Black.ToArgb(), bitmap.GetPixel(20, 120).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(20, 180).ToArgb());
             }
         }
     }

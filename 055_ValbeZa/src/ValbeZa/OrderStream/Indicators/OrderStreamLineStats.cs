@@ -268,9 +268,10 @@ namespace ValbeZa.OrderStream.Indicators
                                 height = (int)ChartControl.ChartPanel.GetYByValue((double)data.Price);
 
                                 // Width is proportional to the bar's ask plus bid against the
-                                // largest amount, up to about 128 pixels.
+                                // largest amount, up to about 128 pixels; the height is one level's.
                                 var rectangle = new Rectangle(Convert.ToInt32(barItemElement.Bar.X), height,
-                                                (int)(Math.Max(1f, barItemElement.Bar.Ask + barItemElement.Bar.Bid) / Convert.ToDouble(largestAmount) * 128), height);
+                                                (int)(Math.Max(1f, barItemElement.Bar.Ask + barItemElement.Bar.Bid) / Convert.ToDouble(largestAmount) * 128),
+                                                height - (int)ChartControl.ChartPanel.GetYByValue((double)data.Price + Instrument.TickSize * Math.Max(1, QuotesPerLevel)));
 
                                 var widerecny = new Rectangle(rectangle.X - 1, rectangle.Y, rectangle.Width + 2, rectangle.Height + 2);
         
