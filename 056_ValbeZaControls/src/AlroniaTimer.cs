@@ -113,8 +113,9 @@ namespace ValbeZa.Controls
         public void Start(ICore core)
         {
             // Registers the tick callback with the current interval; changing Interval later does
-            // not affect a running registration.
+            // not affect a running registration. The core is kept so Stop and Dispose unregister from it.
             _clockRaisesTick = false;
+            this.core = core;
             core.TimerService.StartTicking(_interval,  OnTimerServiceTick);
             StartClock();
         }
@@ -128,12 +129,13 @@ namespace ValbeZa.Controls
         }
 
         /// <summary>
-        /// Stops only the local timer; the time service registration stays and Tick keeps being
+        /// Stops the local timer and ends the timer service registration, so Tick is no longer
         /// raised.
         /// </summary>
         public void Stop()
         {
             _timer.Stop();
+            this.core?.TimerService.StopTicking(OnTimerServiceTick);
         }
 
         private void OnTimerServiceTick(ITimerService timerService, int interval, Object state)
@@ -143,8 +145,7 @@ namespace ValbeZa.Controls
 
         protected override void Dispose(bool disposing)
         {           
-            // Unregisters only from the core stored in Core, not from a core passed directly to
-            // Start.
+            // Unregisters from the core stored in Core or last passed to Start.
             if (_timer != null)
                 if (this.core != null)
                     this.core.TimerService.StopTicking(OnTimerServiceTick);
