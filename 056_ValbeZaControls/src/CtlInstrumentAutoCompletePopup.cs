@@ -253,9 +253,11 @@ public sealed class CtlInstrumentAutoCompletePopup : UserControl
 
         private void SearchField_CheckedChanged(object sender, EventArgs e)
         {
-            // Switching the search field re-runs the search with the stored text. Because the text
-            // is unchanged, this takes the restart branch in SetText2Search.
-            this.SetText2Search(_currentInnerText);
+            // Switching the search field re-runs the search of the stored text in the field now
+            // checked: the stored text is forgotten first, so SetText2Search searches it anew.
+            var text = _currentInnerText;
+            _currentInnerText = null;
+            this.SetText2Search(text);
         }
 
         private void InitializeComponent()

@@ -42,5 +42,28 @@ namespace ValbeZa.Tests.ValbeZaControls
                     allFields.Where(p => p.First == "GC").Select(p => p.Second).ToArray());
             }
         }
+
+        /// <summary>
+        /// Checking another search field searches the entered text in that field.
+        /// </summary>
+        [Fact]
+        public void CheckingAnotherFieldSearchesTheEnteredTextInIt()
+        {
+            var fields = new List<InstrumentsSearchField>();
+            var manager = new Mock<IInstrumentManager>();
+            manager.Setup(m => m.SearchInstrumentsAsync(It.IsAny<string>(), It.IsAny<InstrumentsSearchField>(), It.IsAny<int>(), It.IsAny<Action<string, InstrumentsSearchField, List<IInstrument>>>()))
+                .Callback<string, InstrumentsSearchField, int, Action<string, InstrumentsSearchField, List<IInstrument>>>((p, f, n, callback) => fields.Add(f));
+            var core = new Mock<ICore>();
+            core.Setup(c => c.InstrumentManager).Returns(manager.Object);
+
+            using (var popup = new CtlInstrumentAutoCompletePopup(core.Object))
+            {
+                popup.SetText2Search("Apple");
+                popup.Controls.OfType<Panel>().Single().Controls.OfType<RadioButton>().Single(r => r.Name == "rbName").Checked = true;
+
+                Assert.Equal(new[] { InstrumentsSearchField.Symbol, InstrumentsSearchField.Name }, fields.Distinct().ToArray());
+                Assert.Equal(InstrumentsSearchField.Name, fields.Last());
+            }
+        }
     }
 }
