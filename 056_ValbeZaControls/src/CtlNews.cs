@@ -138,15 +138,15 @@ namespace ValbeZa.Controls
                     return;
                 }
 
-                // The grid column index is mapped to a field name here, so column 1 shows Category
-                // and column 2 shows Source, and every index from 3 upward, including 4, falls
-                // through to the headline.
+                // The grid column index is mapped to a field name here, by the layout the
+                // constructor binds: column 2 shows Source, column 3 Category and column 4 the
+                // headline. The type column (1) has no field in the description and stays empty.
                 var colIndex = "";
                 if (e.ColumnIndex == 0)
                 {
                     colIndex = "Time";
                 }
-                else if (e.ColumnIndex == 1)
+                else if (e.ColumnIndex == 3)
                 {
                     colIndex = "Category";
                 }
@@ -154,7 +154,7 @@ namespace ValbeZa.Controls
                 {
                     colIndex = "Source";
                 }
-                else
+                else if (e.ColumnIndex == 4)
                 {
                     colIndex = "Title";
                 }

@@ -33,7 +33,7 @@ namespace ValbeZa.Tests.ValbeZaControls
                 var grid = Find<DataGridView>(control);
                 Assert.Equal(2, grid.RowCount);
                 Assert.Equal("Newer", grid.Rows[0].Cells[4].FormattedValue);
-                Assert.Equal("Earnings", grid.Rows[0].Cells[1].FormattedValue);
+                Assert.Equal("Earnings", grid.Rows[0].Cells[3].FormattedValue);
                 Assert.Equal("Wire", grid.Rows[1].Cells[2].FormattedValue);
 
                 grid.ClearSelection();
