@@ -167,9 +167,9 @@ namespace ValbeZa.Controls
         private void BtnSound_Click(object sender, EventArgs e)
         {
             ISoundSettings SSfromUI = this.GetSoundSettings();
-            // When nothing is selected from the list, the typed text is written into SelectedValue
-            // first, so a typed beep name is handled like the listed one.
-            if (((String) this.cmbSoundSelection.SelectedValue ?? (this.cmbSoundSelection.SelectedValue = this.cmbSoundSelection.Text)) == RES.BEEP)
+            // When nothing is selected from the list, the typed text is taken, so a typed beep name
+            // is handled like the listed one.
+            if (((String) this.cmbSoundSelection.SelectedValue ?? this.cmbSoundSelection.Text) == RES.BEEP)
             {
                 //ist aus SoundHelper,das ist dasselbe, als wenn dort natürlich die typeBox gelesen und übergeben wird.
                 Console.Beep(SSfromUI.BeepFrequency, SSfromUI.BeepMilliseconds);
@@ -178,7 +178,7 @@ namespace ValbeZa.Controls
                 Thread.Sleep(TimeSpan.FromSeconds(SSfromUI.IntervalSeconds));
                 return;
             }
-            Log.Print(Log.COMPONENT_CONTROLS, Log.STATE_DEBUG, "DEBUG starting saved sound was pressend: " + ((String) this.cmbSoundSelection.SelectedValue ?? (this.cmbSoundSelection.SelectedValue = this.cmbSoundSelection.Text)));
+            Log.Print(Log.COMPONENT_CONTROLS, Log.STATE_DEBUG, "DEBUG starting saved sound was pressend: " + ((String) this.cmbSoundSelection.SelectedValue ?? this.cmbSoundSelection.Text));
             Core.SoundsManager.PlaySound(SSfromUI.Sound, true);
         }
 
