@@ -92,6 +92,8 @@ namespace ValbeZa.Tests.OrderStream
                 Assert.Equal(Color.Gray.ToArgb(), bitmap.GetPixel(83, 60).ToArgb());
                 Assert.Equal(Color.Gray.ToArgb(), bitmap.GetPixel(83, 120).ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(83, 40).ToArgb());
+                // Each cell is one level (50 pixels) high, so nothing is painted below the lower one.
+                Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(83, 170).ToArgb());
             }
         }
 

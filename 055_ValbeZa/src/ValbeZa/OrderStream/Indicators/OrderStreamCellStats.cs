@@ -103,7 +103,9 @@ namespace ValbeZa.OrderStream.Indicators
 
                 anyBarVisible = true;
 
-                var height = ChartControl.ChartPanel.GetYByValue((double)ChartControl.ChartStyle.GetPrice(b.Bar));
+                // Each row is one price level high, measured at the bar's price.
+                var price = (double)ChartControl.ChartStyle.GetPrice(b.Bar);
+                var height = ChartControl.ChartPanel.GetYByValue(price) - ChartControl.ChartPanel.GetYByValue(price + Instrument.TickSize * Math.Max(1, QuotesPerLevel));
                 rowRect.Height = (int)height;
 
                 // Volumes are locked while iterating, presumably because the data feed may change
