@@ -23,7 +23,8 @@ namespace ValbeZa.Tests.MarketplaceManager
                 "<MarketplaceState><Exchanges><ExchangeDescription Exchange=\"Tse\" TimeZoneId=\"Asia/Tokyo\"><MarketOpen>0001-01-01T09:00:00</MarketOpen>" +
                 "<SessionClose>0001-01-01T15:00:00</SessionClose><Reversal>0001-01-01T14:30:00</Reversal><FlattenPositions>0001-01-01T14:45:00</FlattenPositions>" +
                 "<TradeFreeSessions><TradingFreeTimePeriod IsFlat=\"true\"><From>0001-01-01T11:30:00</From><To>0001-01-01T12:30:00</To></TradingFreeTimePeriod></TradeFreeSessions>" +
-                "</ExchangeDescription></Exchanges></MarketplaceState>");
+                "</ExchangeDescription><ExchangeDescription Exchange=\"Globex\" TimeZoneId=\"America/Chicago\"><MarketOpen>0001-01-01T17:00:00</MarketOpen>" +
+                "<SessionClose>0001-01-01T16:00:00</SessionClose></ExchangeDescription></Exchanges></MarketplaceState>");
             _core.Load(new[] { "-u", Path.Combine(_root, "User"), "-d", Path.Combine(_root, "Data"), "-s" });
         }
 
@@ -61,6 +62,15 @@ namespace ValbeZa.Tests.MarketplaceManager
             Assert.False(marketplace.IsReversalTime(Exchanges.Tse, Tokyo(14, 0)));
             Assert.True(marketplace.IsReversalTime(Exchanges.Tse, Tokyo(14, 35)));
             Assert.Null(marketplace.GetExchangeDescription(Exchanges.Nyse));
+        }
+
+        [Fact]
+        public void SessionAcrossMidnightIsOpenFromItsEveningOpenToTheNextDaysClose()
+        {
+            // Globex opens at 17:00 and closes at 16:00 the next day, Chicago time (7:00 and 9:00 in Tokyo on the 16th are 16:00 and 18:00 on the 15th in Chicago).
+            var instrument = new Instrument(_core) { Symbol = "ES", Exchange = Exchanges.Globex };
+            Assert.True(_core.MarketplaceManager.IsMarketOpen(instrument, Tokyo(9, 0, day: 16)));
+            Assert.False(_core.MarketplaceManager.IsMarketOpen(instrument, Tokyo(7, 30, day: 16)));
         }
 
         [Fact]

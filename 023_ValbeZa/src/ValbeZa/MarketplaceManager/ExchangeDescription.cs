@@ -46,7 +46,7 @@ namespace ValbeZa.MarketplaceManager
         public ExcludeWeekendsDescription WeekendsDescription { get; } = new ExcludeWeekendsDescription();
 
         [XmlIgnore]
-        public ITimePeriod OriginalTradingHours => new TimePeriod(MarketOpen.TimeOfDay, SessionClose.TimeOfDay);
+        public ITimePeriod OriginalTradingHours => new TimePeriod { StartTime = MarketOpen.TimeOfDay, EndTime = SessionClose.TimeOfDay };
 
         [XmlIgnore]
         public ITimePeriod TradingHours => OriginalTradingHours.Convert(ExchangeTimeZone, CurrentTimeZone);
@@ -71,7 +71,7 @@ namespace ValbeZa.MarketplaceManager
         /// </summary>
         [XmlIgnore]
         public IList<ITimePeriod> OriginalReversalTimesHours =>
-            Reversal.TimeOfDay == TimeSpan.Zero ? new List<ITimePeriod>() : new List<ITimePeriod> { new TimePeriod(Reversal.TimeOfDay, SessionClose.TimeOfDay) };
+            Reversal.TimeOfDay == TimeSpan.Zero ? new List<ITimePeriod>() : new List<ITimePeriod> { new TimePeriod { StartTime = Reversal.TimeOfDay, EndTime = SessionClose.TimeOfDay } };
 
         [XmlIgnore]
         public IList<ITimePeriod> ReversalTimesHours => OriginalReversalTimesHours.Select(p => p.Convert(ExchangeTimeZone, CurrentTimeZone)).ToList();

@@ -167,7 +167,7 @@ namespace ValbeZa.MarketplaceManager
             if (d == null)
                 return false;
             var exchangeTime = d.Convert2ExchangeTimeZone(dt);
-            return d.FlattenPositions.TimeOfDay != TimeSpan.Zero && new TimePeriod(d.FlattenPositions.TimeOfDay, d.SessionClose.TimeOfDay).IsDateTimeIn(exchangeTime)
+            return d.FlattenPositions.TimeOfDay != TimeSpan.Zero && new TimePeriod { StartTime = d.FlattenPositions.TimeOfDay, EndTime = d.SessionClose.TimeOfDay }.IsDateTimeIn(exchangeTime)
                 || d.TradeFreeSessions.Any(p => p.IsFlat && p.IsDateTimeIn(exchangeTime));
         }
 

@@ -18,7 +18,7 @@ namespace ValbeZa.MarketplaceManager
         [XmlAttribute]
         public bool IsFlat { get; set; }
 
-        private TimePeriod Period => new TimePeriod(From.TimeOfDay, To.TimeOfDay);
+        private TimePeriod Period => new TimePeriod { StartTime = From.TimeOfDay, EndTime = To.TimeOfDay };
 
         public TimeSpan StartTime => From.TimeOfDay;
 
