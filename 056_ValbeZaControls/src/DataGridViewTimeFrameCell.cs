@@ -39,9 +39,16 @@ namespace ValbeZa.Controls
                 return value as string;
         }
 
-        private static object ConvertValue(object value)
+        internal static object ConvertValue(object value)
         {
-            return null;
+            // The stored display name, "Value Kind" or just "Kind" for a value of 1, back as its
+            // time frame; anything else, such as the select prompt, gives null.
+            string[] parts = (value as string ?? string.Empty).Split(' ');
+            DatafeedHistoryPeriodicity periodicity;
+            int periodicityValue = 1;
+            if (parts.Length > 2 || (parts.Length == 2 && !int.TryParse(parts[0], out periodicityValue)) || !Enum.TryParse(parts[parts.Length - 1], out periodicity))
+                return null;
+            return new TimeFrame(periodicity, periodicityValue);
         }
 
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
@@ -61,10 +68,10 @@ namespace ValbeZa.Controls
         /// </summary>
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            // The editing control may not be the time frame editor, and the value may not be an
-            // ITimeFrame; in either case nothing is pushed into the editor.
+            // The editing control may not be the time frame editor, and the value may name no time
+            // frame; in either case nothing is pushed into the editor.
             DataGridViewTimeFrameEditingControl timeFrameHost = this.DataGridView.EditingControl as DataGridViewTimeFrameEditingControl;
-            ITimeFrame timeFrame = this.Value as ITimeFrame;
+            ITimeFrame timeFrame = this.Value as ITimeFrame ?? ConvertValue(this.Value) as ITimeFrame;
 
             if (timeFrameHost != null && timeFrame != null)
                 timeFrameHost.SetTimeFrame(timeFrame);

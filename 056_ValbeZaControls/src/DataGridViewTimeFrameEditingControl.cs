@@ -109,7 +109,7 @@ namespace ValbeZa.Controls
             get { return result; }
             set 
             {
-                result = value as ITimeFrame; 
+                result = value as ITimeFrame ?? DataGridViewTimeFrameCell.ConvertValue(value) as ITimeFrame;
 
                 // Keeps the hosted editor showing the same time frame as the value given to the
                 // grid.

@@ -36,5 +36,30 @@ namespace ValbeZa.Tests.ValbeZaControls
                 Assert.Equal("5 Minute", cell.FormattedValue);
             }
         }
+
+        /// <summary>
+        /// Editing a cell that holds a time frame starts from that time frame: leaving the opened editor keeps it.
+        /// </summary>
+        [Fact]
+        public void EditingACellStartsFromItsTimeFrame()
+        {
+            using (var form = new Form())
+            {
+                var grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false };
+                grid.Columns.Add(new DataGridViewTimeFrameColumn { Name = "TimeFrame" });
+                grid.Rows.Add();
+                form.Controls.Add(grid);
+                form.Show();
+
+                var cell = grid.Rows[0].Cells[0];
+                cell.Value = "5 Minute";
+                grid.CurrentCell = cell;
+                Assert.True(grid.BeginEdit(false));
+                grid.NotifyCurrentCellDirty(true);
+                grid.EndEdit();
+
+                Assert.Equal("5 Minute", cell.Value);
+            }
+        }
     }
 }
