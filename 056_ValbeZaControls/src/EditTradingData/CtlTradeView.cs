@@ -203,10 +203,11 @@ namespace ValbeZa.Controls.EditTradingData
                 editTrade.EntryReason = string.IsNullOrEmpty(this.txtEntryOrderReason.Text) ? "none" : txtEntryOrderReason.Text;
                 editTrade.ExitReason = string.IsNullOrEmpty(this.txtExitOrderReason.Text) ? "none" : txtExitOrderReason.Text;
                 editTrade.Priority = (int)this.priority.Value;
+                editTrade.Instrument = (Instrument)this.instrumentInput.Value;
+                editTrade.CreatedDateTime = this.timeToDate1.DateTime;
 
-                // A zero or negative entry price is replaced by the bar's open at the entry date,
-                // rounded to tick size; at this point Instrument and EntryDate still hold the
-                // trade's previous values, since they are copied from the controls further down.
+                // A zero or negative entry price is replaced by the bar's open of the entered
+                // instrument at the entered entry date, rounded to tick size.
                 if (this.editTrade.EntryPrice <= 0)
                 {
                     editTrade.EntryPrice = this.editTrade.Instrument.Round2TickSize(HistoricalDataManager
@@ -233,9 +234,6 @@ namespace ValbeZa.Controls.EditTradingData
                 {
                     editTrade.Commission = .005 * this.editTrade.Quantity;
                 }
-
-                editTrade.Instrument = (Instrument)this.instrumentInput.Value;
-                editTrade.CreatedDateTime = this.timeToDate1.DateTime;
 
                 // The cast drops any fractional part of the quantity.
                 editTrade.Quantity = (int)this.nQuantity.Value;
