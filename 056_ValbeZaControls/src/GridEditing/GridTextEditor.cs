@@ -9,9 +9,9 @@ namespace GridEditing
         public bool ShouldAcceptInput() => _acceptInput;
         public void SetEditingState(bool isEditing) { }
         /// <summary>
-        /// Reports every command key as handled, so the grid never sees Enter, Tab or arrow
-        /// navigation while this editor is active.
+        /// Reports Enter, Tab and the arrow keys as handled, so the grid never sees Enter, Tab or
+        /// arrow navigation while this editor is active; other keys go on to the text box.
         /// </summary>
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData) => true;
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData) => (keyData & Keys.KeyCode) == Keys.Enter || (keyData & Keys.KeyCode) == Keys.Tab || ((keyData & Keys.KeyCode) >= Keys.Left && (keyData & Keys.KeyCode) <= Keys.Down) || base.ProcessCmdKey(ref msg, keyData);
     }
 }
