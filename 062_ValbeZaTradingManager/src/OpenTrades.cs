@@ -173,14 +173,18 @@ namespace ValbeZa.TradingManager
 
             // account --> instrument --> platform
             Dictionary<IInstrument, T> instrumentsForAccount;
+            T stored;
             _tradesPerAccount.TryGetValue(trade.Account, out instrumentsForAccount);
-            // Removes the pair even when a different instance is stored under it.
-            instrumentsForAccount.Remove(trade.Instrument);
+            // Removes the pair only when it holds this trade's id: a trade that Add left out of the
+            // indexes leaves the pair to the trade stored under it.
+            if (instrumentsForAccount.TryGetValue(trade.Instrument, out stored) && stored.Id == trade.Id)
+                instrumentsForAccount.Remove(trade.Instrument);
 
             // instrument --> account --> platform
             Dictionary<IAccount, T> accountsForInstrument;
             _tradesPerInstrument.TryGetValue(trade.Instrument, out accountsForInstrument);
-            accountsForInstrument.Remove(trade.Account);
+            if (accountsForInstrument.TryGetValue(trade.Account, out stored) && stored.Id == trade.Id)
+                accountsForInstrument.Remove(trade.Account);
 
             // Empty inner maps are dropped so that GetTrades returns null instead of an empty
             // sequence, and AssertIntegrity treats the key as absent. This must come after the

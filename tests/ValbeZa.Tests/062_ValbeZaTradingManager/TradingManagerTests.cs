@@ -170,6 +170,24 @@ namespace ValbeZa.Tests.TradingManager
             Assert.Equal(0.4, trade.ClosedProfitLossPercent, 6);
         }
 
+        /// <summary>
+        /// Of two open trades on one account and instrument, removing the one the indexes left out keeps the other
+        /// found by account and instrument.
+        /// </summary>
+        [Fact]
+        public void RemovingASecondTradeOnAPairKeepsTheFirstFoundByThePair()
+        {
+            var account = _core.TradingManager.GetAccount("Paper");
+            var open = Activator.CreateInstance(_core.TradingManager.GetType().Assembly.GetType("ValbeZa.TradingManager.OpenTrades`1").MakeGenericType(typeof(ValbeZa.Helper.TradingManager.Trade)));
+            var first = new ValbeZa.Helper.TradingManager.Trade { Id = 1, Account = account, Instrument = _instrument };
+            var second = new ValbeZa.Helper.TradingManager.Trade { Id = 2, Account = account, Instrument = _instrument };
+            open.GetType().GetMethod("Add").Invoke(open, new object[] { first });
+            open.GetType().GetMethod("Add").Invoke(open, new object[] { second });
+            open.GetType().GetMethod("Remove").Invoke(open, new object[] { second });
+
+            Assert.Same(first, open.GetType().GetMethod("GetTrade", new[] { typeof(IAccount), typeof(IInstrument) }).Invoke(open, new object[] { account, _instrument }));
+        }
+
         /// <summary>The test's own licence state: the edition grants Flatten.</summary>
         private sealed class GrantedFlatten : FeatureBase
         {
