@@ -439,8 +439,8 @@ namespace ValtaLio.Datafeed
             if (!AsAccount(account).is_valid())
                 throw new ApplicationException();
 
-            // Order ids are taken from every account, not filtered by the given one.
-            string[] wriths = ValtaLio.get_orders().Select(a => a.order_id).ToArray();
+            // Only the ids of orders whose account_id matches the given account are cancelled.
+            string[] wriths = ValtaLio.get_orders().Where(a => a.account_id == account.Name).Select(a => a.order_id).ToArray();
             try
             {
                 ValtaLio.batch(wriths, account.Name);
