@@ -64,7 +64,7 @@ namespace ValbeZa.Custom
         #region Properties
         [InputParameter]
         [Description("Historical Bars")]
-        public Int32 Period { get; set; }
+        public Int32 Period { get; set; } = 14;
         #endregion
     }
 }

@@ -144,7 +144,7 @@ namespace ValbeZa.Custom
 
         [InputParameter]
         [Description("Numbers of historical bars")]
-        public int Period { get; set; }
+        public int Period { get; set; } = 14;
 
         #endregion
         #region Plot ranges

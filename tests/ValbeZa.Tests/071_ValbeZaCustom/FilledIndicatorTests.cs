@@ -141,5 +141,32 @@ namespace ValbeZa.Tests.ValbeZaCustom
             Assert.Equal(0.0, swing.Sensor.GetByIndex(3));
             Assert.Equal(third + slow * (12 - third), swing.OutSeries.GetByIndex(3), 10);
         }
+
+        /// <summary>
+        /// Added with its default period (14), the ATR of bars that each span 2 without gaps is an average of
+        /// true ranges of 2, not a division by a period of zero.
+        /// </summary>
+        [Fact]
+        public void AtrWithItsDefaultPeriodAveragesTheTrueRanges()
+        {
+            var atr = new ATR { MultiBars = Bars(Enumerable.Repeat((10.0, 12.0), 20).ToArray()) };
+            atr.Update();
+
+            Assert.Equal(2, atr.Outputs[0].GetByIndex(19), 10);
+            Assert.InRange(atr.Outputs[1].GetByIndex(19), 0.1, 2);
+        }
+
+        /// <summary>
+        /// Added with its default period (14), the CMO starts at 0 on the first bar and, on highs that only rise,
+        /// stands at 100 after it.
+        /// </summary>
+        [Fact]
+        public void CmoWithItsDefaultPeriodStartsAtZeroAndRisesToHundred()
+        {
+            var cmo = new CMO { MultiBars = Bars(Enumerable.Range(0, 5).Select(i => (10.0 + i, 12.0 + i)).ToArray()) };
+            cmo.Update();
+
+            Assert.Equal(new[] { 0.0, 100, 100, 100, 100 }, Enumerable.Range(0, 5).Select(i => cmo.Outputs[0].GetByIndex(i)));
+        }
     }
 }
