@@ -1335,7 +1335,7 @@ namespace ValmeTor.Base
             if (HasBearBar(BarType.BearSmart, open, close, high, low, barsAgo) && currentFullBarRetracement)
             {
                 //Now check the high value of the recent bar against the last high
-                if (high[barsAgo] < GetHigherHigh(high, high[barsAgo]))
+                if (high[barsAgo] > GetHigherHigh(high, high[barsAgo]))
                 {
                     return IsBearReversalBar(open, close, high, low, barsAgo, averageBodyRange);
                 }
@@ -1348,7 +1348,7 @@ namespace ValmeTor.Base
             // As in the bull version, && binds before ||. The higher-high comparison only applies
             // together with the wide-bar count, and prevSolidBarRetracement > 1 alone passes this
             // gate.
-            if (prevSolidBarRetracement > 1 || prevWideBarRetracement > 2 && high[barsAgo] < GetHigherHigh(high, high[barsAgo]))
+            if (prevSolidBarRetracement > 1 || prevWideBarRetracement > 2 && high[barsAgo] > GetHigherHigh(high, high[barsAgo]))
             {
                 return IsBearReversalBar(open, close, high, low, barsAgo, averageBodyRange);
             }

@@ -38,5 +38,29 @@ namespace ValbeZa.Tests.ValmeTor
             Assert.True(cfh.IsBullSolidBar(lead.Open, lead.Close, lead.High, lead.Low, 0, 1.0));
             Assert.False(cfh.IsBearSolidBar(lead.Open, lead.Close, lead.High, lead.Low, 0, 1.0));
         }
+
+        [Fact]
+        public void RecognisesABearSingleBarReversalOnANewHigh()
+        {
+            // Three quiet daily bars, then one reaching a new high at 106, opening near it and closing near its low.
+            double[][] ohlc =
+            {
+                new[] { 100, 101, 99, 100.5 },
+                new[] { 100.5, 101.5, 99.5, 100 },
+                new[] { 100, 101, 99.5, 100.5 },
+                new[] { 105.8, 106, 100, 101 },
+            };
+            var store = new BarStore(null, null);
+            for (int i = 0; i < ohlc.Length; i++)
+                store.Add(new Bar(new DateTime(2024, 1, 1).AddDays(i), ohlc[i][0], ohlc[i][1], ohlc[i][2], ohlc[i][3], 100));
+            var multiBars = new MultiBars(null, (IApiDataCombine)null);
+            multiBars.AddBars(new Bars(store));
+            var lead = new EmptyIndicator { MultiBars = multiBars };
+            lead.Update();
+
+            var cfh = new ChartFormationHandler(lead);
+
+            Assert.True(cfh.IsBearSingleBarReversal(lead.Open, lead.Close, lead.High, lead.Low, true, 15, 0));
+        }
     }
 }
