@@ -54,6 +54,7 @@ namespace ChartActionBar
     public ChartActionBarControl(ICore core)
     {
       this.core = core;
+      this.actionBar = new CtlActionBar();
       this.InitializeComponent();
       // This sets the shared static core that other controls, such as the ValmeTor dialog, read. A
       // control must be constructed before those are used.
