@@ -244,22 +244,6 @@ namespace ValbeZa.API.Controls
                         {
                             rows.Add(icell.OwningRow);
                             testRows.Add(new List<string>());
-
-                            if (missingRows > 0 && testRows.Count > 1)
-                            {
-                                testRows[testRows.Count - missingRows - 1].Add(icell.Value as string);
-                            }
-                        }
-
-                        if (rows[rows.Count - 1] == icell.OwningRow &&
-                            ((System.Collections.IList)dgvTraceWindow.SelectedCells).IndexOf(icell) > 0
-                           )
-                        {
-                            if (dgvTraceWindow.SelectedCells[((System.Collections.IList)dgvTraceWindow.SelectedCells).IndexOf(icell) - 1].OwningRow !=
-                                icell.OwningRow)
-                            {
-                                testRows.Add(new List<string>());
-                            }
                         }
                         testRows[testRows.Count - 1].Add(icell.Value as string);
                     }

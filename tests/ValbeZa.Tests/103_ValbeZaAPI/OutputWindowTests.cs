@@ -74,6 +74,33 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// Copy with two rows selected puts each row's message on its own line.
+        /// </summary>
+        [Fact]
+        public void CopyPutsEachSelectedRowOnItsOwnLine()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-api-" + Guid.NewGuid().ToString("N"));
+            var core = new ACore();
+            core.Load(new[] { "-u", Path.Combine(root, "User"), "-d", Path.Combine(root, "Data"), "-s" });
+            var output = (Control)((ApiManager)core.ApiManager).Restore(new OutputWorkspaceStateItem(), null);
+            var script = new EmptyIndicator();
+            using (var form = new Form())
+            {
+                form.Controls.Add(output);
+                form.Show();
+                var grid = output.Controls.OfType<DataGridView>().Single();
+                for (int i = 0; i < 4; i++)
+                    script.Print("line " + i);
+                WaitFor(() => grid.RowCount == 4);
+                grid.ClearSelection();
+                grid.Rows[2].Selected = true;
+                grid.Rows[3].Selected = true;
+                grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(item => item.Text == "Copy table to clipboard").PerformClick();
+                Assert.Equal(grid.Rows[2].Cells[0].Value + "\r\n" + grid.Rows[3].Cells[0].Value, Clipboard.GetText());
+            }
+        }
+
+        /// <summary>
         /// The window shows new messages on its timer's tick.
         /// </summary>
         private static void WaitFor(Func<bool> condition)
