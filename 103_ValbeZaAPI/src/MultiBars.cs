@@ -250,23 +250,25 @@ namespace ValbeZa.API
         }
 
         /// <summary>
-        /// Only the first entry of the list is applied, and the rest are ignored. A null or empty
-        /// list, or a first entry whose InstanceId matches no added bars, leaves every item
-        /// unchanged.
+        /// Each entry of the list is applied to the item of its instrument and time frame, which
+        /// gets the entry's position as its series index. A null or empty list, or an entry that
+        /// matches no added bars, leaves the items unchanged.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void SetIndexes(IList<BarsSeriesInfoBase> series)
         {
             if (series == null || series.Count == 0)
                 return;
-            MultiBars.SeriesMatcher matcher = new MultiBars.SeriesMatcher();
-            matcher.Series = series[0];
-            MultiBars.TFBars tfBars = this._items.Find(new Predicate<MultiBars.TFBars>(matcher.Matches));
-            if (tfBars == null)
-                return;
-            // The matched item always gets series index 0, because it comes from series[0].
-            tfBars.ProcessingBarSeriesIndex = 0;
-            tfBars.ProcessingBarIndexInternal = matcher.Series.ProcessingBarIndex;
+            for (int i = 0; i < series.Count; i++)
+            {
+                MultiBars.SeriesMatcher matcher = new MultiBars.SeriesMatcher();
+                matcher.Series = series[i];
+                MultiBars.TFBars tfBars = this._items.Find(new Predicate<MultiBars.TFBars>(matcher.Matches));
+                if (tfBars == null)
+                    continue;
+                tfBars.ProcessingBarSeriesIndex = i;
+                tfBars.ProcessingBarIndexInternal = matcher.Series.ProcessingBarIndex;
+            }
         }
 
         /// <summary>

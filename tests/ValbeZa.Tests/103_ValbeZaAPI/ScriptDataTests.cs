@@ -120,6 +120,21 @@ namespace ValbeZa.UserCode
         }
 
         /// <summary>
+        /// Setting the processing bar indexes of several bars series gives each series its own index.
+        /// </summary>
+        [Fact]
+        public void EachBarsSeriesGetsItsOwnProcessingBarIndex()
+        {
+            var instrument = new Instrument(_core.Object) { Symbol = "IDX" };
+            var multiBars = new MultiBars(null, (IApiDataCombine)null);
+            multiBars.AddBars(new ValbeZa.API.Bars(new BarStore(instrument, TimeFrame.Day1)));
+            multiBars.AddBars(new ValbeZa.API.Bars(new BarStore(instrument, TimeFrame.Minute1)));
+            multiBars.SetIndexes(new BarsSeriesInfoBase[] { new BarsSeriesInfo(instrument, TimeFrame.Day1) { ProcessingBarIndex = 3 }, new BarsSeriesInfo(instrument, TimeFrame.Minute1) { ProcessingBarIndex = 7 } });
+
+            Assert.Equal(7, multiBars.GetProcessingBarIndex(instrument, TimeFrame.Minute1));
+        }
+
+        /// <summary>
         /// The outside bars' stop levels stand the stop offset in ticks of the instrument beyond the outside bar.
         /// </summary>
         [Fact]
