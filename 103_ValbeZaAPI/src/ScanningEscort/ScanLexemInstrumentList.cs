@@ -55,11 +55,11 @@ namespace ValbeZa.API.ScanningEscort
         #region ICloneable Members
 
         /// <summary>
-        /// The clone shares the list object; its name is the list's name.
+        /// The clone shares the list object and keeps the list's name.
         /// </summary>
         public override object Clone()
         {
-            return new ScanLexemInstrumentList(this._instrumentsList);
+            return new ScanLexemInstrumentList(this._instrumentsList) { InstrumentListName = this._instrumentListName };
         }
 
         #endregion

@@ -80,6 +80,16 @@ namespace ValbeZa.Tests.ValbeZaAPI
         }
 
         /// <summary>
+        /// An instrument list lexem read back from a saved state names its list only; its clone names the same list.
+        /// </summary>
+        [Fact]
+        public void ClonedInstrumentListLexemKeepsItsListName()
+        {
+            var loaded = new ScanLexemInstrumentList { InstrumentListName = "Watch" };
+            Assert.Equal("Watch", ((ScanLexemInstrumentList)loaded.Clone()).InstrumentListName);
+        }
+
+        /// <summary>
         /// A cross above holds on the bar where the series goes from at or below the value to above it, and on the
         /// bars after it within its bar count; a cross below of the same series doesn't.
         /// </summary>
