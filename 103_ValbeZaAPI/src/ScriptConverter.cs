@@ -75,9 +75,9 @@ namespace ValbeZa.API
             // define class
             errors = "";
             var classStringBuilder = new StringBuilder();
-            // The pattern has no word boundary, so any line containing "class" matches, including
-            // comments, strings and identifiers such as "subclass".
-            var regexClass = new Regex("class(.*)", RegexOptions.Compiled);
+            // Only a line that declares a class matches, not "class" in a comment, a string or an
+            // identifier such as "subclass".
+            var regexClass = new Regex(@"^\s*(?:\w+\s+)*class\s+\w+", RegexOptions.Compiled);
             // Splitting on '\n' alone leaves any '\r' at the end of each line; AppendLine later
             // adds its own line ending, so CRLF input comes back with doubled carriage returns.
             string[] sourceScriptLines = sourceScript.Split('\n');

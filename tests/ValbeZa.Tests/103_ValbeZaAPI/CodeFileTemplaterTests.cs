@@ -270,6 +270,17 @@ namespace ValbeZa.Tests.ValbeZaAPI
             Assert.NotNull(core.ApiManager.CreateStrategy("Converted"));
         }
 
+        /// <summary>
+        /// An AlroniaScript whose comment speaks of a classic setup converts with that line as it was: no base class
+        /// and no brace are added to it.
+        /// </summary>
+        [Fact]
+        public void AlroniaScriptCommentNamingAClassStaysAsItIs()
+        {
+            var converted = new ValbeZa.API.ScriptConverter(null).ConvertToScript(new[] { "// a classic breakout", "Value = Close;" });
+            Assert.Equal("// a classic breakout" + Environment.NewLine + "Value.Set(Close);" + Environment.NewLine, converted);
+        }
+
         private static ACore NewCore()
         {
             var root = Path.Combine(Path.GetTempPath(), "valbeza-wizard-" + Guid.NewGuid().ToString("N"));
