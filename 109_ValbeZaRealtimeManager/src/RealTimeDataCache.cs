@@ -125,6 +125,11 @@ namespace ValbeZa.RealtimeManager
             }
 #endif
 
+            if (update.IsDeltaChanged)
+            {
+                clone.SetDelta(update.Delta);
+            }
+
             if (update.IsGammaChanged)
             {
                 clone.SetGamma(update.Gamma);

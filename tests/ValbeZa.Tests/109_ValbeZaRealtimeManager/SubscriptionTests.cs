@@ -243,5 +243,28 @@ namespace ValbeZa.Tests.RealtimeManager
             Assert.Equal(0, merged.BidPrice);
             Assert.Single(realtime.GetLastOptionUpdates(option));
         }
+
+        /// <summary>
+        /// A later update of the same day that carries a new delta gives the merged state that delta.
+        /// </summary>
+        [Fact]
+        public void MergedOptionUpdateTakesTheLaterDelta()
+        {
+            var core = LoadCore();
+            var realtime = core.RealtimeManager;
+            var quotes = new QuotesManager(core);
+            realtime.ConnectDatafeedAsync(new AccountConnection { ConnectionName = "Quotes", DatafeedManager = quotes }, true, false).Wait();
+            var option = new Instrument(core) { Symbol = "ABC 240621C00100000", InstrumentType = InstrumentType.Option };
+            realtime.SubscribeOptionUpdates(option, u => { });
+
+            var first = new OptionUpdate(new DateTime(2024, 3, 5, 10, 0, 0), option);
+            first.SetDelta(0.4);
+            var later = new OptionUpdate(first.Timestamp.AddMinutes(1), option);
+            later.SetDelta(0.5);
+            quotes.Datafeed.Push(first);
+            quotes.Datafeed.Push(later);
+
+            Assert.Equal(0.5, realtime.GetCummulativeOptionUpdate(option).Delta);
+        }
     }
 }
