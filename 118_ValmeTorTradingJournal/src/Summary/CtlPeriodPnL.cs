@@ -116,9 +116,9 @@ namespace ValmeTor.TradingJournal.Summary
 			{
 				case PeridPnL.Yearly: return a.Item1.Year.ToString();
 				case PeridPnL.Monthly: return string.Format("{0}-{1:00}", a.Item1.Year, a.Item1.Month);
-				// The year is taken from the Thursday of the week so that weeks crossing a year
-				// boundary are labelled with their ISO-style year.
-				case PeridPnL.Weekly: return string.Format("{0}-W{1:00}", a.Item1.AddDays(3).Year, CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(a.Item1, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday));
+				// The year and the week number are taken from the Thursday of the week so that weeks
+				// crossing a year boundary are labelled with their ISO year and week.
+				case PeridPnL.Weekly: return string.Format("{0}-W{1:00}", a.Item1.AddDays(3).Year, CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(a.Item1.AddDays(3), CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday));
 				default: return string.Format("{0}-{1:00}-{2:00}", a.Item1.Year, a.Item1.Month, a.Item1.Day);
 			}
 		}

@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Chart = System.Windows.Forms.DataVisualization.Charting.Chart;
 using ValbeZa.Core;
+using ValbeZa.Helper.TradingManager;
 using ValbeZa.Plugins;
 using ValbeZa.Plugins.Statistics;
 using ValbeZa.RealtimeManager.SimulateDatafeed;
@@ -108,6 +110,25 @@ namespace ValbeZa.Tests.TradingJournal
             var window = (Control)core.Plugins.OfType<TradingJournalManager>().Single().Restore(new TradingJournalWorkspaceItemState { WorkspaceContext = "Default", Template = template }, null);
             var rows = Descendants(window).OfType<DataGridView>().Single(g => g.Name == "grdTrades").Rows.Cast<DataGridViewRow>();
             Assert.Equal(new object[] { "ABC" }, rows.Select(r => r.Cells["Instrument"].Value));
+        }
+
+        /// <summary>
+        /// The weekly profit panel names a week by its ISO year and number: the week of Monday 29 December 2025
+        /// is week 1 of 2026.
+        /// </summary>
+        [Fact]
+        public void WeeklyPanelNamesALateDecemberWeekAsWeekOneOfTheNextYear()
+        {
+            var assembly = typeof(TradingJournalManager).Assembly;
+            var type = assembly.GetType("ValmeTor.TradingJournal.Summary.CtlPeriodPnL");
+            var weekly = Enum.Parse(assembly.GetType("ValmeTor.TradingJournal.Summary.PeridPnL"), "Weekly");
+            var panel = (Control)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { null, weekly }, null);
+            var itemType = assembly.GetType("ValmeTor.TradingJournal.TradingJournalItem");
+            var items = Array.CreateInstance(itemType, 1);
+            items.SetValue(Activator.CreateInstance(itemType), 0);
+            itemType.GetProperty("TradeState").SetValue(items.GetValue(0), new TradeState { ExitTimestamp = new DateTime(2025, 12, 31) });
+            type.GetMethod("Update", new[] { typeof(System.Collections.Generic.IEnumerable<>).MakeGenericType(itemType) }).Invoke(panel, new object[] { items });
+            Assert.Equal("2026-W01", panel.Controls.OfType<Chart>().Single().Series[0].Points.Single().AxisLabel);
         }
 
         private static ACore Restart(string[] args)
