@@ -49,14 +49,13 @@ namespace ValbeZa.Helper.TradingManager
 
         /// <summary>
         /// The parameterless constructor lets XmlSerializer and Json.NET create instances; such an
-        /// instance has no trading manager, so XmlInstrument cannot resolve instruments on it.
+        /// instance has no trading manager, so XmlAccountId looks accounts up in the core's.
         /// </summary>
         public TradeState() { }
 
         public TradeState(ITradingManager tradingManager, Trade fromTrade)
         {
-            // Kept for XmlInstrument, which casts it to IStreamingProvider to reach the connection
-            // host when reading or writing the instrument.
+            // Kept for XmlAccountId, which looks the account up among its accounts.
             this.tradingManager = tradingManager;
 
             instrument = fromTrade.Instrument;
