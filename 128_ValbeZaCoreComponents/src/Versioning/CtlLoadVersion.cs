@@ -118,8 +118,8 @@ namespace ValbeZa.CoreComponents.Versioning
 		}
 
 		/// <summary>
-		/// Closing is refused until _fileDownloaded is set; restart, cancel and a completed
-		/// download all set it before calling Close.
+		/// Closing is refused until _fileDownloaded is set; restart, cancel, update-now and a
+		/// completed download all set it before calling Close.
 		/// </summary>
 		public override void OnClosing(ref bool cancel)
 		{
@@ -276,6 +276,7 @@ namespace ValbeZa.CoreComponents.Versioning
 			Core.Instance.CommandsManager.AddCommand("Reconnect");
 
 			InstallLater = false;
+			_fileDownloaded = true;
 
 			ClosePane();
 		}
