@@ -144,6 +144,36 @@ namespace ValbeZa.Tests.CorePackages
         }
 
         /// <summary>
+        /// Check Now in the package updates window offers an update only for a package whose download page's latest
+        /// setup file is not the one its link names.
+        /// </summary>
+        [Fact]
+        public void CheckNowOffersAnUpdateOnlyForANewerSetupFile()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "valbeza-packages-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            var packages = new[] { "Tools_1.0", "Bars_1.0" }.Select(name =>
+            {
+                var page = Path.Combine(root, name + ".ZIP");
+                File.WriteAllText(page, "<a href=\"/downloads/" + name.Replace("Bars_1.0", "Bars_1.1") + ".ZIP\">Setup</a>");
+                return new ValbeZa.Plugins.Utils.Pair<IPackage, ValbeZa.Plugins.Configuration.ValbeZaPackageConfiguration>(new Package { FullName = name, FilePath = page },
+                    new ValbeZa.Plugins.Configuration.ValbeZaPackageConfiguration { UpdateUrl = new Uri(page).AbsoluteUri });
+            }).ToList();
+
+            using (var control = new ValbeZa.Core.Packages.Controls.CtlUpdatePackages(null, packages))
+            {
+                var rows = control.Controls.OfType<System.Windows.Forms.DataGridView>().Single().Rows;
+                control.Controls.OfType<System.Windows.Forms.Button>().Single().PerformClick();
+                var deadline = DateTime.UtcNow.AddSeconds(30);
+                while (rows[1].Cells[3].Value == null && DateTime.UtcNow < deadline)
+                    System.Windows.Forms.Application.DoEvents();
+
+                Assert.Equal("No updates available", rows[0].Cells[3].Value);
+                Assert.Equal(packages[1].Second.UpdateUrl, rows[1].Cells[3].Value);
+            }
+        }
+
+        /// <summary>
         /// The package manager's messages (the workspace-id warning, the start-up import, the licence and update
         /// messages) read words through the plug-in API's LanguageManager, not their keys.
         /// </summary>

@@ -135,7 +135,7 @@ namespace ValbeZa.Core.Packages.Controls
                 var setup = await GetLatestSetupFile(pair);
 
                 // Only file names are compared, ignoring any path or host in the link.
-                if (setup != null && Path.GetFileName(setup) == Path.GetFileName(pair.Second.UpdateUrl))
+                if (setup != null && Path.GetFileName(setup) != Path.GetFileName(pair.Second.UpdateUrl))
                     updates.Add(pair.First.FileName);
             }
 
