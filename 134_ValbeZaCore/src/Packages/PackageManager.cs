@@ -600,7 +600,10 @@ namespace ValbeZa.Core.Packages
 		{
 			// AutoStart is cleared for the packages being updated so that a startup load does not
 			// import the old file during the update. Matching is by FileName.
-			this.PackagesConfiguration.Where(config => packages.Select(p=>p.FileName).Contains(config.FileName)).ToList().ForEach(config => config.AutoStart = false);
+			var configuration = new AppConfiguration { PackagesConfiguration = this.PackagesConfiguration };
+			configuration.PackagesConfiguration.Where(config => packages.Select(p=>p.FileName).Contains(config.FileName)).ToList().ForEach(config => config.AutoStart = false);
+			using (var fs = File.Create(ValbeZa.Core.Core.CurrentDataDirectory + ValbeZa.Core.Core.ConfigPath + AppConfiguration.ConfigFilename))
+				new XmlSerializer(typeof(AppConfiguration), ValbeZa.Core.Core.Singleton.XmlConfigurationExtraTypes).Serialize(fs, configuration);
 			ValbeZa.Core.Core.Singleton.ReloadConfigurationThreaded();
 
 			CtlNotifyWindow.ShowMessage(LanguageManager.T["CorePackageManagerUpdateInProgress"], LanguageManager.T["CorePackageManagerDoNotTerminateApplication"]);
