@@ -76,6 +76,17 @@ namespace ValbeZa.Tests.EODScreener
         }
 
         /// <summary>
+        /// The earnings date and gap filters are labelled with their own names.
+        /// </summary>
+        [Fact]
+        public void EarningsDateAndGapFiltersShowTheirNames()
+        {
+            var set = new FilterParametersSet();
+
+            Assert.Equal(new[] { "Earnings Date", "Gap" }, new[] { nameof(FpEarningsDate), nameof(FpGap) }.Select(n => set.GetParameter(n).DisplayName));
+        }
+
+        /// <summary>
         /// The open screener is the plug-in's part of the workspace: written at exit, read back with the registered
         /// types and opened again at the next start with its filters.
         /// </summary>

@@ -24,7 +24,7 @@ namespace ValbeZa.EODScreener.FV.Parameters
         /// <summary>
         /// The display name is taken from this resource string as it stands.
         /// </summary>
-        public override string DisplayName => Resources.FP_InstitutionalOwnership;
+        public override string DisplayName => Resources.FP_FundamentalsEarningsRelease;
 
         public FpEarningsDate()
         {

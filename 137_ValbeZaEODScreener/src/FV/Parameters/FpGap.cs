@@ -22,9 +22,9 @@ namespace ValbeZa.EODScreener.FV.Parameters
         public override FilterParameterValue DefaultValue => this.Values[0];
 
         /// <summary>
-        /// The display name is taken from this resource string as it stands.
+        /// The display name is written here, as the resources hold no gap filter name.
         /// </summary>
-        public override string DisplayName => Resources.FP_InstitutionalOwnership;
+        public override string DisplayName => "Gap";
 
         public FpGap()
         {
