@@ -87,6 +87,22 @@ namespace ValbeZa.Tests.EODScreener
         }
 
         /// <summary>
+        /// A template made from the filter set keeps its symbols and values, and gives them to another set.
+        /// </summary>
+        [Fact]
+        public void TemplateKeepsTheSetsValues()
+        {
+            var set = new FilterParametersSet();
+            set.GetParameter(nameof(FpPrice)).Value = "sh_price_u10";
+            set.Apply2Parameters("AAA,BBB");
+            var other = new FilterParametersSet();
+            new FinVizTemplateItem(set).Apply2Parameters(other);
+
+            Assert.Equal("sh_price_u10", other.GetParameter(nameof(FpPrice)).Value);
+            Assert.Equal("AAA,BBB", other.Symbols);
+        }
+
+        /// <summary>
         /// The open screener is the plug-in's part of the workspace: written at exit, read back with the registered
         /// types and opened again at the next start with its filters.
         /// </summary>

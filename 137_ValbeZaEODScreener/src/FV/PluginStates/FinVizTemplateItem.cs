@@ -33,12 +33,12 @@ namespace ValbeZa.EODScreener.FV.PluginStates
         }
 
         /// <summary>
-        /// Fills the given set from this item's data, which is still empty at this point; it does
-        /// not read values from the set.
+        /// Takes the set's symbols and the value of each of its parameters.
         /// </summary>
         internal FinVizTemplateItem(FilterParametersSet set)
         {
-            Apply2Parameters(set);
+            Symbols = set.Symbols;
+            Params = set.GetAllParameters().Select(p => new FinVizTemplateItemParam(p)).ToList();
         }
 
         /// <summary>
