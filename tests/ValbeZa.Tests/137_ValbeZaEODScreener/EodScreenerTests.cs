@@ -104,6 +104,21 @@ namespace ValbeZa.Tests.EODScreener
         }
 
         /// <summary>
+        /// The Index filter tests the index column.
+        /// </summary>
+        [Fact]
+        public void IndexFilterTestsTheIndex()
+        {
+            WithScreener((manager, screener) =>
+            {
+                var index = screener.Parameters.Parameters.Single(p => p.Id == "index");
+                index.SetValueById("DJIA");
+
+                Assert.Equal("Index", (string)index.FilterEntry["args"][0]["column"]);
+            });
+        }
+
+        /// <summary>
         /// A filter's combo box sets its parameter to the value it shows; its first entry clears it.
         /// </summary>
         [Fact]

@@ -27,8 +27,7 @@ internal sealed class Index : FilterParameter
 	public Index()
 	{
 		base.Id = "index";
-		// The expression reads the Sector field even though the Id and DisplayName say index.
-		base.FilterExpression = "[Sector]";
+		base.FilterExpression = "[Index]";
 		base.BarometerColor = "#1B9E77";
 	}
 }
