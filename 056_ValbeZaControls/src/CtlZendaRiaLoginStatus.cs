@@ -250,12 +250,14 @@ namespace ValbeZa.Controls
         }
 
         /// <summary>
-        /// Unsubscribes from the static event unconditionally, even on finalizer paths, because the
-        /// static event holds this instance.
+        /// Unsubscribes from the static event and the manager's authentication response
+        /// unconditionally, even on finalizer paths, because both hold this instance.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             LoginStatusChanged -= WorkspaceExplorerShown;
+            if (HelperEx.IsClassLoaded)
+                tyManager.OnAuthenticationResponse -= ZendaRiaManagerOnOnAuthenticationResponse;
             if (disposing)
             {
                 if (components != null)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ValbeZa.Core;
@@ -73,6 +74,32 @@ namespace ValbeZa.Tests.ZendaRia
                 var restarted = new global::ValmeTor.PreferenceManager.ValmeTorPreferenceManager();
                 restarted.Init(core);
                 Assert.True(restarted.ZendaRia.PopupNewMessage);
+            });
+        }
+
+        /// <summary>
+        /// A settings page that was shown and closed is no longer among the handlers of the manager's connection
+        /// statuses, nor its account panel among those of the manager's sign-in answer.
+        /// </summary>
+        [Fact]
+        public void ClosedSettingsPageIsReleasedByTheManager()
+        {
+            WithSettingsPage((core, page) =>
+            {
+                var manager = core.ZendaRiaManager;
+                var sources = new object[] { manager.BindIWebClientConnectionStatus, manager.ZendaRiaSocketWrapper, manager };
+                Func<int[]> handlers = () => sources.Select(s => Field<Delegate>(s, s == manager ? "OnAuthenticationResponse" : "ConnectionStatusChanged")?.GetInvocationList().Length ?? 0).ToArray();
+                var before = handlers();
+                using (new TestThreadContext())
+                using (var form = new Form())
+                {
+                    form.Controls.Add(new CtlZendaRiaSettings(manager));
+                    form.Show();
+                    for (var until = DateTime.Now.AddSeconds(20); handlers()[2] == before[2] && DateTime.Now < until;)
+                        Application.DoEvents();
+                    Assert.NotEqual(before[2], handlers()[2]);
+                }
+                Assert.Equal(before, handlers());
             });
         }
 

@@ -47,6 +47,12 @@ public sealed partial class CtlZendaRiaSettings : GuiSettingsBaseControl
 		manager.BindIWebClientConnectionStatus.ConnectionStatusChanged += value;
 		EventHandler<EventArgs<ZendaRiaConnectionStatus>> value2 = (sender, e) => OnSocketConnectionStatusChanged();
 		manager.ZendaRiaSocketWrapper.ConnectionStatusChanged += value2;
+		// A closed page is taken off both statuses, so the running manager no longer holds it.
+		Disposed += (sender, e) =>
+		{
+			manager.BindIWebClientConnectionStatus.ConnectionStatusChanged -= value;
+			manager.ZendaRiaSocketWrapper.ConnectionStatusChanged -= value2;
+		};
 		cbRestoreLayout.Tag = "RestoreLayout";
 		// The tag lists two setting names separated by a comma, tying this box to the
 		// restore-layout setting as well as its own.
