@@ -122,9 +122,12 @@ namespace ValbeZa.Custom.Indicators
 		protected override async void OnStart()
 		{
 			// Every registered feed is hooked, because any of them may serve the chart's
-			// instrument.
+			// instrument. A restart (new bars) hooks them once again, so the earlier hook goes first.
 			foreach (var f in DatafeedConnectedService.RegisteredFeeds)
+			{
+				f.Connected -= OnDatafeedConnected;
 				f.Connected += OnDatafeedConnected;
+			}
 
 			await LoadOptionChainAsync();
 		}
