@@ -268,7 +268,7 @@ namespace ValbeZa.Plugins
                 // wraps around.
                 _entries[idx] = new PriceHistogramEntry(entry.Price, entry.Volume + old.Volume);
                 if (onUpdate != null)
-                    onUpdate(this, new PriceHistogramUpdate(idx, Operation.Update, entry));
+                    onUpdate(this, new PriceHistogramUpdate(idx, Operation.Update, _entries[idx]));
                 return;
             }
 
