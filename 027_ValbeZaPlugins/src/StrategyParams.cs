@@ -50,10 +50,10 @@ namespace ValbeZa.Plugins
 				? "S:" + instrumentName
 				: instrumentName;
 
-			// With RelevantInstruments null, both branches return false, so no instrument is
-			// authorized in either mode.
+			// With RelevantInstruments null, nothing is excluded, so every instrument is authorized
+			// in exclude mode and none in include mode.
 			if (IsToExcludeInstruments)
-				return RelevantInstruments != null && !RelevantInstruments.Contains(normalized);
+				return RelevantInstruments == null || !RelevantInstruments.Contains(normalized);
 
 			return RelevantInstruments != null && RelevantInstruments.Contains(normalized);
 		}
