@@ -91,7 +91,7 @@ namespace ValbeZa.Plugins
         /// protected constructor.
         /// </summary>
         protected TradingOrderCustomData(SerializationInfo info, StreamingContext ctx)
-            : this() { }
+            : base(info, ctx) { }
 
         /// <summary>
         /// Restores an instance from bytes (converted to string for some reason), which <b>was</b> created in binary serializer.
