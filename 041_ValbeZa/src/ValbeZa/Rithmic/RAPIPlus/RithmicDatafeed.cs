@@ -1142,7 +1142,7 @@ namespace ValbeZa.Rithmic.RAPIPlus
                     // When the traded-instrument request does not report SUCCESS first, every
                     // mapped symbol is queried instead.
                     if (response.userMsg[0] == "SUCCESS")
-                        symbols.AddRange(response.userMsg.ToArray());
+                        symbols.AddRange(response.resultList.ToArray());
                     else
                         symbols.AddRange(_mapping.Select(x => x.Key));
                 });
