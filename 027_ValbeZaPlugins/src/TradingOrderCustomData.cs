@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using Newtonsoft.Json;
 
 namespace ValbeZa.Plugins
@@ -110,8 +112,10 @@ namespace ValbeZa.Plugins
         /// <param name="data">The byte array. Returns <c>null</c> if o is <c>null</c></param>
         public static TradingOrderCustomData RestoreFromBytesInBinary(byte[] data)
         {
-            // Returns null for every array, empty or not.
-            return null;
+            if (data == null)
+                return null;
+            using (var ms = new MemoryStream(data))
+                return (TradingOrderCustomData)new BinaryFormatter().Deserialize(ms);
         }
 
         /// <summary>
@@ -119,8 +123,11 @@ namespace ValbeZa.Plugins
         /// </summary>
         public byte[] Serialize()
         {
-            // Returns null, so callers must expect no bytes.
-            return null;
+            using (var ms = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(ms, this);
+                return ms.ToArray();
+            }
         }
     }
 

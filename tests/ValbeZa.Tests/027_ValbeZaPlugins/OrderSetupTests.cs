@@ -31,10 +31,12 @@ namespace ValbeZa.Tests.Plugins
         public void SetupPlacesLimitOrderTicksBelowBasePriceThatFillsWhenPriceCrosses()
         {
             var setup = new OrderSetup { OrderDirection = OrderDirection.Buy, Type = OrderType.Limit, Mode = OrderMode.Direct, Quantity = new AbsoluteQuantity(3), Price = new TicksRelatedPrice(-4) };
+            setup.CustomData = new TradingOrderCustomData { { "Note", "kept" } }.Serialize();
 
             var order4Place = setup.CreateOrder4Place(Paper, _instrument, null, 100, 0.25, null, 0);
             Assert.Equal(99, order4Place.Price, 6);
             Assert.Equal("ABC/Paper", order4Place.Name);
+            Assert.Equal("kept", order4Place.CustomData.GetData("Note"));
 
             var order = _core.TradingManager.SubmitOrder(order4Place, true);
             _quotes.Quote(_instrument, 99.5);

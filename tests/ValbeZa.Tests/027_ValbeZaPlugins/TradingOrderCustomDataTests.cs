@@ -1,5 +1,3 @@
-using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using ValbeZa.Plugins;
 using Xunit;
 
@@ -12,14 +10,10 @@ namespace ValbeZa.Tests.Plugins
         {
             var data = new TradingOrderCustomData();
             data.AddData(TradingOrderCustomData.CopiedFromSocialNetwork, true);
-            var formatter = new BinaryFormatter();
-            using (var ms = new MemoryStream())
-            {
-                formatter.Serialize(ms, data);
-                ms.Position = 0;
-                var restored = (TradingOrderCustomData)formatter.Deserialize(ms);
-                Assert.Equal(true, restored.GetData(TradingOrderCustomData.CopiedFromSocialNetwork));
-            }
+
+            var restored = TradingOrderCustomData.RestoreFromBytesInBinary(data.Serialize());
+
+            Assert.Equal(true, restored.GetData(TradingOrderCustomData.CopiedFromSocialNetwork));
         }
     }
 }
